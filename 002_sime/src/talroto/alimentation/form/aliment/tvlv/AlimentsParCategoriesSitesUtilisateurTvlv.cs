@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using talroto.alimentation.business.aliment;
+using talroto.alimentation.treenode.aliment;
+using talroto.alimentation.vues.aliment.arborescence;
+using talroto.commun.helper;
+using talroto.commun_alimentation.draverex;
+using talroto.commun_alimentation.vues.util.interfaces;
+
+namespace talroto.alimentation.form.aliment.tvlv
+{
+    /// <summary>
+    /// Food items by category, limited to the user's own sites.
+    /// </summary>
+    public class AlimentsParCategoriesSitesUtilisateurTvlv : AbstractAlimentsParCategoriesTvlv
+    {
+        #region Constructeurs
+
+        /// <summary>
+        /// Passes true so the view only loads the user's sites; the title stays the base one,
+        /// "Aliments".
+        /// </summary>
+        public AlimentsParCategoriesSitesUtilisateurTvlv()
+            : base(true)
+        {
+        }
+
+        #endregion
+    }
+}
