@@ -1,7 +1,7 @@
 using BrightIdeasSoftware;
 using System.Windows.Forms;
 
-namespace talroto.commun_alimentation.form
+namespace sime.commun_alimentation.form
 {
     /// <summary>
     /// Représente une colonne de la milieu interfaçant une liste d'objets animaux

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using talroto.commun_alimentation.treeNode;
+using sime.commun_alimentation.treeNode;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using talroto.commun.helper;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.exceptions;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vue;
-using talroto.commun_alimentation.vues.business.arborescence;
-using talroto.commun_alimentation.vues.util.interfaces;
-using talroto.commun.exeption;
+using sime.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.exceptions;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vue;
+using sime.commun_alimentation.vues.business.arborescence;
+using sime.commun_alimentation.vues.util.interfaces;
+using sime.commun.exeption;
 
-namespace talroto.commun_alimentation.form
+namespace sime.commun_alimentation.form
 {
     /// <summary>
     /// Classe de base pour les template view list d'un nom site.

@@ -1,10 +1,10 @@
-using talroto.commun_alimentation.filter;
-using talroto.commun_alimentation.draverex;
+using sime.commun_alimentation.filter;
+using sime.commun_alimentation.draverex;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.treeNode
+namespace sime.commun_alimentation.treeNode
 {
     public abstract class AbstractDraverexTreeNodeBusinessAvecListe<TypeObjet, TypeListe> : AbstractDraverexTreeNodeBusiness<TypeObjet>, ITreeNodeAvecListe, IConteneurFiltres<TypeListe>
         where TypeObjet : DRAVEREXBusiness

@@ -1,14 +1,14 @@
-using talroto.alimentation.treenode.distribution;
-using talroto.commun_alimentation.filter;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.form;
-using talroto.commun_alimentation.form.menus;
+using sime.alimentation.treenode.distribution;
+using sime.commun_alimentation.filter;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.form;
+using sime.commun_alimentation.form.menus;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace talroto.commun_alimentation.treeNode
+namespace sime.commun_alimentation.treeNode
 {
     public abstract class AbstractSiteAnimauxParLotsTreeNode<TypeNoeudsLotAnimaux> :
         AbstractDraverexTreeNodeBusinessAvecListeEtFilsTypeDifferent<Site_Alimentation, Animal, LienSiteTypeLotAnimauxTreeNode<TypeNoeudsLotAnimaux>, LienSiteTypeEntiteAnimal>,

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
-using talroto.commun.business;
-using talroto.commun.helper;
-using talroto.sanitaire.business;
-using talroto.sanitaire.dao;
+using sime.commun.business;
+using sime.commun.helper;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
 using System.Globalization;
 using draverex;
 
-namespace talroto.sanitaire.form
+namespace sime.sanitaire.form
 {
     public partial class EvenementForm : MetroFramework.Forms.MetroForm
     {

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using MetroFramework.Forms;
 using MetroFramework.Controls;
-using talroto.sanitaire.business;
-using talroto.sanitaire.dao;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
 
 
-namespace talroto.sanitaire.form
+namespace sime.sanitaire.form
 {
     /// <summary>
     /// Edits the Labo held in laboBindingSource, whose fields are bound to the text boxes.
@@ -313,7 +313,7 @@ namespace talroto.sanitaire.form
 		// 
 		// laboBindingSource
 		// 
-		this.laboBindingSource.DataSource = typeof(talroto.sanitaire.business.Labo);
+		this.laboBindingSource.DataSource = typeof(sime.sanitaire.business.Labo);
 		// 
 		// metroLabel10
 		// 

@@ -5,12 +5,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using MetroFramework.Forms;
-using talroto.sanitaire.business;
+using sime.sanitaire.business;
 using System.Linq;
 using MetroFramework.Controls;
 using BrightIdeasSoftware;
 
-namespace talroto.sanitaire.form
+namespace sime.sanitaire.form
 {
     /// <summary>
     /// Checkbox picker over a list of strings, returning the checked ones in ValeursRetenues.
@@ -282,7 +282,7 @@ namespace talroto.sanitaire.form
             // 
             // bonLivraisonBindingSource
             // 
-            this.bonLivraisonBindingSource.DataSource = typeof(talroto.sanitaire.business.BonLivraison);
+            this.bonLivraisonBindingSource.DataSource = typeof(sime.sanitaire.business.BonLivraison);
             // 
             // ListValeursForm
             // 

@@ -1,4 +1,4 @@
-namespace talroto.sanitaire.form
+namespace sime.sanitaire.form
 {
     partial class TransfertProduitForm
     {
@@ -29,7 +29,7 @@ namespace talroto.sanitaire.form
         private void InitializeComponent()
         {
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(talroto.sanitaire.form.TransfertProduitForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(sime.sanitaire.form.TransfertProduitForm));
 			this.tabControl1 = new MetroFramework.Controls.MetroTabControl();
 			this.tabPage1 = new MetroFramework.Controls.MetroTabPage();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();

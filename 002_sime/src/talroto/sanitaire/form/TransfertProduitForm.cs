@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using draverex;
-using talroto.sanitaire.business;
-using talroto.sanitaire.dao;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
 
-namespace talroto.sanitaire.form
+namespace sime.sanitaire.form
 {
     public partial class TransfertProduitForm : MetroFramework.Forms.MetroForm
     {

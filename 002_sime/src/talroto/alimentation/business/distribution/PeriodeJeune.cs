@@ -1,21 +1,21 @@
 using System;
 
-namespace talroto.alimentation.business.distribution
+namespace sime.alimentation.business.distribution
 {
     /// <summary>
     /// Représente une période de jeune
     /// </summary>
-    public class PeriodeJeune : talroto.commun_alimentation.business.animal.AbstractElementAvecEntiteAnimal
+    public class PeriodeJeune : sime.commun_alimentation.business.animal.AbstractElementAvecEntiteAnimal
     {
         /// <summary>
         /// Nom du champ "date de début"
         /// </summary>
-        public static string CHAMP_DATE_DEBUT = talroto.commun.helper.Utilitaire.GetPropertyName<PeriodeJeune, DateTime>(p => p.DateDebut);
+        public static string CHAMP_DATE_DEBUT = sime.commun.helper.Utilitaire.GetPropertyName<PeriodeJeune, DateTime>(p => p.DateDebut);
 
         /// <summary>
         /// Nom du champ "date de fin"
         /// </summary>
-        public static string CHAMP_DATE_FIN = talroto.commun.helper.Utilitaire.GetPropertyName<PeriodeJeune, DateTime>(p => p.DateFin);
+        public static string CHAMP_DATE_FIN = sime.commun.helper.Utilitaire.GetPropertyName<PeriodeJeune, DateTime>(p => p.DateFin);
 
         /// <summary>
         /// Date de début
@@ -83,7 +83,7 @@ namespace talroto.alimentation.business.distribution
         {
             // The hash covers the same fields as Equals, start date then base, which keeps equal
             // objects on equal hashes.
-            int hash = talroto.commun.helper.Utilitaire.HASHING_BASE;
+            int hash = sime.commun.helper.Utilitaire.HASHING_BASE;
             // Each step multiplies by 16777619 and XORs in the next field. Int overflow wraps in
             // the default unchecked context, so large products do not throw.
             hash = hash * 16777619 ^

@@ -2,17 +2,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.business.caracteristique;
-using talroto.alimentation.dao.aliment;
-using talroto.alimentation.services.caracteristique;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.dao.util;
-using talroto.commun_alimentation.services;
-using talroto.commun_alimentation.draverex;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.caracteristique;
+using sime.alimentation.dao.aliment;
+using sime.alimentation.services.caracteristique;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.dao.util;
+using sime.commun_alimentation.services;
+using sime.commun_alimentation.draverex;
 #endregion
 
-namespace talroto.alimentation.services.aliment
+namespace sime.alimentation.services.aliment
 {
     public sealed class CategorieAlimentService : ICategorieAlimentService
     {

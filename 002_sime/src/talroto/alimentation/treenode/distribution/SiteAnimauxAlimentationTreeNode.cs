@@ -1,7 +1,7 @@
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.treeNode;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.treeNode;
 
-namespace talroto.alimentation.treenode.distribution
+namespace sime.alimentation.treenode.distribution
 {
     public class SiteAnimauxAlimentationTreeNode : AbstractSiteAnimauxParLotsTreeNode<LotAnimauxAlimentationTreeNode>
     {

@@ -1,12 +1,12 @@
-using talroto.alimentation.business.distribution.regime;
-using talroto.alimentation.form.distribution.regime;
-using talroto.alimentation.form.menus;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.treeNode;
+using sime.alimentation.business.distribution.regime;
+using sime.alimentation.form.distribution.regime;
+using sime.alimentation.form.menus;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.treeNode;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace talroto.alimentation.treenode.distribution
+namespace sime.alimentation.treenode.distribution
 {
     public class SiteRegimesTreeNode : AbstractDraverexTreeNodeBusinessAvecListe<Site_Alimentation, Regime>
     {

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using talroto.alimentation.business.numerotation;
-using talroto.alimentation.services;
-using talroto.alimentation.services.numerotation;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.classes;
+using sime.alimentation.business.numerotation;
+using sime.alimentation.services;
+using sime.alimentation.services.numerotation;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.classes;
 
-namespace talroto.alimentation.vues.aliment
+namespace sime.alimentation.vues.aliment
 {
     /// <summary>
     /// View for one feed number. It checks and saves the number through the number service.
@@ -67,7 +67,7 @@ namespace talroto.alimentation.vues.aliment
         /// <param name="numeroAliment">Le numéro d'aliment géré par cette vue</param>
         /// <param name="typesNumero">Les types de numéros possibles pour le numéro d'aliment</param>
         public NumeroAlimentVue(NumeroAliment numeroAliment, IList<TypeNumero> typesNumero)
-			: base(numeroAliment, false, talroto.alimentation.enums.EnumModeAffichage.visualisation)
+			: base(numeroAliment, false, sime.alimentation.enums.EnumModeAffichage.visualisation)
         {
             this.TypesNumero = typesNumero;
         }

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using talroto.alimentation.business.numerotation;
-using talroto.alimentation.services;
-using talroto.alimentation.services.numerotation;
-using talroto.commun_alimentation.vues.util.classes;
+using sime.alimentation.business.numerotation;
+using sime.alimentation.services;
+using sime.alimentation.services.numerotation;
+using sime.commun_alimentation.vues.util.classes;
 
-namespace talroto.alimentation.vues.numerotation
+namespace sime.alimentation.vues.numerotation
 {
     /// <summary>
     /// List of all number types, with deletion checks and deletion handled by the service.

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.business.lot;
-using talroto.commun.business;
-using talroto.commun_alimentation.form;
-using talroto.commun_alimentation.draverex;
-using talroto.commun.helper;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.business.lot;
+using sime.commun.business;
+using sime.commun_alimentation.form;
+using sime.commun_alimentation.draverex;
+using sime.commun.helper;
 
-namespace talroto.commun_alimentation.business.animal
+namespace sime.commun_alimentation.business.animal
 {
     /// <summary>
     /// An animal entity on a feeding site. Its equality is the base entity equality, restricted to

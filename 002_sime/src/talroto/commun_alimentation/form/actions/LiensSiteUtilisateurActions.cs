@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.dao;
-using talroto.commun_alimentation.form.menus;
-using talroto.commun_alimentation.form.renderers;
-using talroto.commun_alimentation.draverex;
-using talroto.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.dao;
+using sime.commun_alimentation.form.menus;
+using sime.commun_alimentation.form.renderers;
+using sime.commun_alimentation.draverex;
+using sime.commun.helper;
 using System.Windows.Forms;
 
-namespace talroto.commun_alimentation.form.actions
+namespace sime.commun_alimentation.form.actions
 {
 
     /// <summary>

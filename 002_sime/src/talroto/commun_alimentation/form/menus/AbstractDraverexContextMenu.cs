@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using talroto.commun_alimentation.form.actions;
+using sime.commun_alimentation.form.actions;
 
-namespace talroto.commun_alimentation.form.menus
+namespace sime.commun_alimentation.form.menus
 {
     /// <summary>
     /// Menu contextuel (click droit) de base

@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using System;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.form.actions;
-using talroto.commun.helper;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.form.actions;
+using sime.commun.helper;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.form.menus
+namespace sime.commun_alimentation.form.menus
 {
 
     /// <summary>

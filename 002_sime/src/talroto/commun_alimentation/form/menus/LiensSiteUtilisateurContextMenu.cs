@@ -1,13 +1,13 @@
 using System;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.dao;
-using talroto.commun_alimentation.form.actions;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.dao;
+using sime.commun_alimentation.form.actions;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using talroto.commun.helper;
+using sime.commun.helper;
 
-namespace talroto.commun_alimentation.form.menus
+namespace sime.commun_alimentation.form.menus
 {
     /// <summary>
     /// Menu contextuel (click droit) pour les liens site - utilisateurs 

@@ -1,14 +1,14 @@
 using System;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.filter;
-using talroto.commun_alimentation.form.actions;
-using talroto.commun_alimentation.form.filter;
-using talroto.commun_alimentation.draverex;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.filter;
+using sime.commun_alimentation.form.actions;
+using sime.commun_alimentation.form.filter;
+using sime.commun_alimentation.draverex;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.form.menus
+namespace sime.commun_alimentation.form.menus
 {
     /// <summary>
     /// Menu pour le filtrage animaux via click droit

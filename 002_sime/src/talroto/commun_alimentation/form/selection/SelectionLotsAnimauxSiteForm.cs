@@ -1,12 +1,12 @@
 using BrightIdeasSoftware;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.business.lot;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.business.selection;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.business.lot;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.business.selection;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.form.selection
+namespace sime.commun_alimentation.form.selection
 {
 	/// <summary>
 	/// Multiple-choice dialog over a site's animal groups. Choices are AbstractLotAnimaux; the

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using talroto.alimentation.business.distribution.session;
+using sime.alimentation.business.distribution.session;
 
-namespace talroto.alimentation.business.distribution.offertRefus
+namespace sime.alimentation.business.distribution.offertRefus
 {
     /// <summary>
     /// Représente une offert
@@ -12,22 +12,22 @@ namespace talroto.alimentation.business.distribution.offertRefus
         /// <summary>
         /// Nom du champ "session"
         /// </summary>
-        public static string CHAMP_SESSION_OFFERTS = talroto.commun.helper.Utilitaire.GetPropertyName<Offert, SessionOfferts>(o => o.SessionOfferts);
+        public static string CHAMP_SESSION_OFFERTS = sime.commun.helper.Utilitaire.GetPropertyName<Offert, SessionOfferts>(o => o.SessionOfferts);
         
         /// <summary>
         /// Nom du champ "quantité"
         /// </summary>
-        public static string CHAMP_QUANTITE = talroto.commun.helper.Utilitaire.GetPropertyName<Offert, decimal>(o => o.Quantite);
+        public static string CHAMP_QUANTITE = sime.commun.helper.Utilitaire.GetPropertyName<Offert, decimal>(o => o.Quantite);
 
         /// <summary>
         /// Nom du champ "refus"
         /// </summary>
-        public static string CHAMP_REFUS = talroto.commun.helper.Utilitaire.GetPropertyName<Offert, Refus>(o => o.Refus);
+        public static string CHAMP_REFUS = sime.commun.helper.Utilitaire.GetPropertyName<Offert, Refus>(o => o.Refus);
 
         /// <summary>
         /// Nom du champ "lieu de consommation"
         /// </summary>
-        public static string CHAMP_LIEUX_CONSOMMATION = talroto.commun.helper.Utilitaire.GetPropertyName<Offert, ISet<consommation.LieuConsommation>>(o => o.LieuxConsommation);
+        public static string CHAMP_LIEUX_CONSOMMATION = sime.commun.helper.Utilitaire.GetPropertyName<Offert, ISet<consommation.LieuConsommation>>(o => o.LieuxConsommation);
 
         /// <summary>
         /// Constructeur
@@ -45,7 +45,7 @@ namespace talroto.alimentation.business.distribution.offertRefus
         /// </summary>
         /// <param name="sessionOfferts">Session associée</param>
         /// <param name="entite">Entité associée</param>
-        public Offert(SessionOfferts sessionOfferts, talroto.commun_alimentation.business.animal.AbstractEntiteAnimal entite)
+        public Offert(SessionOfferts sessionOfferts, sime.commun_alimentation.business.animal.AbstractEntiteAnimal entite)
             : base(sessionOfferts, entite) 
         {
             // The set is created here too because this constructor does not chain to the

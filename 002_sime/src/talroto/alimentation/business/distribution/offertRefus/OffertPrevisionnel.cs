@@ -1,9 +1,9 @@
 using System;
-using talroto.commun_alimentation.business.animal;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.business.distribution.session;
+using sime.commun_alimentation.business.animal;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.distribution.session;
 
-namespace talroto.alimentation.business.distribution.offertRefus
+namespace sime.alimentation.business.distribution.offertRefus
 {
     /// <summary>
     /// Représente un ensemble d'information sur une offert prévisionnel
@@ -13,22 +13,22 @@ namespace talroto.alimentation.business.distribution.offertRefus
         /// <summary>
         /// Nom du champ "aliment"
         /// </summary>
-        public static string CHAMP_ALIMENT = talroto.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, Aliment>(o => o.Aliment);
+        public static string CHAMP_ALIMENT = sime.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, Aliment>(o => o.Aliment);
 
         /// <summary>
         /// Nom du champ "date de distribution"
         /// </summary>
-        public static string CHAMP_DATE_DISTRIBUTION = talroto.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, DateTime>(o => o.DateDistribution);
+        public static string CHAMP_DATE_DISTRIBUTION = sime.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, DateTime>(o => o.DateDistribution);
 
         /// <summary>
         /// Nom du champ "quantité"
         /// </summary>
-        public static string CHAMP_QUANTITE = talroto.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, decimal>(o => o.Quantite);
+        public static string CHAMP_QUANTITE = sime.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, decimal>(o => o.Quantite);
 
         /// <summary>
         /// Nom du champ "session offerts previsionnels"
         /// </summary>
-        public static string CHAMP_SESSION_OFFERTS_PREVISIONNELS = talroto.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, SessionOffertsPrevisionnels>(o => o.SessionOffertsPrevisionnels);
+        public static string CHAMP_SESSION_OFFERTS_PREVISIONNELS = sime.commun.helper.Utilitaire.GetPropertyName<OffertPrevisionnel, SessionOffertsPrevisionnels>(o => o.SessionOffertsPrevisionnels);
 
         /// <summary>
         /// Aliment associée à l'offert prévisionnel
@@ -165,7 +165,7 @@ namespace talroto.alimentation.business.distribution.offertRefus
         public override int GetHashCode()
         {
             // The hash follows the fields used in Equals: date, then food, then base.
-            int hash = talroto.commun.helper.Utilitaire.HASHING_BASE;
+            int hash = sime.commun.helper.Utilitaire.HASHING_BASE;
             hash = hash * 16777619 ^
                 (ReferenceEquals(null, DateDistribution) ? 0 : DateDistribution.GetHashCode());
             // A null Aliment adds 0, which matches Equals treating two null foods as equal.

@@ -1,16 +1,16 @@
 using System;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.treenode.aliment;
-using talroto.alimentation.vues.aliment.arborescence;
-using talroto.commun.helper;
-using talroto.commun_alimentation.form;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.business.arborescence;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.alimentation.business.aliment;
+using sime.alimentation.treenode.aliment;
+using sime.alimentation.vues.aliment.arborescence;
+using sime.commun.helper;
+using sime.commun_alimentation.form;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.business.arborescence;
+using sime.commun_alimentation.vues.util.interfaces;
 
-namespace talroto.alimentation.form.aliment.tvlv
+namespace sime.alimentation.form.aliment.tvlv
 {
     /// <summary>
     /// Classe de base pour les consultations d'aliments par sites.

@@ -1,15 +1,15 @@
 using System.Diagnostics.CodeAnalysis;
 using BrightIdeasSoftware;
-using talroto.alimentation.vues.distribution.regime;
-using talroto.alimentation.business.distribution.regime;
+using sime.alimentation.vues.distribution.regime;
+using sime.alimentation.business.distribution.regime;
 using System;
-using talroto.commun_alimentation.draverex;
-using talroto.alimentation.treenode;
-using talroto.alimentation.treenode.distribution;
-using talroto.commun_alimentation.form;
-using talroto.commun.helper;
+using sime.commun_alimentation.draverex;
+using sime.alimentation.treenode;
+using sime.alimentation.treenode.distribution;
+using sime.commun_alimentation.form;
+using sime.commun.helper;
 
-namespace talroto.alimentation.form.distribution.regime
+namespace sime.alimentation.form.distribution.regime
 {
     /// <summary>
     /// Tree list of diets grouped under the user's sites; diet rows get their own columns and sites

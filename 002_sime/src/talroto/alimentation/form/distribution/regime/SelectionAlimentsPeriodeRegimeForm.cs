@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using talroto.commun_alimentation.form.selection;
-using talroto.alimentation.business.distribution.regime;
-using talroto.alimentation.vues.distribution.regime;
+using sime.commun_alimentation.form.selection;
+using sime.alimentation.business.distribution.regime;
+using sime.alimentation.vues.distribution.regime;
 
-namespace talroto.alimentation.form.distribution.regime
+namespace sime.alimentation.form.distribution.regime
 {
     /// <summary>
     /// Form de sélection des aliments d'une période de régime à partir des aliments disponibles

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using talroto.commun_alimentation.form.selection;
-using talroto.alimentation.business.distribution.regime;
-using talroto.alimentation.vues.distribution.regime;
-using talroto.commun_alimentation.draverex;
-using talroto.alimentation.business.aliment;
+using sime.commun_alimentation.form.selection;
+using sime.alimentation.business.distribution.regime;
+using sime.alimentation.vues.distribution.regime;
+using sime.commun_alimentation.draverex;
+using sime.alimentation.business.aliment;
 
-namespace talroto.alimentation.form.distribution.regime
+namespace sime.alimentation.form.distribution.regime
 {
     /// <summary>
     /// Form de sélection des aliments d'un régime à partir des aliments disponibles

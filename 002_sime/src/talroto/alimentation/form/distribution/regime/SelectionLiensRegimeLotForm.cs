@@ -1,11 +1,11 @@
 using BrightIdeasSoftware;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.form.selection;
-using talroto.commun_alimentation.vues.business.selection;
-using talroto.alimentation.business.distribution.regime;
-using talroto.alimentation.vues.distribution.regime;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.form.selection;
+using sime.commun_alimentation.vues.business.selection;
+using sime.alimentation.business.distribution.regime;
+using sime.alimentation.vues.distribution.regime;
 
-namespace talroto.alimentation.form.distribution.regime
+namespace sime.alimentation.form.distribution.regime
 {
 	public class SelectionLiensRegimeLotForm : SelectionLotsAnimauxSiteForm<Regime, LienRegimeLot>
 	{

@@ -1,13 +1,13 @@
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.draverex;
+using sime.alimentation.business.aliment;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.draverex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace talroto.alimentation.vues.aliment.arborescence
+namespace sime.alimentation.vues.aliment.arborescence
 {
     public class ArborescenceAlimentsParUnitesSitesVue : ArborescenceCategoriesAlimentsParUnitesSitesVue
     {
@@ -19,7 +19,7 @@ namespace talroto.alimentation.vues.aliment.arborescence
         public ArborescenceAlimentsParUnitesSitesVue(DateTime dateTravail, bool isCategoriesAlimentsSepares, bool limiterAuxAffectations, bool limiterAuSiteDeTravail)
             : base(dateTravail, limiterAuxAffectations, limiterAuSiteDeTravail)
         {
-            if (talroto.Program.IsRunning)
+            if (sime.Program.IsRunning)
             {
                 this.alimentService = ServicesAlimentation.GetAlimentService();
             }

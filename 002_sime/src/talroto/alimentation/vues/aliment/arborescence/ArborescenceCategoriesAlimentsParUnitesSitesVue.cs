@@ -1,14 +1,14 @@
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.services;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.business.arborescence;
+using sime.alimentation.business.aliment;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.services;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.business.arborescence;
 using System;
 using System.Collections.Generic;
 
-namespace talroto.alimentation.vues.aliment.arborescence
+namespace sime.alimentation.vues.aliment.arborescence
 {
     public class ArborescenceCategoriesAlimentsParUnitesSitesVue : ArborescenceUnitesSitesVue
     {
@@ -18,7 +18,7 @@ namespace talroto.alimentation.vues.aliment.arborescence
         public ArborescenceCategoriesAlimentsParUnitesSitesVue(DateTime dateTravail, bool limiterAuxAffectations = true, bool limiterAuSiteDeTravail = true)
             : base(dateTravail, limiterAuxAffectations, limiterAuSiteDeTravail)
         {
-            if (talroto.Program.IsRunning)
+            if (sime.Program.IsRunning)
             {
                 this.categorieAlimentService = ServicesAlimentation.GetCategorieAlimentService();              
             }

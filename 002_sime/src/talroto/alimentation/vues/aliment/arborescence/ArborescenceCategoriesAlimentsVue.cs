@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.commun.business.Utilisateur;
-using talroto.commun.helper;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.classes;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.alimentation.business.aliment;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.commun.business.Utilisateur;
+using sime.commun.helper;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.classes;
+using sime.commun_alimentation.vues.util.interfaces;
 
-namespace talroto.alimentation.vues.aliment.arborescence
+namespace sime.alimentation.vues.aliment.arborescence
 {
     /// <summary>
     /// Tree of food families that can also delete the family picked by the user. Children come from

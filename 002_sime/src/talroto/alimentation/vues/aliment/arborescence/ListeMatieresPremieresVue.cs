@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.commun_alimentation.vues.util.interfaces;
-using talroto.commun_alimentation.draverex;
+using sime.alimentation.business.aliment;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.commun_alimentation.vues.util.interfaces;
+using sime.commun_alimentation.draverex;
 
-namespace talroto.alimentation.vues.aliment.arborescence
+namespace sime.alimentation.vues.aliment.arborescence
 {
     /// <summary>
     /// Same family tree, but raw materials appear as leaves under their family, and raw materials

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.enums;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.commun.helper;
-using talroto.commun_alimentation.business.Exceptions;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.classes;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.alimentation.business.aliment;
+using sime.alimentation.enums;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.commun.helper;
+using sime.commun_alimentation.business.Exceptions;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.classes;
+using sime.commun_alimentation.vues.util.interfaces;
 
-namespace talroto.alimentation.vues.aliment.objet
+namespace sime.alimentation.vues.aliment.objet
 {
     /// <summary>
     /// Edits one raw material. Visualisation mode is never available here, so an existing material

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using talroto.alimentation.business.aliment;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.vues.business.selection;
+using sime.alimentation.business.aliment;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.vues.business.selection;
 
-namespace talroto.alimentation.vues.aliment.selection
+namespace sime.alimentation.vues.aliment.selection
 {
     /// <summary>
     /// Links a food family to species. The selection is made of link objects, while the choices are

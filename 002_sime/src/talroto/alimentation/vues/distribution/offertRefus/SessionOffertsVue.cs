@@ -1,21 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.business.distribution;
-using talroto.alimentation.business.distribution.offertRefus;
-using talroto.alimentation.business.distribution.ration;
-using talroto.alimentation.business.distribution.session;
-using talroto.alimentation.services;
-using talroto.alimentation.services.aliment;
-using talroto.alimentation.services.distribution;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.business.animal;
-using talroto.commun_alimentation.services;
-using talroto.commun_alimentation.vues.util.classes;
-using talroto.commun_alimentation.business.lot;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.distribution;
+using sime.alimentation.business.distribution.offertRefus;
+using sime.alimentation.business.distribution.ration;
+using sime.alimentation.business.distribution.session;
+using sime.alimentation.services;
+using sime.alimentation.services.aliment;
+using sime.alimentation.services.distribution;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.services;
+using sime.commun_alimentation.vues.util.classes;
+using sime.commun_alimentation.business.lot;
 
-namespace talroto.alimentation.vues.distribution.offertRefus
+namespace sime.alimentation.vues.distribution.offertRefus
 {
     /// <summary>
     /// View model for a feed session on one site, for individual animals or for groups. It keeps
@@ -302,7 +302,7 @@ namespace talroto.alimentation.vues.distribution.offertRefus
         /// le constructeur de SessionOffertsVue
         /// </summary>
         /// <param name="sessionOfferts">la session d'offert à visualiser</param>
-        public SessionOffertsVue(SessionOfferts sessionOfferts) : base(sessionOfferts, false, talroto.alimentation.enums.EnumModeAffichage.visualisation)
+        public SessionOffertsVue(SessionOfferts sessionOfferts) : base(sessionOfferts, false, sime.alimentation.enums.EnumModeAffichage.visualisation)
         {
             //En cas de visualisation on charge les offerts existants selon les animaux
             if (SessionOfferts.Offerts != null && SessionOfferts.Offerts.Count > 0)
@@ -504,7 +504,7 @@ namespace talroto.alimentation.vues.distribution.offertRefus
         /// Chargement de la session d'offert
         /// </summary>
         /// <returns>la session d'offert chargée</returns>
-        protected override talroto.commun_alimentation.draverex.DRAVEREXBusinessBD GetObjetCharge()
+        protected override sime.commun_alimentation.draverex.DRAVEREXBusinessBD GetObjetCharge()
         {
             return offertService.LoadSessionOffertsForm(SessionOfferts);
         }

@@ -1,12 +1,12 @@
-using talroto.commun.helper.Gestionnaire;
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.services;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.classes;
+using sime.commun.helper.Gestionnaire;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.services;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.classes;
 using System;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.vues.business.arborescence
+namespace sime.commun_alimentation.vues.business.arborescence
 {
     public class ArborescenceUnitesSitesVue : AbstractArborescenceVue<Unite_Alimentation, DRAVEREXBusiness>
     {
@@ -30,7 +30,7 @@ namespace talroto.commun_alimentation.vues.business.arborescence
             this.limiterAuxAffectations = limiterAuxAffectations;
             this.limiterAuSiteDeTravail = limiterAuSiteDeTravail;
 
-            if (talroto.Program.IsRunning)
+            if (sime.Program.IsRunning)
             {
                 this.uniteSiteService = ServicesCommun.GetUniteSiteService();
             }

@@ -1,12 +1,12 @@
-using talroto.commun_alimentation.business;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.business.liste;
-using talroto.commun_alimentation.vues.util.classes;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.business.liste;
+using sime.commun_alimentation.vues.util.classes;
+using sime.commun_alimentation.vues.util.interfaces;
 using System;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.vues.business.selection
+namespace sime.commun_alimentation.vues.business.selection
 {
     public class SelectionEspecesVue<TypeElementLie, TypeSelection> : AbstractSelectionElementsMultiplesFromListeVue<TypeElementLie, Espece_Alimentation, TypeSelection>
     {

@@ -1,9 +1,9 @@
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.commun_alimentation.vues.util.interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace talroto.commun_alimentation.vues.util.classes
+namespace sime.commun_alimentation.vues.util.classes
 {
     public abstract class AbstractArborescenceVue<TypeRacine, TypeArborescence> : IArborescenceVue<TypeRacine, TypeArborescence>, IDateTravailVue
         where TypeRacine : TypeArborescence

@@ -1,9 +1,9 @@
-using talroto.alimentation.enums;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.alimentation.enums;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.interfaces;
 using System;
 
-namespace talroto.commun_alimentation.vues.util.classes
+namespace sime.commun_alimentation.vues.util.classes
 {
     /// <summary>
     /// Adds the working date, against which the object is viewed and edited.

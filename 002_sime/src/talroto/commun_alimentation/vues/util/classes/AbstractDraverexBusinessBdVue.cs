@@ -1,11 +1,11 @@
-using talroto.alimentation.enums;
-using talroto.commun_alimentation.business.Exceptions;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.alimentation.enums;
+using sime.commun_alimentation.business.Exceptions;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.interfaces;
 using System;
 using System.Collections.Generic;
 
-namespace talroto.commun_alimentation.vues.util.classes
+namespace sime.commun_alimentation.vues.util.classes
 {
     /// <summary>
     /// Vue présentant un état.

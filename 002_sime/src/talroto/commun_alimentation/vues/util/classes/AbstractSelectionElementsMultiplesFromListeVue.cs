@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.interfaces;
 
-namespace talroto.commun_alimentation.vues.util.classes
+namespace sime.commun_alimentation.vues.util.classes
 {
     /// <summary>
     /// Selection whose choices come from a list view. The date settings and Objets are delegated to

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using talroto.commun_alimentation.draverex;
-using talroto.commun_alimentation.vues.util.interfaces;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.vues.util.interfaces;
 
-namespace talroto.commun_alimentation.vues.util.classes
+namespace sime.commun_alimentation.vues.util.classes
 {
     /// <summary>
     /// Multiple selection tied to one element. By default choices and selections are the same

@@ -1,15 +1,15 @@
-using talroto.alimentation.business;
-using talroto.alimentation.business.aliment;
-using talroto.alimentation.business.distribution.consommation;
-using talroto.alimentation.business.distribution.lignes;
-using talroto.alimentation.business.distribution.offertRefus;
-using talroto.alimentation.enums.distribution;
-using talroto.commun_alimentation.business.animal;
+using sime.alimentation.business;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.distribution.consommation;
+using sime.alimentation.business.distribution.lignes;
+using sime.alimentation.business.distribution.offertRefus;
+using sime.alimentation.enums.distribution;
+using sime.commun_alimentation.business.animal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace talroto.alimentation.vues.distribution.consommationsSemaine.beans
+namespace sime.alimentation.vues.distribution.consommationsSemaine.beans
 {
     public class QuantitesAliments
     {

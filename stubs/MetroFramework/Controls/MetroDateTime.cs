@@ -1,0 +1,11 @@
+// Stand-in for MetroFramework.Controls.MetroDateTime, as the Sime program's forms use it: an ordinary
+// WinForms DateTimePicker; the Metro size setting is kept as set.
+using System.Windows.Forms;
+
+namespace MetroFramework.Controls
+{
+    public class MetroDateTime : DateTimePicker
+    {
+        public MetroDateTimeSize FontSize { get; set; }
+    }
+}
