@@ -12,7 +12,6 @@ using sime.commun.helper;
 using System.Globalization;
 using sime.sanitaire.dao;
 using draverex;
-using SyveVik.dao;
 using sime.commun.business;
 using sime.commun.dao;
 using SyveVik.draverex;

@@ -1,6 +1,5 @@
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.dao.util;
-using sime.alimentation.business.journal;
 using sime.alimentation.business.numerotation;
 namespace sime.alimentation.dao
 {

@@ -1,8 +1,6 @@
 using draverex;
 using System;
 using sime.commun.helper;
-using Spring.Data.NHibernate.Support;
-using Spring.Transaction.Support;
 using Spring.Transaction.Interceptor;
 using Spring.Context.Support;
 

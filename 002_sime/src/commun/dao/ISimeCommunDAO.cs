@@ -3,15 +3,8 @@ using System.Collections.Generic;
 using sime.commun.business;
 using System.Windows;
 using sime.commun.helper;
-using Spring.Core.IO;
-using Spring.Data.Common;
-using Spring.Data.NHibernate.Support;
 using Spring.Context.Support;
 using Spring.Context;
-using Spring.Data;
-using Spring.Data.Core;
-using Spring.Context.Attributes;
-using Spring.Transaction.Support;
 using sime.commun_alimentation.dao.util;
 
 namespace sime.commun.dao

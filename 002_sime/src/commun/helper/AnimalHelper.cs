@@ -1,8 +1,5 @@
 using System;
 using sime.commun.business;
-using SyveVik.Commun.Controls;
-using SyveVik.Commun.Control.Base;
-using SyveVik.Commun.Control.Multiline;
 
 namespace sime.commun.helper
 {

@@ -6,7 +6,6 @@ using sime.ServiceReferenceSivol;
 using sime.ServiceReferenceGeedoc;
 using sime.ServiceReferenceMargauB;
 using sime.ServiceReferenceMargauP;
-using sime.commun.business.param;
 using sime.ServiceReferencePoisson;
 using sime.ServiceReferenceGardouch;
 

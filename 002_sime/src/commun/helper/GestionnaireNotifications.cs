@@ -8,9 +8,7 @@ using sime.commun.form;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
-using draverex.winform.formHelper;
 using aldaren.form;
-using aldaren.business;
 
 
 

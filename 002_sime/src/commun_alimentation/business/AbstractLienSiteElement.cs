@@ -1,5 +1,4 @@
 using sime.commun.helper;
-using sime.commun.ihm.element;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
 using System.Linq.Expressions;

@@ -1,8 +1,4 @@
-using sime.commun.hibernate;
-using sime.commun_alimentation.column;
 using sime.commun_alimentation.helper;
-using sime.commun_alimentation.verification;
-using sime.commun.column;
 using sime.commun.helper;
 using sime.commun_alimentation.draverex;
 using System;

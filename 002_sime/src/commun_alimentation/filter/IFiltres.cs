@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using sime.commun.business.filtre.fabrique;
 using sime.commun.business;
 using sime.commun_alimentation.form;
 

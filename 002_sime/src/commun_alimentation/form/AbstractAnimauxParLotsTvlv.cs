@@ -9,7 +9,6 @@ using sime.commun_alimentation.draverex;
 using System.Collections.Generic;
 using sime.commun_alimentation.business.lot;
 using System;
-using sime.commun.businessException;
 using sime.commun_alimentation.helper;
 using sime.commun_alimentation.form.actions;
 

@@ -1,10 +1,8 @@
 using sime.alimentation.form;
-using sime.alimentation.helper;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.filter;
-using sime.commun_alimentation.form.editeur;
 using sime.commun_alimentation.helper;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.treeNode;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.form.actions;
-using sime.commun_alimentation.form.forms;
 using sime.commun_alimentation.form.menus;
 using sime.commun_alimentation.treeNode;
 using sime.commun_alimentation.draverex;

@@ -3,7 +3,6 @@ namespace sime.commun_alimentation.treeNode
     using sime.commun_alimentation.business.animal;
     using sime.commun_alimentation.business.lot;
     using sime.commun_alimentation.form;
-    using sime.commun_alimentation.treenode;
     using System.Collections.Generic;
     using System.Linq;
 

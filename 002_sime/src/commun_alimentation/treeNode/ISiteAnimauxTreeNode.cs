@@ -1,5 +1,4 @@
 using sime.commun_alimentation.filter;
-using sime.commun.business.filtre;
 
 namespace sime.commun_alimentation.treeNode
 {

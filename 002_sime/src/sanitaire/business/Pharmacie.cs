@@ -2,7 +2,6 @@ using System;
 using sime.commun.business;
 using draverex;
 using sime.sanitaire.dao;
-using sime.commun.gui;
 
 namespace sime.sanitaire.business
 {

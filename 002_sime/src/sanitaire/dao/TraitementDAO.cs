@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using sime.sanitaire.business;
-using sime.sanitaire.helper;
 using draverex;
 using System.Windows.Forms;
 using sime.commun.business;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using sime.sanitaire.business;
-using sime.sanitaire.helper;
 using draverex;
 
 namespace sime.sanitaire.dao

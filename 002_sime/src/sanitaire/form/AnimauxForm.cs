@@ -6,18 +6,10 @@ using System.Linq;
 using log4net;
 using Spring.Context.Support;
 using BrightIdeasSoftware;
-using Spring.Data;
-using draverex.accessor;
 using sime.commun.helper;
-using sime.module.adminfonc;
-using sime.module.adminfonc.helper;
 using sime.commun.business;
-using sime.commun.business.common;
-using sime.intermediaire.helper;
 using MetroFramework.Forms;
 using MetroFramework.Controls;
-using draverex.exceptions;
-using System.Windows.Forms.Ribbon;
 using System.Drawing.Text;
 
 namespace sime.sanitaire.form

@@ -7,14 +7,8 @@ using Spring.Context.Support;
 
 using MetroFramework.Forms;
 
-using SyveVik.form;
-using SyveVik.common;
-using SyveVik.service;
-using SyveVik.appli;
 using SyveVik.draverex;
 
-using sime.sanitaire.common;
-using sime.commun.common;
 using sime.commun.business;
 using sime.commun.dao;
 using sime.sanitaire.business;

@@ -10,7 +10,6 @@ using MetroFramework.Controls;
 
 using Spring.Context;
 using Spring.Context.Support;
-using Spring.Data.Common;
 
 using sime.commun.business;
 using sime.commun.helper;

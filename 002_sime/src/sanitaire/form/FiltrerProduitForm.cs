@@ -5,18 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using sime.commun.gui.Helper;
-using sime.commun.CustomEvent;
 using NHibernate;
 using sime.commun.business;
-using sime.commun.professionalUtility;
 using sime.commun.dao;
 using sime.commun.helper;
-using sime.sanitaire.test;
 using sime.sanitaire.dao;
 using sime.sanitaire.business;
 using sime.sanitaire.treeNode;
-using sime.sanitaire.manager;
 using MetroFramework.Controls;
 
 namespace sime.sanitaire.form

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Spring.Context.Support;
 using log4net;
 using MetroFramework;
-using Spring.Collections;
 using System.Collections.Generic;
 using sime.commun.dao;
 using sime.commun.business;

@@ -11,7 +11,6 @@ using System.Linq;
 using sime.commun.helper;
 using sime.commun.business;
 using Spring.Context;
-using sime.sanitaire.conteneur;
 using MetroFramework.Forms;
 
 namespace sime.sanitaire.form

@@ -1,4 +1,3 @@
-using sime.sanitaire.model;
 using System;
 
 namespace sime.sanitaire.report

@@ -5,7 +5,6 @@ using draverex;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
-using sime.commun.util;
 
 namespace sime.sanitaire.treeNode
 {

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using sime.sanitaire.form;
 using sime.sanitaire.business;
-using sime.sanitaire.tree;
 using draverex;
 using System.Collections;
 

@@ -1,7 +1,6 @@
 using NHibernate;
 using sime.commun.helper;
 using sime.alimentation.business.caracteristique;
-using sime.alimentation.dao.imp;
 using sime.alimentation.form.aliment.objet;
 using sime.alimentation.services;
 using sime.commun_alimentation.business;

@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using sime.commun.helper;
-using sime.commun.ihm.element;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System;
 using System.Linq.Expressions;
 using sime.commun.helper;
-using sime.commun.ihm.element;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation;
 

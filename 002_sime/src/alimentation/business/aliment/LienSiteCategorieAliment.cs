@@ -1,5 +1,3 @@
-using sime.alimentation.form.aliment.filtre;
-using sime.commun_parameters.business.lib;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.services;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using sime.commun;
 using sime.commun.helper;
-using sime.alimentation.business.achat;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.numerotation;
 using sime.commun_alimentation.business;

@@ -5,7 +5,6 @@ using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.form;
 using sime.alimentation.form.numerotation;
-using sime.commun_alimentation.controller.draverex;
 namespace sime.alimentation.business.numerotation
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using sime.alimentation.business.common;
 using sime.alimentation.business.distribution.offertRefus;
 using sime.commun_alimentation.dao.util;
 using System.Collections.Generic;

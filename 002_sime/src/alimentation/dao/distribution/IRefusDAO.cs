@@ -1,4 +1,3 @@
-using sime.alimentation.business.common;
 using sime.alimentation.business.distribution.offertRefus;
 using System.Collections.Generic;
 

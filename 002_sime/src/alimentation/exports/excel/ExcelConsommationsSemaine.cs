@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ClosedXML.Excel;
+using JetBrains.Annotations;
 using sime.alimentation.business.distribution.lignes;
 using sime.alimentation.enums.distribution;
 using sime.commun.helper;
@@ -356,7 +357,7 @@ namespace sime.alimentation.exports.excel
                         {
                             // The value text is rewritten with a dot decimal before being typed as
                             // a number, so that values formatted with a comma decimal still parse.
-                            cell.SetValue(valeurColonne.ToString().Replace(',', '.')).SetDataType(XLCellValues.Number);
+                            cell.SetValue(valeurColonne.ToString().Replace(',', '.')).SetDataType(XLDataType.Number);
                         }
                         else
                         {

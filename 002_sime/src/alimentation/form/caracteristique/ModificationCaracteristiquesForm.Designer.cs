@@ -8,7 +8,6 @@ using BrightIdeasSoftware;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using sime.alimentation.business.caracteristique;
-using sime.alimentation.business.fichetechnique;
 using sime.alimentation.vues.caracteristique;
 using sime.commun.helper;
 using sime.commun_alimentation.draverex;

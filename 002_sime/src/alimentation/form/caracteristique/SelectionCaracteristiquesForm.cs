@@ -6,7 +6,6 @@ using BrightIdeasSoftware;
 using MetroFramework.Forms;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
-using sime.alimentation.business.commun;
 using sime.alimentation.vues;
 using sime.alimentation.vues.aliment;
 using sime.alimentation.vues.caracteristique;
@@ -14,7 +13,6 @@ using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.form.selection;
 using sime.commun_alimentation.draverex;
-using sime.commun_alimentation.vues.decorateurs;
 using Icon = sime.commun_alimentation.draverex.DRAVEREXIconList.Icon;
 
 namespace sime.alimentation.form.caracteristique

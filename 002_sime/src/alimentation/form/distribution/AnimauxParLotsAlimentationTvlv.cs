@@ -11,7 +11,6 @@ using sime.alimentation.form.menus;
 using sime.commun_alimentation.business.lot;
 using sime.commun_alimentation.vues.business.arborescence;
 using sime.commun_alimentation.helper;
-using sime.alimentation.helper;
 using System;
 using sime.alimentation.form.actions;
 

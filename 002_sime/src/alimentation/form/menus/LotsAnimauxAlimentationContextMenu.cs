@@ -1,6 +1,5 @@
 using System.ComponentModel.Design;
 using sime.alimentation.form.actions;
-using sime.commun.actions;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.lot;

@@ -1,6 +1,5 @@
 using sime.alimentation.dao;
 using sime.alimentation.form.actions;
-using sime.commun.actions;
 using sime.commun.business;
 using sime.commun.dao;
 using sime.commun.helper;

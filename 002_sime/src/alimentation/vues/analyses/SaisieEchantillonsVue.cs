@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using sime.alimentation.business.analyses;
-using sime.alimentation.business.animal;
 using sime.commun_alimentation.business.animal;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.distribution.ration;

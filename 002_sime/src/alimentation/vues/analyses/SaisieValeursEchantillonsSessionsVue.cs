@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using sime.alimentation.business.analyses;
 using sime.alimentation.business.aliment;
-using sime.alimentation.business.animal;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.distribution;
 using sime.alimentation.business.distribution.consommation;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using sime.alimentation.business.caracteristique;
-using sime.alimentation.business.animal;
 using sime.alimentation.enums;
 using sime.alimentation.services;
 using sime.alimentation.services.caracteristique;

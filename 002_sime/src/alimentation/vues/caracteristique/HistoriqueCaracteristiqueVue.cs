@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
-using sime.alimentation.business.caracteristique.captionCaracteristique;
 using sime.alimentation.services;
 using sime.alimentation.services.analyses;
 using sime.alimentation.services.caracteristique;

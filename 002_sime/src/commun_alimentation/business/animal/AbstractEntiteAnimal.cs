@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using sime.commun.helper;
-using sime.commun.projet_appli.sql;
 using sime.commun_alimentation.draverex;
 
 namespace sime.commun_alimentation.business.animal

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Spring.Context.Support;
-using sime.commun_equipement.business;
 using System.Linq.Expressions;
 using sime.commun.helper;
-using sime.commun_equipement.database.request;
 using sime.commun_alimentation.form;
 
 namespace sime.commun_alimentation.business.animal

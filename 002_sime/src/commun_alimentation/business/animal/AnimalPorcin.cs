@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using sime.commun_alimentation.form;
 using sime.commun.helper;
-using sime.commun_alimentation.expe.gui.helper;
 
 namespace sime.commun_alimentation.business.animal
 {

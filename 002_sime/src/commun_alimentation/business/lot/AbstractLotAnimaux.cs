@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using sime.commun.column;
 using sime.commun.helper;
 using sime.commun_alimentation.business.animal;
 

@@ -1,4 +1,3 @@
-using sime.commun_alimentation.controller;
 using sime.commun_alimentation.draverex;
 using System;
 using System.Collections.Generic;

@@ -4,14 +4,11 @@ using System.Windows.Forms;
 
 using NHibernate;
 using NHibernate.Linq;
-using sime.commun_alimentation.form.controles;
 using sime.commun_alimentation.draverex;
 using sime.commun;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun.helper;
-using sime.commun_alimentation.business.incident;
-using sime.commun_alimentation.filtre;
 
 namespace sime.commun_alimentation.form.actions
 {

@@ -1,5 +1,4 @@
 using sime.commun.helper;
-using sime.commun.vues.util;
 using sime.commun_alimentation.vues.util.classes;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using BrightIdeasSoftware;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.business.selection;
-using SysExtension.ObjectListViewUtils;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
-using sime.commun_alimentation.exceptions;
 using sime.commun_alimentation.draverex;
-using sime.commun_alimentation.vue;
 using sime.commun_alimentation.vues.business.arborescence;
 using sime.commun_alimentation.vues.util.interfaces;
-using sime.commun.exeption;
 
 namespace sime.commun_alimentation.form
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using sime.alimentation.business.distribution.session;
 using sime.commun_alimentation.business.animal;
-using sime.alimentation.draverex;
 using System.Linq.Expressions;
 using sime.commun.helper;
 

@@ -1,6 +1,5 @@
 using sime.alimentation.business.aliment;
 using sime.commun_alimentation.dao;
-using sime.commun.dao.nhibernate;
 using NHibernate.Linq;
 using sime.commun_alimentation.helper;
 using sime.commun.helper;

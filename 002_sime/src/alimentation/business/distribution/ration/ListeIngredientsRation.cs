@@ -7,7 +7,6 @@ using sime.commun_alimentation;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.dao;
-using sime.commun.dao.nhibernate;
 using NHibernate.Linq;
 using sime.alimentation.form.distribution.offertRefus;
 using sime.commun_alimentation.helper;

@@ -1,17 +1,6 @@
-using sime.alimentation.business.planification;
-using sime.alimentation.business.sortie;
-using sime.alimentation.business.transfert;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
-using sime.commun_alimentation.business.TverPKMI;
-using sime.stock.business.approvisionnement;
-using sime.commun_alimentation.business.enumeration;
 using sime.alimentation.business.aliment;
-using sime.alimentation.business.mouvement;
-using Draverex.Prism.Framework.Lib.Context;
-using Draverex.Prism.Framework.Lib.Persistence.Constraint;
-using Draverex.Prism.Framework.Lib.Persistence.Constraint.Criterion;
-using Draverex.Prism.Framework.Lib.Biz.Data;
 using sime.commun.business;
 namespace sime.alimentation.business.distribution.ration
 {

@@ -1,9 +1,7 @@
 using System;
 using sime.commun.helper;
 using sime.commun_alimentation.draverex;
-using sime.alimentation.draverex;
 using System.Linq.Expressions;
-using sime.commun_alimentation.utilitaire;
 
 namespace sime.alimentation.business.distribution.regime
 {

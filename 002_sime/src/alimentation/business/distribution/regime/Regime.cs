@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using sime.alimentation.business.alimentation;
 using sime.commun.helper;
 using sime.commun_alimentation;
 using sime.commun_alimentation.form;
@@ -9,9 +8,6 @@ using NHibernate.Mapping;
 using sime.alimentation.form.distribution.regime;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.draverex;
-using sime.alimentation.form.distribution.ration;
-using sime.alimentation.business.alimentation;
-using sime.alimentation.form.alimentation;
 using sime.commun_alimentation.dao;
 using sime.commun_alimentation.helper;
 using sime.alimentation.business.analyses;

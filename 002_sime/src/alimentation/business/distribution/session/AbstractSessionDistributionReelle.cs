@@ -1,27 +1,16 @@
 using System.Collections.Generic;
-using sime.alimentation.business.alimentation;
-using sime.commun.dao.nhibernate.icd;
 using sime.commun.helper;
 using sime.commun_alimentation;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.dao;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
-using sime.commun_alimentation.helper.databindsource;
-using sime.commun_alimentation.dao.helper;
 using sime.alimentation.business.distribution.ration;
-using sime.alimentation.form.alimentation;
 using sime.alimentation.form.analyses;
 using sime.commun_alimentation.helper;
 using sime.alimentation.business.analyses;
 using NHibernate.Linq;
-using sime.alimentation.dao.distribution.regime;
-using sime.commun.dao.nhibernate.helper;
-using sime.alimentation.dao.distribution.alloti;
-using sime.commun.dao.nhibernate;
-using sime.alimentation.dao.distribution.ration;
 using sime.alimentation.business.distribution.regime;
-using sime.alimentation.dao.distribution.session;
 using sime.alimentation.business.distribution.offertRefus;
 
 namespace sime.alimentation.business.distribution.session

@@ -6,26 +6,13 @@ using sime.alimentation.business.aliment;
 using sime.alimentation.business.distribution.consommation;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.dao.aliment;
-using sime.commun.erreurParametrageAlimentation;
-using sime.commun.erreurParametrageAlimentation.ErreurIntervalleException;
-using sime.commun.erreurParametrageAlimentation.erreurAutorisation;
-using sime.commun.erreurParametrageAlimentation.erreurJ2;
 using sime.commun.helper;
 using sime.commun_alimentation.business.animal;
-using sime.commun_alimentation.business.listeSaisieQuantite;
-using sime.commun_alimentation.dao.animal;
-using sime.service;
-using SimeDraverex;
-using SimeDraverex.dao;
-using SimeDraverex.helper;
-using SimeDraverex.sime_session;
-using SimeDraverex.sime_session.session;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using sime.alimentation.main;
 
 
 namespace sime.alimentation.business.imports.bioControl

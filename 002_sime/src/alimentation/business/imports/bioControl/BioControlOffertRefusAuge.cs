@@ -1,10 +1,8 @@
 using sime.alimentation.business.distribution.session;
 using sime.commun.helper;
 using sime.commun_alimentation.business.animal;
-using sime.commun_alimentation.business.listeSaisieQuantite;
 using System;
 using System.Collections.Generic;
-using sime.alimentation.main;
 
 
 namespace sime.alimentation.business.imports.bioControl

@@ -3,7 +3,6 @@ using sime.commun.helper;
 using sime.commun_alimentation.business.animal;
 using System;
 using System.Collections.Generic;
-using sime.alimentation.main;
 
 
 namespace sime.alimentation.business.imports.bioControl

@@ -1,7 +1,6 @@
 using sime.commun.helper;
 using System;
 using System.Collections.Generic;
-using sime.alimentation.main;
 
 
 namespace sime.alimentation.business.imports.bioControl

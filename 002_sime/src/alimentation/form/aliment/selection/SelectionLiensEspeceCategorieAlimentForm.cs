@@ -1,7 +1,6 @@
 using sime.alimentation.business.aliment;
 using sime.alimentation.vues.aliment.selection;
 using sime.commun_alimentation.form.selection;
-using sime.commun_alimentation.parametre;
 using System;
 using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ namespace sime.alimentation.transferts.aladin.forms
     using sime.alimentation.transferts.aladin.services;
     using sime.commun.helper;
     using sime.commun_alimentation.business;
-    using sime.commun_alimentation.framework;
     using System;
     using System.Windows.Forms;
 

@@ -4,7 +4,6 @@ using sime.alimentation.services;
 using sime.alimentation.services.distribution;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.lot;
-using sime.commun_alimentation.enums;
 using sime.commun_alimentation.services;
 using sime.commun_alimentation.vues.business.liste;
 using sime.commun_alimentation.vues.business.selection;

@@ -3,7 +3,6 @@ using sime.commun_alimentation.business;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.business.arborescence;
 using sime.commun_alimentation.vues.util.classes;
-using sime.commun_alimentation.vues.util.widgets;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

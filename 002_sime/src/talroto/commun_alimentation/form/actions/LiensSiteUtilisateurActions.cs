@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.dao;
 using sime.commun_alimentation.form.menus;
-using sime.commun_alimentation.form.renderers;
 using sime.commun_alimentation.draverex;
 using sime.commun.helper;
 using System.Windows.Forms;

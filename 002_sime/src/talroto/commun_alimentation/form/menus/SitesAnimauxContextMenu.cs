@@ -3,7 +3,6 @@ using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.filter;
 using sime.commun_alimentation.form.actions;
-using sime.commun_alimentation.form.filter;
 using sime.commun_alimentation.draverex;
 using System.Windows.Forms;
 using System.Collections.Generic;

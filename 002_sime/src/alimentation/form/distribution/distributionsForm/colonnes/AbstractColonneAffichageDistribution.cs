@@ -1,6 +1,5 @@
 using System;
 using sime.commun.helper;
-using sime.alimentation.helper;
 using BrightIdeasSoftware;
 using sime.commun_alimentation.business.animal;
 using System.Linq.Expressions;
@@ -8,7 +7,6 @@ using sime.alimentation.form.distribution.distributionsForm.lignes;
 using sime.alimentation.enums.distribution;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.vues.distribution.tri;
-using MetroFramework.Drawing;
 
 namespace sime.alimentation.form.distribution.distributionsForm.colonnes
 {

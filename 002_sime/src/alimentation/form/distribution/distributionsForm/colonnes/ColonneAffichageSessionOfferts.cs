@@ -4,7 +4,6 @@ using sime.alimentation.form.distribution.distributionsForm.lignes;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.enums.distribution;
 using sime.alimentation.business.distribution.ration;
-using sime.alimentation.helper;
 using sime.alimentation.vues.distribution.tri;
 using sime.commun.helper;
 

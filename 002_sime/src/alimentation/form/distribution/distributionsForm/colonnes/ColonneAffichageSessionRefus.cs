@@ -3,7 +3,6 @@ using BrightIdeasSoftware;
 using sime.alimentation.form.distribution.distributionsForm.lignes;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.enums.distribution;
-using sime.alimentation.helper;
 using sime.commun.helper;
 using sime.alimentation.vues.distribution.tri;
 

@@ -8,7 +8,6 @@ using sime.alimentation.enums.distribution;
 using sime.commun_alimentation.business.animal;
 using sime.alimentation.form.distribution.distributionsForm.colonnes;
 using sime.commun.helper;
-using sime.alimentation.helper;
 using sime.alimentation.vues.distribution.tri;
 
 namespace sime.alimentation.form.distribution.distributionsForm.lignes

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using sime.alimentation.business.aliment;
 using sime.alimentation.services;
 using sime.alimentation.services.aliment;
-using sime.commun.business.Utilisateur;
 using sime.commun.helper;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.util.classes;

@@ -5,7 +5,6 @@ using sime.alimentation.enums;
 using sime.alimentation.services;
 using sime.alimentation.services.aliment;
 using sime.commun.helper;
-using sime.commun_alimentation.business.Exceptions;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.util.classes;
 using sime.commun_alimentation.vues.util.interfaces;

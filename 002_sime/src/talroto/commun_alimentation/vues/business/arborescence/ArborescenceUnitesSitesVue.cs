@@ -1,4 +1,4 @@
-using sime.commun.helper.Gestionnaire;
+using static sime.commun.helper.Gestionnaire;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.services;
 using sime.commun_alimentation.draverex;

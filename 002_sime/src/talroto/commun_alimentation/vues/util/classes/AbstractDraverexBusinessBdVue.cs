@@ -1,5 +1,4 @@
 using sime.alimentation.enums;
-using sime.commun_alimentation.business.Exceptions;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.util.interfaces;
 using System;
