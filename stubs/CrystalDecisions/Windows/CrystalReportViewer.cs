@@ -45,6 +45,13 @@ namespace CrystalDecisions.Windows.Forms
             }
         }
 
+        /// <summary>Starts with no row highlighted: the table is a report, not a selection.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            grid.ClearSelection();
+        }
+
         private void Fill(ReportDocument report)
         {
             grid.Rows.Clear();
@@ -90,6 +97,7 @@ namespace CrystalDecisions.Windows.Forms
                 }
                 grid.Rows.Add(cells);
             }
+            grid.ClearSelection();
         }
 
         private static string CellText(object row, PropertyInfo property)
