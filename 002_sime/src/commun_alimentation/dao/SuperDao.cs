@@ -16,8 +16,8 @@ namespace sime.commun_alimentation.dao
         public SuperDao()
         {
             // The data access object is resolved from the Spring container under the name
-            // "simecommundao" each time a DAO is built.
-            this.simeCommunDao = (ISimeCommunDAO)SpringHelper.GetObject("simecommundao");
+            // "simecommundaoalimentation" each time a DAO is built.
+            this.simeCommunDao = (ISimeCommunDAO)SpringHelper.GetObject("simecommundaoalimentation");
         }
 
         public virtual void save(Object objet)
