@@ -1,0 +1,19 @@
+using sime.commun.dao;
+using sime.commun.helper;
+
+namespace sime.sanitaire.dao
+{
+    /// <summary>
+    /// Base des DAO sanitaires : celle des DAO communs, plus le DAO aldaren (objet Spring "casamedao").
+    /// </summary>
+    public class SuperSanitaireDao : SuperDao
+    {
+        // DAO sanitaire utilisé par tous les fils
+        protected IAldarenDAO aldarenDao;
+
+        public SuperSanitaireDao()
+        {
+            aldarenDao = (IAldarenDAO)SpringHelper.GetObject("casamedao");
+        }
+    }
+}

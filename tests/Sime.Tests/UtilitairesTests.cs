@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using sime.commun.helper;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Helpers the animal criteria, the entry forms and the sign-in rest on.
+    /// </summary>
+    public class UtilitairesTests
+    {
+        [Theory]
+        [InlineData("TEST")]
+        [InlineData("GEEDOC")]
+        [InlineData("SIVOL")]
+        [InlineData("MARGAUB")]
+        [InlineData("GEEL")]
+        [InlineData("MARGAUP")]
+        [InlineData("ALADIN")]
+        [InlineData("POISSON")]
+        [InlineData("PORSTA")]
+        [InlineData("CSV_EQUINS")]
+        [InlineData("ASTER")]
+        [InlineData("ZENVERIA")]
+        public void Criteres_animaux_d_une_base_commencent_par_les_communs_et_ont_chacun_un_libelle(string bd)
+        {
+            var criteres = ServiceReferenceHelper.ANIMAL_CRITERES(bd);
+
+            Assert.Equal(ServiceReferenceHelper.CODES_COMMUN, criteres.Take(4).Select(c => c.Code));
+            Assert.Equal(ServiceReferenceHelper.ANIMAL_CODES(bd), criteres.Skip(4).Select(c => c.Code));
+            Assert.Equal(ServiceReferenceHelper.ANIMAL_LIBELLES(bd), criteres.Skip(4).Select(c => c.Libelle));
+            Assert.NotEmpty(ServiceReferenceHelper.ANIMAL_CODES(bd));
+        }
+
+        [Fact]
+        public void Semaine_commence_le_lundi_et_dimanche_est_le_septieme_jour()
+        {
+            Assert.Equal(6, Utilitaire.GetIndiceJour(new DateTime(2026, 12, 13)));
+            Assert.Equal(new DateTime(2026, 12, 7, 9, 30, 0), Utilitaire.GetLundi(new DateTime(2026, 12, 13, 9, 30, 0)));
+        }
+
+        [Fact]
+        public void Saisie_decimale_accepte_point_et_virgule_et_vide_seulement_si_demande()
+        {
+            decimal valeur;
+            Assert.True(Utilitaire.TryGetDecimal("1.5", out valeur));
+            Assert.Equal(1.5m, valeur);
+            Assert.True(Utilitaire.TryGetDecimal("1,5", out valeur));
+            Assert.Equal(1.5m, valeur);
+            Assert.False(Utilitaire.IsDecimal(" "));
+            Assert.True(Utilitaire.IsDecimal(" ", true));
+            Assert.False(Utilitaire.IsInt("1.5"));
+        }
+
+        [Fact]
+        public void Duree_affichee_en_heures_minutes_secondes()
+        {
+            Assert.Equal("26h 30mn", Utilitaire.FormatTimeSpan(new TimeSpan(1, 2, 30, 0)));
+            Assert.Equal("0s", Utilitaire.FormatTimeSpan(TimeSpan.Zero));
+        }
+
+        private class Adresse { public int CodePostal { get; set; } }
+        private class Personne { public Adresse Adresse { get; set; } = new Adresse(); }
+
+        [Fact]
+        public void SetValue_suit_le_chemin_et_convertit_la_valeur()
+        {
+            var personne = new Personne();
+            Assert.True(Utilitaire.SetValue(personne, "Adresse.CodePostal", "63000"));
+            Assert.Equal(63000, personne.Adresse.CodePostal);
+            Assert.False(Utilitaire.SetValue(personne, "Adresse.CodePostal", "pas un nombre"));
+        }
+
+        [Fact]
+        public void Merge_retire_les_anciens_et_ajoute_les_nouveaux()
+        {
+            ISet<int> anciens = new HashSet<int> { 1, 2, 3 };
+            Utilitaire.Merge(anciens, new[] { 2, 3, 4, 4 });
+            Assert.Equal(new[] { 2, 3, 4 }, anciens.OrderBy(i => i));
+        }
+
+        [Fact]
+        public void Connexion_refuse_un_mauvais_mot_de_passe_et_un_inconnu_et_accepte_un_compte_de_demo()
+        {
+            string code;
+            Assert.Null(Utilitaire.getLdapUser("admin", "mauvais", out code));
+            Assert.Null(Utilitaire.getLdapUser("inconnu", "admin-demo", out code));
+            Assert.NotNull(Utilitaire.getLdapUser("admin", "admin-demo", out code));
+        }
+    }
+}
