@@ -187,7 +187,7 @@ namespace sime.commun.helper
         /// </summary>
         /// <param name="comboBox"></param>
         /// <returns></returns>
-        public static Object GetSelectedItem(ComboBox comboBox)
+        public static Object GetSelectedItem(this ComboBox comboBox)
         {
             // The empty placeholder inserted for optional combos counts as no selection and
             // returns null.
@@ -503,7 +503,7 @@ namespace sime.commun.helper
             AddRow(dataGridView, tag, valeursColonnes.ToArray());
         }
 
-        public static void AddRow(DataGridView dataGridView, object tag, params object[] valeursColonnes)
+        public static void AddRow(this DataGridView dataGridView, object tag, params object[] valeursColonnes)
         {
             DataGridViewRow dataGridViewRow = new DataGridViewRow();
             dataGridViewRow.Tag = tag;
@@ -554,14 +554,14 @@ namespace sime.commun.helper
             return GetValue(dataGridView.Rows[indiceLigne], indiceColonne);
         }
 
-        public static String GetValue(DataGridViewRow ligne, int indiceColonne)
+        public static String GetValue(this DataGridViewRow ligne, int indiceColonne)
         {
             object value = ligne.Cells[indiceColonne].Value;
             // A null cell value becomes an empty string, so the parsers below never receive null.
             return value == null ? String.Empty : value.ToString();
         }
 
-        public static Boolean GetValueCheckbox(DataGridViewRow ligne, int indiceColonne)
+        public static Boolean GetValueCheckbox(this DataGridViewRow ligne, int indiceColonne)
         {
             // Throws if the cell value is null or is not a boolean.
             return (Boolean)ligne.Cells[indiceColonne].Value;
