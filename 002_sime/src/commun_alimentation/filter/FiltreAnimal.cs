@@ -1,6 +1,7 @@
 using sime.commun.business;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
+using Animal = sime.commun_alimentation.business.animal.Animal;
 using sime.commun_alimentation.dao;
 using System;
 using System.Collections.Generic;

@@ -7,6 +7,7 @@ using sime.commun.helper;
 using sime.commun.helper_alimentation;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
+using Animal = sime.commun_alimentation.business.animal.Animal;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.services;
 using sime.commun_alimentation.dao;

@@ -15,6 +15,7 @@ using sime.commun_alimentation.filter;
 using sime.commun_alimentation.helper;
 using sime.sanitaire;
 using sime.commun_alimentation.business.animal;
+using Animal = sime.commun_alimentation.business.animal.Animal;
 
 namespace sime.commun_alimentation.form
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel.Channels;
 using System.Windows.Forms;
-using sime.commun.business;
+using Critere = sime.commun.business.Critere;
 using sime.commun.form;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.form;

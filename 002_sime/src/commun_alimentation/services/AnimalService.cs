@@ -1040,14 +1040,14 @@ namespace sime.commun_alimentation.services
                         sime.commun.helper.FTPHelper.MajFichierAladin(fileName);
 
                         //Retourne la liste d'animaux à partir du fichier des animaux Aladin
-                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxAladin(site,fileName).ToList();
+                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxAladin(site,fileName).ToList<sime.commun_alimentation.business.animal.Animal>();
                         break;
                     case "PORSTA":
                         //Télécharge le fichier à partir du serveur FTP
                         sime.commun.helper.FTPHelper.MajFichierPorsta(fileName);
 
                         //Retourne la liste d'animaux à partir du fichier des animaux Porsta
-                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxPorsta(site, fileName).ToList();
+                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxPorsta(site, fileName).ToList<sime.commun_alimentation.business.animal.Animal>();
 
                         break;
 
@@ -1060,7 +1060,7 @@ namespace sime.commun_alimentation.services
                         sime.commun.helper.FTPHelper.MajFichiersEquin(nomFichier[0], nomFichier[1]);
 
                         //Retourne la liste d'animaux à partir des fichiers des équins
-                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxEquin(site, nomFichier[0], nomFichier[1],date).ToList();
+                        resultat = sime.commun_alimentation.helper.TraiterFicherCSV_Alimentation.GetAnimauxEquin(site, nomFichier[0], nomFichier[1],date).ToList<sime.commun_alimentation.business.animal.Animal>();
 
                         break;
                 }

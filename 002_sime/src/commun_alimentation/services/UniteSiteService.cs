@@ -58,7 +58,7 @@ namespace sime.commun_alimentation.services
         {
             // Selects units that have at least one site whose species is in the given set.
             ICondition condition = new ConditionValeursMultiples(Site_Alimentation.CHAMP_ESPECE, OperateurRequeteValeursMultiples.IN, especes);
-            Relation relationSites = new Relation(Unite_Alimentation.CHAMP_SITES, condition);
+            Relation relationSites = new Relation(Unite_Alimentation.CHAMP_SITES, new[] { condition });
 
             return UniteDAO.GetUnites(relationSites);
         }
