@@ -15,7 +15,9 @@ namespace draverex
             base.CreateHandle();
             // The "explorer" theme is applied right after the native handle exists, so it holds
             // again whenever the handle is recreated.
-            SetWindowTheme(Handle, "explorer", null);
+            // Le thème visuel n'existe que sous Windows.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                SetWindowTheme(Handle, "explorer", null);
         }
        
        

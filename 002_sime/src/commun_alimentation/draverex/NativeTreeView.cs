@@ -19,7 +19,9 @@ namespace sime.commun_alimentation.draverex
         protected override void CreateHandle()
         {
             base.CreateHandle();
-            SetWindowTheme(this.Handle, "explorer", null);
+            // Le thème visuel n'existe que sous Windows.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                SetWindowTheme(this.Handle, "explorer", null);
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 
-namespace sime.commun.form
+namespace sime.commun_alimentation.draverex
 {
     /// <summary>
     /// Liste déroulante saisissable qui propose, pendant la frappe, les libellés de ses éléments et
