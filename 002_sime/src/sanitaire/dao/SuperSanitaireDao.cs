@@ -1,3 +1,4 @@
+using System;
 using sime.commun.dao;
 using sime.commun.helper;
 
@@ -14,6 +15,27 @@ namespace sime.sanitaire.dao
         public SuperSanitaireDao()
         {
             aldarenDao = (IAldarenDAO)SpringHelper.GetObject("casamedao");
+        }
+
+        /// <summary>
+        /// Enregistre comme save, sans rafraîchir les vues.
+        /// </summary>
+        public virtual void saveSansRefresh(Object objet)
+        {
+            simeCommunDao.saveIsNew(objet);
+        }
+
+        /// <summary>
+        /// Supprime comme delete, sans rafraîchir les vues.
+        /// </summary>
+        public virtual void deleteSansRefresh(Object objet)
+        {
+            simeCommunDao.delete(objet);
+        }
+
+        public void flushAndClear()
+        {
+            aldarenDao.flushAndClearPublic();
         }
     }
 }

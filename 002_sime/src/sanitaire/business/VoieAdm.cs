@@ -1,0 +1,61 @@
+using System;
+using draverex;
+
+namespace sime.sanitaire.business
+{
+    /// <summary>
+    /// Voie d'administration d'un produit (orale, intramusculaire, ...).
+    /// </summary>
+    public class VoieAdm : DRAVEREXBusiness
+    {
+        private int id;
+        public virtual int Id
+        {
+            get { return this.id; }
+            set { this.id = value; }
+        }
+
+        private string libelle;
+        public virtual string Libelle
+        {
+            get { return this.libelle; }
+            set { this.libelle = value; }
+        }
+
+        public override int Icon
+        {
+            get { return (int)TypeIconEnum.inconnu; }
+        }
+
+        /// <summary>
+        /// Texte des listes déroulantes.
+        /// </summary>
+        public override string ToString()
+        {
+            return Libelle;
+        }
+
+        /// <summary>
+        /// Égalité sur Id. Deux objets pas encore enregistrés (Id 0) ne sont égaux que s'ils sont le
+        /// même objet, pour que des lignes neuves restent distinctes dans une liste.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            VoieAdm arg = obj as VoieAdm;
+            if (arg == null)
+                return false;
+            else if (this.Id == 0 && arg.Id == 0)
+                return object.ReferenceEquals(this, arg);
+            else
+                return this.Id.Equals(arg.Id);
+        }
+
+        /// <summary>
+        /// Calculé sur Id seul, comme Equals : par exemple, Id 7 donne le hash de "VOIEADM" plus 7.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return "VOIEADM".GetHashCode() + this.Id;
+        }
+    }
+}
