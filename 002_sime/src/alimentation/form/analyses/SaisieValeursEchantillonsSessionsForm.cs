@@ -9,6 +9,7 @@ using sime.commun_alimentation.business;
 using sime.commun_alimentation.form.selection;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace sime.alimentation.form.analyses

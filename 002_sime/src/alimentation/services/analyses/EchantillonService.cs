@@ -99,10 +99,10 @@ namespace sime.alimentation.services.analyses
 				Relation relation = new Relation(
 						LienEspeceCategorieAliment.CHAMP_LIENS_ESPECE_CATEGORIE_ALIMENT_CARACTERISTIQUE,
 						new ICondition[] { condition },
-						new[] { new Relation(LienEspeceCategorieAlimentCaracteristique.CHAMP_CARACTERISTIQUE,
+						new Relation(LienEspeceCategorieAlimentCaracteristique.CHAMP_CARACTERISTIQUE,
 							new Relation(Caracteristique.CHAMP_UNITE_MESURE),
 							new Relation(Caracteristique.CHAMP_VALEURS_DISCRETES)
-						) }
+						)
 					);
 				relationsLEC.Add(relation);
 

@@ -308,7 +308,7 @@ namespace sime.alimentation.services.distribution
             if (!filtrerEntites || (entites != null && entites.Any()))
             {
                 var relationEntites = new Relation(Offert.CHAMP_LIEUX_CONSOMMATION, new Relation(LieuConsommation.CHAMP_TYPE_DISTRIBUTION));
-                var relationOfferts = new Relation(SessionOfferts.CHAMP_OFFERTS, filtrerEntites ? ServicesDistributionUtil.GetConditionsEntites(entites) : null, new[] { relationEntites });
+                var relationOfferts = new Relation(SessionOfferts.CHAMP_OFFERTS, filtrerEntites ? ServicesDistributionUtil.GetConditionsEntites(entites) : null, relationEntites);
                 listeRelations.Add(relationOfferts);
             }
             var relationSessionRefus = new Relation(SessionOfferts.CHAMP_SESSION_REFUS, new Relation(AbstractSessionDistributionReelle.CHAMP_RATION), new Relation(SessionRefus.CHAMP_SESSIONS_OFFERTS, new Relation(SessionOfferts.CHAMP_LIEUX_CONSOMMATION)));

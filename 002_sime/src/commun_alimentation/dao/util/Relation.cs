@@ -33,7 +33,7 @@ namespace sime.commun_alimentation.dao.util
         {
             this.Conditions = conditions;
         }
-        public Relation(string nom, ICondition[] conditions, Relation[] sousRelations)
+        public Relation(string nom, ICondition[] conditions, params Relation[] sousRelations)
             : this(nom, sousRelations)
         {
             this.Conditions = conditions;

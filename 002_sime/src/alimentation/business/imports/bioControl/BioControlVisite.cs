@@ -12,6 +12,11 @@ namespace sime.alimentation.business.imports.bioControl
   /// </summary>
   public class BioControlVisite
   {
+    /// <summary>
+    /// Code d'erreur d'une visite non valide dans les journaux BioControl.
+    /// </summary>
+    public const int VISITE_ERREUR_100000 = 100000;
+
     public BioControlNumeroAnimal NumAnimal { get; private set; }
     public BioControlNumeroAuge NumAuge { get; private set; }
     public BioControlNumeroAliment NumAliment { get; private set; }

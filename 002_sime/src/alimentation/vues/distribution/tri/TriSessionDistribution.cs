@@ -47,7 +47,7 @@ namespace sime.alimentation.vues.distribution.tri
         /// <summary>
         /// Refusal on ingredients gets its own distribution type.
         /// </summary>
-        public TriSessionRefus(SessionRefus sessionRefus) : base(sessionRefus.IsIngredients ? EnumTypeDistribution.REFUS_INGREDIENTS : EnumTypeDistribution.REFUS)
+        public TriSessionRefus(SessionRefus sessionRefus) : base(sessionRefus.IsIngredients ? EnumTypeDistribution.refusAvecIngredients : EnumTypeDistribution.refusSansIngredients)
         {
             SessionRefus = sessionRefus;
         }
@@ -69,7 +69,7 @@ namespace sime.alimentation.vues.distribution.tri
         /// <summary>
         /// An offer session with any linked refusal is classed as an ingredient offer.
         /// </summary>
-        public TriSessionOfferts(SessionOfferts sessionOfferts) : base(sessionOfferts.SessionsRefus.Count > 0 ? EnumTypeDistribution.OFFERT_INGREDIENTS : EnumTypeDistribution.OFFERT)
+        public TriSessionOfferts(SessionOfferts sessionOfferts) : base(sessionOfferts.SessionsRefus.Count > 0 ? EnumTypeDistribution.offertAvecRefus : EnumTypeDistribution.offertSansRefus)
         {
             SessionOfferts = sessionOfferts;
         }
