@@ -1,6 +1,6 @@
 namespace sime.commun_alimentation.draverex
 {
-    partial class DRAVEREXTvlv
+    public partial class DRAVEREXTvlv
     {
         /// <summary>
         /// Variable nécessaire au concepteur.
