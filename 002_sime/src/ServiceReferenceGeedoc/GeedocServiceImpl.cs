@@ -38,12 +38,6 @@ namespace sime.ServiceReferenceGeedoc {
         sime.ServiceReferenceGeedoc.getLotsExperimentauxAtDateByElevageResponse getLotsExperimentauxAtDateByElevage(sime.ServiceReferenceGeedoc.getLotsExperimentauxAtDateByElevageRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws/GeedocServiceImpl/getAnimauxAtDateByElevageProtocoleRequest", ReplyAction="http://ws/GeedocServiceImpl/getAnimauxAtDateByElevageProtocoleResponse")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="animaux")]
-        sime.ServiceReferenceGeedoc.getAnimauxAtDateByElevageProtocoleResponse getAnimauxAtDateByElevageProtocole(sime.ServiceReferenceGeedoc.getAnimauxAtDateByElevageProtocoleRequest request);
-        
-        /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="http://ws/GeedocServiceImpl/getCampagneNaisAtDateByElevageRequest", ReplyAction="http://ws/GeedocServiceImpl/getCampagneNaisAtDateByElevageResponse")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [return: System.ServiceModel.MessageParameterAttribute(Name="campagnes")]
@@ -60,11 +54,5 @@ namespace sime.ServiceReferenceGeedoc {
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [return: System.ServiceModel.MessageParameterAttribute(Name="lotsphysiques")]
         sime.ServiceReferenceGeedoc.getLotsPhysiquesAtDateByElevageResponse getLotsPhysiquesAtDateByElevage(sime.ServiceReferenceGeedoc.getLotsPhysiquesAtDateByElevageRequest request);
-        
-        /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://ws/GeedocServiceImpl/getTrAnByCRequest", ReplyAction="http://ws/GeedocServiceImpl/getTrAnByCResponse")]
-        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        [return: System.ServiceModel.MessageParameterAttribute(Name="traiteAnimal")]
-        sime.ServiceReferenceGeedoc.getTrAnByCResponse getTrAnByC(sime.ServiceReferenceGeedoc.getTrAnByCRequest request);
     }
 }
