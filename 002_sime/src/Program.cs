@@ -1,10 +1,15 @@
 using System;
 using System.Windows.Forms;
 
+using Spring.Context.Support;
+
+using sime.commun.form;
+using sime.commun.helper;
+
 namespace sime
 {
     /// <summary>
-    /// Point d'entrée de l'application.
+    /// Point d'entrée de l'application : connexion, chargement de l'utilisateur, fenêtre principale.
     /// </summary>
     public static class Program
     {
@@ -18,7 +23,32 @@ namespace sime
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // Le contexte Spring (objets, DAO, fabriques de sessions) précède tout accès aux services.
+            ContextRegistry.GetContext();
+
+            string login;
+            using (AuthentificationForm authentification = new AuthentificationForm())
+            {
+                if (authentification.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                login = authentification.Login;
+            }
+
             IsRunning = true;
+            Gestionnaire.SetUtilisateur(login);
+            if (Gestionnaire.UtilisateurConnecte == null || Gestionnaire.UtilisateurConnecteAlimentation == null)
+            {
+                AfficheurMessage.Instance.AfficherMessageErreur("L'utilisateur " + login + " n'est pas déclaré dans SIME.");
+                return;
+            }
+
+            SimePrincipal simePrincipal = new SimePrincipal();
+            AfficheurMessage.Instance.FenetrePrincipale = simePrincipal;
+            Gestionnaire.InitDonneesUtilisateur(simePrincipal);
+            Application.Run(simePrincipal);
         }
     }
 }

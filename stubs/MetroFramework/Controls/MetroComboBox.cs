@@ -1,14 +1,33 @@
 // Stand-in for MetroFramework.Controls.MetroComboBox, as the Sime program uses it: an ordinary
 // WinForms ComboBox, open to subclassing (DraverexComboBox overrides its key and focus handlers).
-// The Metro settings are kept as set.
+// The Metro settings are kept as set. Choosing an item raises TextChanged when the shown text
+// changes, as on Windows (Mono's drop-down lists do not), since the program's bindings listen to it.
+using System;
 using System.Windows.Forms;
 
 namespace MetroFramework.Controls
 {
     public class MetroComboBox : ComboBox
     {
+        private string dernierTexte;
+
         public bool UseSelectable { get; set; }
         public MetroComboBoxSize FontSize { get; set; }
         public MetroComboBoxWeight FontWeight { get; set; }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            dernierTexte = Text;
+            base.OnTextChanged(e);
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (Text != dernierTexte)
+            {
+                OnTextChanged(EventArgs.Empty);
+            }
+        }
     }
 }

@@ -4,7 +4,16 @@ using System.Windows.Forms;
 
 using MetroFramework.Forms;
 
+using sime.alimentation.form.administration.business;
+using sime.alimentation.form.administration.util;
+using sime.alimentation.form.aliment.tvlv;
+using sime.alimentation.form.analyses;
+using sime.alimentation.form.distribution.regime;
 using sime.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.form;
+using sime.commun_alimentation.form.selection;
 
 namespace sime.commun.form
 {
@@ -20,6 +29,9 @@ namespace sime.commun.form
         private ToolStripMenuItem menuFichier;
         private ToolStripMenuItem menuSiteTravail;
         private ToolStripMenuItem menuQuitter;
+        private ToolStripMenuItem menuAlimentation;
+        private ToolStripMenuItem menuAdministration;
+        private ToolStripMenuItem menuOutils;
         private StatusStrip barreEtat;
         private ToolStripStatusLabel labelUtilisateur;
         private ToolStripStatusLabel labelSiteTravail;
@@ -42,7 +54,34 @@ namespace sime.commun.form
         /// </summary>
         public void AfficherMenu()
         {
-            labelUtilisateur.Text = Gestionnaire.UtilisateurConnecteAlimentation.ToString();
+            Utilisateur_Alimentation utilisateur = Gestionnaire.UtilisateurConnecteAlimentation;
+            labelUtilisateur.Text = utilisateur.ToString();
+
+            bool gestionnaireAlimentation = Gestionnaire.IsSuper || Gestionnaire.SitesGestionnaireAlimentation.Count > 0;
+
+            menuAlimentation.DropDownItems.Clear();
+            menuAlimentation.Visible = Gestionnaire.IsAlimentationActivee() && gestionnaireAlimentation;
+            AjouterModule(menuAlimentation, "Aliments", typeof(AlimentsParCategoriesSitesUtilisateurTvlv));
+            AjouterModule(menuAlimentation, "Tous les aliments (multi-sites)", typeof(AlimentsParCategoriesTousSitesTvlv));
+            AjouterModule(menuAlimentation, "Aliments par sites", typeof(AlimentsParSitesUtilisateurTvlv));
+            AjouterModule(menuAlimentation, "Aliments de tous les sites", typeof(AlimentsParSitesTousTvlv));
+            AjouterModule(menuAlimentation, "Régimes", typeof(RegimesParSitesUtilisateurTvlv));
+            menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Matières sèches...", null, (sender, e) => OuvrirMatieresSeches()));
+            menuAlimentation.DropDownItems.Add(new ToolStripSeparator());
+            AjouterAdministration(menuAlimentation, "Familles d'aliments", () => new AdminCategoriesAliments());
+            AjouterAdministration(menuAlimentation, "Matières premières", () => new AdminMatieresPremieres());
+            AjouterAdministration(menuAlimentation, "Caractéristiques", () => new AdminCaracteristiques());
+            AjouterAdministration(menuAlimentation, "Familles de caractéristiques", () => new AdminCategoriesCaracteristiques());
+            AjouterAdministration(menuAlimentation, "Unités de mesure", () => new AdminUnitesMesures());
+            AjouterAdministration(menuAlimentation, "Types de distribution", () => new AdminTypesDistribution());
+            AjouterAdministration(menuAlimentation, "Types de numéros", () => new AdminTypesNumeros());
+
+            menuAdministration.DropDownItems.Clear();
+            menuAdministration.Visible = Gestionnaire.IsSuper;
+            AjouterAdministration(menuAdministration, "Tables de paramétrage", () => new AdminTablesParametrage());
+
+            menuOutils.DropDownItems.Clear();
+            menuOutils.DropDownItems.Add(new ToolStripMenuItem("Connexions...", null, (sender, e) => new ParametresForm().ShowDialog(this)));
         }
 
         /// <summary>
@@ -55,6 +94,65 @@ namespace sime.commun.form
         }
 
         #endregion Méthodes publiques
+
+        #region Méthodes privées
+
+        private void AjouterModule(ToolStripMenuItem menu, string texte, Type typeModule)
+        {
+            menu.DropDownItems.Add(new ToolStripMenuItem(texte, null, (sender, e) =>
+            {
+                DRAVEREXTvlv module = DraverexGestionnaire.GetModule(typeModule);
+                module.MdiParent = this;
+                module.Show();
+                module.Activate();
+            }));
+        }
+
+        /// <summary>
+        /// Ouvre une table d'administration dans une fenêtre fille.
+        /// </summary>
+        private void AjouterAdministration(ToolStripMenuItem menu, string texte, Func<AdminControlObjectListView> creerTable)
+        {
+            menu.DropDownItems.Add(new ToolStripMenuItem(texte, null, (sender, e) =>
+            {
+                AdminControlObjectListView table = creerTable();
+                table.Dock = DockStyle.Fill;
+                MetroForm fenetre = new MetroForm { Text = texte, MdiParent = this, ClientSize = new Size(800, 500) };
+                fenetre.Controls.Add(table);
+                table.Init();
+                fenetre.Show();
+            }));
+        }
+
+        private void OuvrirMatieresSeches()
+        {
+            SiteTravailUtilisateur siteTravail = Gestionnaire.UtilisateurConnecteAlimentation.SiteTravail;
+            Site_Alimentation site = siteTravail.IsMultiSites ? null : siteTravail.Site;
+            if (site == null)
+            {
+                SelectionSiteForm selection = new SelectionSiteForm(Gestionnaire.DateTravailDefaut);
+                if (selection.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                site = selection.SiteSelectionne;
+            }
+            new MatiereSecheForm(site) { MdiParent = this }.Show();
+        }
+
+        private void ChangerSiteTravail()
+        {
+            Utilisateur_Alimentation utilisateur = Gestionnaire.UtilisateurConnecteAlimentation;
+            bool isTousLesSites = utilisateur.SiteTravail.IsMultiSites;
+            SiteTravailUtilisateur siteTravail = isTousLesSites ? new SiteTravailUtilisateur(null, utilisateur) : utilisateur.SiteTravail;
+            if (new SelectionSiteTravailForm(siteTravail, isTousLesSites).Afficher(this) == DialogResult.OK)
+            {
+                AfficherMenu();
+                AfficherSiteTravail();
+            }
+        }
+
+        #endregion Méthodes privées
 
         #region Composants
 
@@ -73,7 +171,10 @@ namespace sime.commun.form
             // 
             // menuPrincipal
             // 
-            this.menuPrincipal.Items.AddRange(new ToolStripItem[] { this.menuFichier });
+            this.menuAlimentation = new ToolStripMenuItem { Name = "menuAlimentation", Text = "Alimentation" };
+            this.menuAdministration = new ToolStripMenuItem { Name = "menuAdministration", Text = "Administration" };
+            this.menuOutils = new ToolStripMenuItem { Name = "menuOutils", Text = "Outils" };
+            this.menuPrincipal.Items.AddRange(new ToolStripItem[] { this.menuFichier, this.menuAlimentation, this.menuAdministration, this.menuOutils });
             this.menuPrincipal.Name = "menuPrincipal";
             this.menuPrincipal.Dock = DockStyle.Top;
             // 
@@ -87,6 +188,7 @@ namespace sime.commun.form
             // 
             this.menuSiteTravail.Name = "menuSiteTravail";
             this.menuSiteTravail.Text = "Site de travail...";
+            this.menuSiteTravail.Click += (sender, e) => ChangerSiteTravail();
             // 
             // menuQuitter
             // 
