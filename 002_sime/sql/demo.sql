@@ -67,12 +67,23 @@ INSERT INTO version_application (id, numero, type, libelle, date, statut, texte)
 -- keepers, editable for feed managers.
 INSERT INTO fenetre (id, full_name) VALUES
  (1, 'sime.alimentation.form.aliment.objet.AlimentForm'),
- (2, 'sime.alimentation.form.distribution.regime.RegimeForm');
+ (2, 'sime.alimentation.form.distribution.regime.RegimeForm'),
+ (3, 'sime.commun_alimentation.form.SelectionSiteTravailForm'),
+ (4, 'sime.alimentation.form.aliment.objet.CategorieAlimentForm'),
+ (5, 'sime.alimentation.form.caracteristique.CategorieCaracteristiqueForm'),
+ (6, 'sime.alimentation.form.caracteristique.UniteMesureForm'),
+ (7, 'sime.alimentation.form.caracteristique.ValeurDiscreteForm'),
+ (8, 'sime.alimentation.form.numerotation.TypeNumeroForm'),
+ (9, 'sime.alimentation.form.distribution.offertRefus.ListeIngredientsRationForm');
+-- Without a row a window opens read-only for all but SUPER: each user may change their own work
+-- site; the feeding managers edit the feeding tables.
 INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
  (1, 1, 3, 1, 0),
  (2, 1, 5, 1, 1),
  (3, 2, 3, 1, 0),
- (4, 2, 5, 1, 1);
+ (4, 2, 5, 1, 1),
+ (5, 3, 2, 1, 1), (6, 3, 3, 1, 1), (7, 3, 4, 1, 1), (8, 3, 5, 1, 1), (9, 3, 6, 1, 1), (10, 3, 7, 1, 1), (11, 3, 8, 1, 1), (12, 3, 9, 1, 1),
+ (13, 4, 5, 1, 1), (14, 5, 5, 1, 1), (15, 6, 5, 1, 1), (16, 7, 5, 1, 1), (17, 8, 5, 1, 1), (18, 9, 5, 1, 1);
 
 -- ---------------------------------------------------------------- feeding reference data
 INSERT INTO unite_mesure (id, nom_long, nom_court, is_unite_aliment, is_unite_caracteristique) VALUES

@@ -66,7 +66,8 @@ namespace sime.commun.form
             AjouterModule(menuAlimentation, "Aliments par sites", typeof(AlimentsParSitesUtilisateurTvlv));
             AjouterModule(menuAlimentation, "Aliments de tous les sites", typeof(AlimentsParSitesTousTvlv));
             AjouterModule(menuAlimentation, "Régimes", typeof(RegimesParSitesUtilisateurTvlv));
-            menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Matières sèches...", null, (sender, e) => OuvrirMatieresSeches()));
+            menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Régimes d'un site...", null, (sender, e) => OuvrirFenetreSite(site => new RegimesListView(site))));
+            menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Matières sèches...", null, (sender, e) => OuvrirFenetreSite(site => new MatiereSecheForm(site))));
             menuAlimentation.DropDownItems.Add(new ToolStripSeparator());
             AjouterAdministration(menuAlimentation, "Familles d'aliments", () => new AdminCategoriesAliments());
             AjouterAdministration(menuAlimentation, "Matières premières", () => new AdminMatieresPremieres());
@@ -124,7 +125,11 @@ namespace sime.commun.form
             }));
         }
 
-        private void OuvrirMatieresSeches()
+        /// <summary>
+        /// Ouvre la fenêtre d'un site : le site de travail, ou le site choisi quand l'utilisateur
+        /// travaille sur tous ses sites.
+        /// </summary>
+        private void OuvrirFenetreSite(Func<Site_Alimentation, Form> creerFenetre)
         {
             SiteTravailUtilisateur siteTravail = Gestionnaire.UtilisateurConnecteAlimentation.SiteTravail;
             Site_Alimentation site = siteTravail.IsMultiSites ? null : siteTravail.Site;
@@ -137,7 +142,9 @@ namespace sime.commun.form
                 }
                 site = selection.SiteSelectionne;
             }
-            new MatiereSecheForm(site) { MdiParent = this }.Show();
+            Form fenetre = creerFenetre(site);
+            fenetre.MdiParent = this;
+            fenetre.Show();
         }
 
         private void ChangerSiteTravail()
