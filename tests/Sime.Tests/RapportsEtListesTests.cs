@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using sime.alimentation.exports.excel;
+using sime.commun_alimentation.dao.util;
 using sime.commun_alimentation.treeNode;
 using sime.sanitaire.report;
 using Xunit;
@@ -56,6 +58,24 @@ namespace Sime.Tests
             Assert.Equal(ClosedXML.Excel.XLPageOrientation.Landscape, excel.PageOptions.PageOrientation);
             Assert.Equal(1, excel.PageOptions.PagesWide);
             Assert.Throws<Exception>(() => excel.Enregistrer());
+        }
+
+        [Fact]
+        public void Conditions_de_requete_donnent_le_hql_et_les_parametres_dans_l_ordre()
+        {
+            IList<object> parametres;
+            string requete = AbstractCondition.GetPartieRequete(new ICondition[]
+            {
+                new ConditionEgal("Espece", 3),
+                null,
+                new ConditionValeurUnique("CategorieAliment.CategorieParente", OperateurRequeteValeurUnique.IS_NULL, null),
+                new ConditionValeursMultiples("Id", OperateurRequeteValeursMultiples.NOT_IN, new[] { 1, 2 }),
+                new ConditionsOu(new ConditionEgal("Nom", "a"), new ConditionValeurUnique("Date", OperateurRequeteValeurUnique.SUP_EGAL, "b"))
+            }, "T", CommunDAO.OPERATEUR_ET, false, out parametres);
+
+            Assert.Equal("T.Espece = ? AND T.CategorieAliment.CategorieParente IS NULL AND T.Id NOT IN (?, ?) AND ( T.Nom = ? OR T.Date >= ?)",
+                Regex.Replace(requete.Trim(), @"\s+", " "));
+            Assert.Equal(new object[] { 3, 1, 2, "a", "b" }, parametres);
         }
     }
 }

@@ -7,22 +7,20 @@ namespace sime.commun_alimentation.dao.util
     /// </summary>
     public class ConditionValeurUnique : AbstractConditionUnitaire
     {
-        private readonly bool avecValeur;
-
         public object Valeur { get; private set; }
 
-        public ConditionValeurUnique(string champ, OperateurRequeteValeurUnique operateur) : base(champ, operateur) { }
+        public ConditionValeurUnique(string champ, OperateurRequeteValeurUnique operateur) : this(champ, operateur, null) { }
 
         public ConditionValeurUnique(string champ, OperateurRequeteValeurUnique operateur, object valeur) : base(champ, operateur)
         {
             Valeur = valeur;
-            avecValeur = true;
         }
 
         protected override string GetPartieRequeteValeurs(out IList<object> parametres)
         {
             parametres = new List<object>();
-            if (!avecValeur)
+            // IS NULL ne prend aucune valeur à sa droite.
+            if (OperateurRequeteValeurUnique.IS_NULL.Equals(Operateur))
             {
                 return "";
             }
