@@ -56,10 +56,10 @@ namespace Sime.Tests
         }
 
         [Theory]
-        [InlineData("admin", true, true)]
-        [InlineData("eleveur", true, false)]
-        [InlineData("animalier", false, false)]
-        public void Demarrage_construit_le_menu_selon_les_roles(string login, bool alimentation, bool administration)
+        [InlineData("admin", true, 2)]
+        [InlineData("eleveur", true, 1)]
+        [InlineData("animalier", false, 0)]
+        public void Demarrage_construit_le_menu_selon_les_roles(string login, bool alimentation, int entreesAdministration)
         {
             Gestionnaire.SetUtilisateur(login);
             using (SimePrincipal simePrincipal = new SimePrincipal())
@@ -69,7 +69,12 @@ namespace Sime.Tests
                 ToolStripItemCollection menus = simePrincipal.MainMenuStrip.Items;
                 Assert.True(simePrincipal.IsMdiContainer);
                 Assert.Equal(alimentation, menus["menuAlimentation"].Available);
-                Assert.Equal(administration, menus["menuAdministration"].Available);
+                ToolStripMenuItem administration = (ToolStripMenuItem)menus["menuAdministration"];
+                Assert.Equal(entreesAdministration > 0, administration.Available);
+                if (entreesAdministration > 0)
+                {
+                    Assert.Equal(entreesAdministration, administration.DropDownItems.Count);
+                }
             }
         }
     }

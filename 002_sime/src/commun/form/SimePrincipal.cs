@@ -78,8 +78,12 @@ namespace sime.commun.form
             AjouterAdministration(menuAlimentation, "Types de numéros", () => new AdminTypesNumeros());
 
             menuAdministration.DropDownItems.Clear();
-            menuAdministration.Visible = Gestionnaire.IsSuper;
-            AjouterAdministration(menuAdministration, "Tables de paramétrage", () => new AdminTablesParametrage());
+            menuAdministration.Visible = Gestionnaire.IsResponsableElevage(utilisateur.Sites);
+            AjouterModule(menuAdministration, "Utilisateurs et rôles", typeof(UtilisateursTvlv));
+            if (Gestionnaire.IsSuper)
+            {
+                AjouterAdministration(menuAdministration, "Tables de paramétrage", () => new AdminTablesParametrage());
+            }
 
             menuOutils.DropDownItems.Clear();
             menuOutils.DropDownItems.Add(new ToolStripMenuItem("Connexions...", null, (sender, e) => new ParametresForm().ShowDialog(this)));

@@ -105,13 +105,13 @@ namespace sime.commun_alimentation.business
             get
             {
                 // An uninitialized NHibernate proxy is replaced by an instance fetched by its Id
-                // through the "simecommundao" helper. Reading the proxy's Id does not load it.
+                // through the "simecommundaoalimentation" helper. Reading the proxy's Id does not load it.
                 if (!NHibernate.NHibernateUtil.IsInitialized(unite))
                     if (unite != null)
                     {
                         NHibernateHelper<Unite_Alimentation> uh = new NHibernateHelper<Unite_Alimentation>();
                         // The field keeps the fetched instance, so later reads skip the reload.
-                        unite = uh.getInstance(unite.Id, "simecommundao");
+                        unite = uh.getInstance(unite.Id, "simecommundaoalimentation");
                     }
                 return unite;
             }
@@ -127,7 +127,7 @@ namespace sime.commun_alimentation.business
                     if (espece != null)
                     {
                         NHibernateHelper<Espece_Alimentation> eh = new NHibernateHelper<Espece_Alimentation>();
-                        espece = eh.getInstance(espece.Id, "simecommundao");
+                        espece = eh.getInstance(espece.Id, "simecommundaoalimentation");
                     }
 
                 return espece;

@@ -59,7 +59,7 @@ namespace sime.commun_alimentation.business
 
         /// <summary>
         /// Site, Utilisateur and Role never return the stored reference. Each read reloads the
-        /// entity by Id through the "simecommundao" session, so every access costs a lookup and the
+        /// entity by Id through the "simecommundaoalimentation" session, so every access costs a lookup and the
         /// returned instance may differ from the one assigned.
         /// </summary>
         public virtual Site_Alimentation Site
@@ -68,7 +68,7 @@ namespace sime.commun_alimentation.business
             if(site !=null)
             {
                 NHibernateHelper<Site_Alimentation> nh = new NHibernateHelper<Site_Alimentation>();
-                ret = nh.getInstance(site.Id, "simecommundao");
+                ret = nh.getInstance(site.Id, "simecommundaoalimentation");
             }
             return ret;
             }
@@ -81,7 +81,7 @@ namespace sime.commun_alimentation.business
             if(utilisateur != null)
             {
                 NHibernateHelper<Utilisateur_Alimentation> nh = new NHibernateHelper<Utilisateur_Alimentation>();
-                ret = nh.getInstance(utilisateur.Id, "simecommundao");
+                ret = nh.getInstance(utilisateur.Id, "simecommundaoalimentation");
             }
             return ret;
             }
@@ -96,7 +96,7 @@ namespace sime.commun_alimentation.business
                 if (role != null)
                 {
                     NHibernateHelper<Role_Alimentation> nh = new NHibernateHelper<Role_Alimentation>();
-                    ret = nh.getInstance(role.Id, "simecommundao");
+                    ret = nh.getInstance(role.Id, "simecommundaoalimentation");
                 }
                 return ret;
             }

@@ -134,13 +134,12 @@ namespace sime.commun_alimentation.draverex {
 
         /// <summary>
         /// Adds the record only when the list belongs to the current parent object and the record
-        /// has the row type. typeObjets stays null until SetObjects has seen a DRAVEREXBusiness row,
-        /// so calling this first throws.
+        /// has the row type (none yet while SetObjects has seen no DRAVEREXBusiness row).
         /// </summary>
         public void refreshNew(DRAVEREXBusiness objet) {
             if (this.CreateurListe != null) {
                 if (this.CreateurListe.Equals(DraverexController.ObjetPere)) {
-                    if (typeObjets.Equals(objet.GetType()))
+                    if (objet.GetType().Equals(typeObjets))
                         this.AddObject(objet);
                 }
             }

@@ -189,6 +189,11 @@ namespace sime.commun_alimentation.draverex
         /// </summary>
         public void AjouterObjetListView(object objet)
         {
+            // La liste suit aussi les créations de son créateur : l'objet peut y être déjà.
+            if (draverexOlv.Objects != null && draverexOlv.Objects.Cast<object>().Contains(objet))
+            {
+                return;
+            }
             draverexOlv.AddObject(objet);
             AfficherNbElements();
         }

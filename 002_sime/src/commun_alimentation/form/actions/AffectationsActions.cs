@@ -36,7 +36,7 @@ namespace sime.commun_alimentation.form.actions
             uf.Usr = affectation;
 
             // si je suis responsable élevage ou si j'accède a mon solde
-            if (!Gestionnaire.IsResponsableElevage(affectation.Site) && !Gestionnaire.UtilisateurConnecte.Equals(affectation.Utilisateur))
+            if (!Gestionnaire.IsResponsableElevage(affectation.Site) && !Gestionnaire.UtilisateurConnecteAlimentation.Equals(affectation.Utilisateur))
             {
                 // je suis pas responsable élevage, je suis pas les donn sur moi
 

@@ -62,7 +62,7 @@ namespace sime.commun_alimentation.form.actions
 
             }
             // Gestion de l'activivité des différents éléments
-            else if (Gestionnaire.UtilisateurConnecte.Equals(lienSiteUtilisateur.Utilisateur))
+            else if (Gestionnaire.UtilisateurConnecteAlimentation.Equals(lienSiteUtilisateur.Utilisateur))
                 foreach (Control ctrl in utilisateurForm.tabPage2.Controls)
                     ctrl.Enabled = false;
             else
