@@ -16,7 +16,7 @@ namespace sime.commun.business
         }
         private string numInra;
 
-        public string NumInra
+        public string NumTalbezo
         {
             get { return numInra; }
             set { numInra = value; }
@@ -149,9 +149,9 @@ namespace sime.commun.business
 
                     return NumNation;
 
-                case "NumInra":
+                case "NumTalbezo":
 
-                    return NumInra;
+                    return NumTalbezo;
 
                 case "Nom":
 
