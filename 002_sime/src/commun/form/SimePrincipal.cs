@@ -14,6 +14,7 @@ using sime.commun_alimentation.business;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.form.selection;
+using sime.sanitaire.form;
 
 namespace sime.commun.form
 {
@@ -21,7 +22,7 @@ namespace sime.commun.form
     /// Fenêtre principale (conteneur MDI) : menu selon les rôles de l'utilisateur connecté, site de
     /// travail affiché et modifiable.
     /// </summary>
-    public class SimePrincipal : MetroForm
+    public partial class SimePrincipal : MetroForm
     {
         #region Attributs
 
@@ -29,6 +30,7 @@ namespace sime.commun.form
         private ToolStripMenuItem menuFichier;
         private ToolStripMenuItem menuSiteTravail;
         private ToolStripMenuItem menuQuitter;
+        private ToolStripMenuItem menuSanitaire;
         private ToolStripMenuItem menuAlimentation;
         private ToolStripMenuItem menuAdministration;
         private ToolStripMenuItem menuOutils;
@@ -56,6 +58,8 @@ namespace sime.commun.form
         {
             Utilisateur_Alimentation utilisateur = Gestionnaire.UtilisateurConnecteAlimentation;
             labelUtilisateur.Text = utilisateur.ToString();
+
+            AfficherMenuSanitaire();
 
             bool gestionnaireAlimentation = Gestionnaire.IsSuper || Gestionnaire.SitesGestionnaireAlimentation.Count > 0;
 
@@ -101,6 +105,46 @@ namespace sime.commun.form
         #endregion Méthodes publiques
 
         #region Méthodes privées
+
+        /// <summary>
+        /// Menu des modules sanitaires, chacun selon les rôles de l'utilisateur connecté (sur l'un
+        /// quelconque de ses sites) qu'en vérifient les noeuds.
+        /// </summary>
+        private void AfficherMenuSanitaire()
+        {
+            bool super = Gestionnaire.isSuper();
+            bool responsable = super || Gestionnaire.isResponsableElevage();
+            bool animalier = responsable || Gestionnaire.isAnimalier();
+            bool pharmacie = responsable || Gestionnaire.isGestionnairePharmacie();
+            bool hopital = super || Gestionnaire.isHopital();
+
+            menuSanitaire.DropDownItems.Clear();
+            AjouterModulesSites(menuSanitaire, responsable, animalier, pharmacie, hopital);
+            AjouterModuleSanitaire(menuSanitaire, "Laboratoires", typeof(LaboTvlv), responsable);
+            AjouterModuleSanitaire(menuSanitaire, "Listes paramétrables", typeof(ListesTvlv), super);
+            AjouterModuleSanitaire(menuSanitaire, "Produits de l'ANSES", typeof(RefAnsesTvlv), pharmacie);
+            menuSanitaire.Visible = menuSanitaire.DropDownItems.Count > 0;
+        }
+
+        /// <summary>
+        /// Modules sanitaires dont l'arbre part des sites de l'utilisateur (SimePrincipal.Sites.cs).
+        /// </summary>
+        partial void AjouterModulesSites(ToolStripMenuItem menu, bool responsable, bool animalier, bool pharmacie, bool hopital);
+
+        private void AjouterModuleSanitaire(ToolStripMenuItem menu, string texte, Type typeModule, bool autorise)
+        {
+            if (!autorise)
+            {
+                return;
+            }
+            menu.DropDownItems.Add(new ToolStripMenuItem(texte, null, (sender, e) =>
+            {
+                global::draverex.DRAVEREXTvlv module = global::draverex.DraverexGestionnaire.GET_MODULE(typeModule);
+                module.MdiParent = this;
+                module.Show();
+                module.Activate();
+            }));
+        }
 
         private void AjouterModule(ToolStripMenuItem menu, string texte, Type typeModule)
         {
@@ -182,10 +226,11 @@ namespace sime.commun.form
             // 
             // menuPrincipal
             // 
+            this.menuSanitaire = new ToolStripMenuItem { Name = "menuSanitaire", Text = "Sanitaire" };
             this.menuAlimentation = new ToolStripMenuItem { Name = "menuAlimentation", Text = "Alimentation" };
             this.menuAdministration = new ToolStripMenuItem { Name = "menuAdministration", Text = "Administration" };
             this.menuOutils = new ToolStripMenuItem { Name = "menuOutils", Text = "Outils" };
-            this.menuPrincipal.Items.AddRange(new ToolStripItem[] { this.menuFichier, this.menuAlimentation, this.menuAdministration, this.menuOutils });
+            this.menuPrincipal.Items.AddRange(new ToolStripItem[] { this.menuFichier, this.menuSanitaire, this.menuAlimentation, this.menuAdministration, this.menuOutils });
             this.menuPrincipal.Name = "menuPrincipal";
             this.menuPrincipal.Dock = DockStyle.Top;
             // 

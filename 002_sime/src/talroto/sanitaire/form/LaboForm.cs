@@ -151,6 +151,8 @@ namespace sime.sanitaire.form
 
         private void btnEnregistrer_Click(object sender, EventArgs e)
         {
+            if (!validation(false))
+                return;
             Labo laboBusiness = (Labo)laboBindingSource.DataSource;
          
 
