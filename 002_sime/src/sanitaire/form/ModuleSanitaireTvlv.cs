@@ -83,6 +83,7 @@ namespace sime.sanitaire.form
             colonne.AspectGetter = delegate (object ligne) { return ligne.ToString(); };
             colonne.ImageAspectName = "Icon";
             colonne.Width = 400;
+            colonne.MinimumWidth = 400;
             draverexOlv.AllColumns.Add(colonne);
             draverexOlv.RebuildColumns();
             draverexOlv.CreateurListe = objetDe(noeud);
