@@ -1,5 +1,6 @@
 -- SIME demo data, loaded after schema.sql into the database aldaren.
--- Two units, three sites (one per herd source the code switches on: GEEDOC, SIVOL, TEST), the species,
+-- Two units, twelve sites (one per herd source the code switches on: GEEDOC, SIVOL, TEST, GEEL, MARGAUB, MARGAUP,
+-- POISSON, ZENVERIA, ALADIN, PORSTA, CSV_EQUINS, ASTER), the species,
 -- three users (LDAP logins admin, eleveur, animalier) with their roles on the sites, the parameter tables
 -- the code reads, a feed catalogue, pharmacies with products, event references and a few records of
 -- each kind so that every screen shows something. No password is stored: sign-in is checked elsewhere.
@@ -24,6 +25,19 @@ INSERT INTO site (id, nom, code, nom_bd, identifiant_bd, adresse1, adresse2, adr
  (1, 'Élevage bovin laitier', 'BOVL', 'GEEDOC', 'E1;P1;3', 'Domaine de Theix', '63122 Saint-Genès-Champanelle', NULL, 1, 3),
  (2, 'Élevage ovin', 'OVIN', 'SIVOL', '123;2', 'Domaine de Theix', '63122 Saint-Genès-Champanelle', NULL, 1, 2),
  (3, 'Élevage porcin et hôpital', 'TEST', 'TEST', '1', 'Domaine de la Motte', '35650 Le Rheu', NULL, 2, 5);
+-- One site for each other herd source. The eight web services answer from stubs/Troupeaux/troupeaux.xml
+-- (GEEL breeder, MARGAUB/MARGAUP animal house, POISSON unit number, ZENVERIA one herd), the CSV sources
+-- from the files of stubs/Sftp (ALADIN and ASTER farm names, PORSTA LERHEU, CSV_EQUINS UEPAO_EQUINS).
+INSERT INTO site (id, nom, code, nom_bd, identifiant_bd, adresse1, adresse2, adresse3, unite_id, espece_id) VALUES
+ (4, 'Clapier', 'LAPN', 'GEEL', 'GE01', 'Domaine de Theix', '63122 Saint-Genès-Champanelle', NULL, 1, 4),
+ (5, 'Élevage bovin expérimental', 'BOVE', 'MARGAUB', 'BOV01', 'Domaine de Theix', '63122 Saint-Genès-Champanelle', NULL, 1, 3),
+ (6, 'Porcherie expérimentale', 'PORE', 'MARGAUP', 'PORC01', 'Domaine de la Motte', '35650 Le Rheu', NULL, 2, 5),
+ (7, 'Pisciculture', 'PISC', 'POISSON', '7', 'Domaine de Donzacq', '40360 Donzacq', NULL, 2, 15),
+ (8, 'Parc à chevreuils', 'CHEV', 'ZENVERIA', NULL, 'Domaine de Gardouch', '31290 Gardouch', NULL, 1, 27),
+ (9, 'Élevage laitier de Marcenat', 'MARC', 'ALADIN', 'MARCENAT_LAIT', 'Domaine de Marcenat', '15190 Marcenat', NULL, 1, 3),
+ (10, 'Porcherie du Rheu', 'LRHE', 'PORSTA', 'LERHEU', 'Domaine de la Motte', '35650 Le Rheu', NULL, 2, 5),
+ (11, 'Écurie', 'EQUI', 'CSV_EQUINS', 'UEPAO_EQUINS', 'Domaine de Chamberet', '19370 Chamberet', NULL, 1, 25),
+ (12, 'Ferme de Mirecourt', 'MIRE', 'ASTER', 'MIRECOURT', 'Domaine du Joly', '88500 Mirecourt', NULL, 1, 3);
 
 -- ---------------------------------------------------------------- roles, users, assignments
 INSERT INTO role (id, code, libelle) VALUES
@@ -59,6 +73,17 @@ INSERT INTO usr (id, site_id, utilisateur_id, role_id, date_debut, date_fin, act
  (10, 3, 3, 3, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
  (11, 3, 3, 9, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
  (12, 2, 3, 3, '2023-01-01 00:00:00', '2023-12-31 00:00:00', 'N');
+-- admin: SUPER on the sites of the other herd sources.
+INSERT INTO usr (id, site_id, utilisateur_id, role_id, date_debut, date_fin, actif) VALUES
+ (504, 4, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (505, 5, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (506, 6, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (507, 7, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (508, 8, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (509, 9, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (510, 10, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (511, 11, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (512, 12, 1, 1, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O');
 
 INSERT INTO version_application (id, numero, type, libelle, date, statut, texte) VALUES
  (1, 1, 'IHM', 'Version 1.0', '2024-01-01', 'COURANTE', 'Première version de démonstration.');

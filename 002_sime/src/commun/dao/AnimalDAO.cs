@@ -342,13 +342,13 @@ namespace sime.commun.dao
                     FTPHelper ftpAnimaleriesAster = new FTPHelper();
                     List<AnimalAster> animauxAster = null;
 
-                    // Unlike the other CSV sources, the file is not refreshed here before reading.
-                    // It relies on whatever copy is already on disk. The FTPHelper instance
-                    // created above is never used.
+                    // As for the other CSV sources, the file (here the one of the requested year)
+                    // is refreshed before reading. The FTPHelper instance created above is never used.
                     switch(nomAnimalerieAster)
                     {
                         #region MIRECOURT
                         case "MIRECOURT":
+                            FTPHelper.MajFichierAster(Constantes.NOM_FICHIER_ASTER_MIRECOURT, date.Year);
                             animauxAster = TraiterFicherCSV.GetAnimauxAster(Constantes.NOM_FICHIER_ASTER_MIRECOURT, site.Espece.Code, date);
                             break;
                         #endregion MIRECOURT

@@ -25,9 +25,9 @@ namespace sime.commun.helper
             List<AnimalAladin> liste = new List<AnimalAladin>();
             string line;
             int nb_ligne = 0;
-            if (File.Exists(Constantes.REP_TEMP+"\\"+nomFichier))
+            if (File.Exists(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nomFichier))
             {
-                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichier);
+                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nomFichier);
 
                 while ((line = ligne.ReadLine()) != null)
                 {
@@ -88,7 +88,7 @@ namespace sime.commun.helper
             List<AnimalPorsta> liste = new List<AnimalPorsta>();
             string line;
             int nb_ligne = 0;
-            StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichier);
+            StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nomFichier);
 
             while ((line = ligne.ReadLine()) != null)
             {
@@ -149,7 +149,7 @@ namespace sime.commun.helper
             int nb_ligne = 0;
             try
             {
-                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichierAnimal);
+                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nomFichierAnimal);
 
                 while ((line = ligne.ReadLine()) != null)
                 {
@@ -194,7 +194,7 @@ namespace sime.commun.helper
                 //Date du lieu
                 //Lieu
                 int nb_ligne2 = 0;
-                StreamReader ligneLog = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichierLogement);
+                StreamReader ligneLog = new System.IO.StreamReader(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nomFichierLogement);
                 while ((line = ligneLog.ReadLine()) != null)
                 {
                     nb_ligne2++;
@@ -242,9 +242,9 @@ namespace sime.commun.helper
             // The "XXXX" placeholder in the file name is replaced with the year of datePresence,
             // e.g. "aster_XXXX.csv" with 2023 becomes "aster_2023.csv".
             string nouveauNom = nomFichier.Replace("XXXX", "" + datePresence.Year);
-            if (File.Exists(Constantes.REP_TEMP + "\\" + nouveauNom))
+            if (File.Exists(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nouveauNom))
             {
-                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nouveauNom);
+                StreamReader ligne = new System.IO.StreamReader(Constantes.REP_TEMP + Path.DirectorySeparatorChar + nouveauNom);
 
                 while ((line = ligne.ReadLine()) != null)
                 {

@@ -95,9 +95,18 @@ namespace sime.commun_alimentation.helper
         /// </summary>
         private static DRAVEREXEnvironnement env = (DRAVEREXEnvironnement)commun.helper.SpringHelper.GetObject("env");
         /// <summary>
+        /// The clients of every service are made when the class is first used (IsConnexionOk).
+        /// </summary>
+        static ConnexionWsHelper_Alimentation()
+        {
+            string message;
+            foreach (string nomWS in GetListeNomWS())
+                IsConnexionOk(nomWS, out message);
+        }
+
+        /// <summary>
         /// Assigned only inside this class, through IsConnexionOk or the Get*Service methods; it
-        /// stays null until the first successful connection and goes back to null after a failed
-        /// one.
+        /// goes back to null after a failed connection.
         /// </summary>
         public static GeedocServiceImplClient WsGeedoc { get => wsGeedoc; private set => wsGeedoc = value; }
         public static GeelServiceImplClient WsGeel { get => wsGeel; private set => wsGeel = value; }

@@ -205,7 +205,7 @@ namespace sime.commun_alimentation.helper
                 System.IO.StreamReader readSR;
                 // This path is built with a literal backslash, unlike the other methods that use
                 // Path.DirectorySeparatorChar.
-                readSR = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichierAnimal);
+                readSR = new System.IO.StreamReader(Constantes.REP_TEMP + System.IO.Path.DirectorySeparatorChar + nomFichierAnimal);
                 while ((line = readSR.ReadLine()) != null)// //Pour chaque ligne
                 {
                     ligne++;
@@ -247,7 +247,7 @@ namespace sime.commun_alimentation.helper
                 ligne = 0;
                 //Ficheir du logement:N°EU;LOC;DATE DEBUT
                 //CH1175871;E03;16/07/2015
-                readSR = new System.IO.StreamReader(Constantes.REP_TEMP + "\\" + nomFichierLogement);
+                readSR = new System.IO.StreamReader(Constantes.REP_TEMP + System.IO.Path.DirectorySeparatorChar + nomFichierLogement);
                 while ((line = readSR.ReadLine()) != null)// //Pour chaque ligne
                 {
                     ligne++;

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using sime.commun.business;
+using sime.commun.dao;
+using sime.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.business.lot;
+using sime.commun_alimentation.services;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Animals of a site read from its herd source, as the program reads them: the herd web services
+    /// (stand-in stubs/Troupeaux) and the SFTP exports (stubs/Sftp), both started by .ci/run.
+    /// </summary>
+    public class SourcesAnimauxTests
+    {
+        private static readonly DateTime DEBUT_ANNEE = new DateTime(2026, 1, 1);
+
+        private static Site SiteSanitaire(string nomBd)
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            return new SiteDAO().getSitesByUser(Gestionnaire.UtilisateurConnecte).Single(s => s.NomBD == nomBd);
+        }
+
+        private static string[] Numeros(IEnumerable<sime.commun.business.Animal> animaux)
+        {
+            return animaux.Select(a => a.Numero).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void Service_web_donne_le_troupeau_present_a_la_date_demandee()
+        {
+            AnimalDAO animalDAO = new AnimalDAO();
+            Site clapier = SiteSanitaire("GEEL");
+
+            // Today: the two rabbits born in February; the doe that left in July is gone.
+            List<sime.commun.business.Animal> aujourdhui = animalDAO.getAnimauxBySiteAndDate(clapier, DateTime.Today);
+            Assert.Equal(new[] { "L2601", "L2602" }, Numeros(aujourdhui));
+            Assert.Equal(new[] { "F", "M" }, aujourdhui.OrderBy(a => a.Numero).Select(a => a.Sexe));
+            Assert.All(aujourdhui, a => Assert.Same(a, Gestionnaire.getAnimalByBdEtId("GEEL", a.Id)));
+
+            // At the start of the year: only the doe, not yet gone, and not the rabbits born since.
+            Assert.Equal(new[] { "L2540" }, Numeros(animalDAO.getAnimauxBySiteAndDate(clapier, DEBUT_ANNEE)));
+        }
+
+        [Fact]
+        public void Export_csv_est_telecharge_par_sftp_et_lu_a_la_date_demandee()
+        {
+            AnimalDAO animalDAO = new AnimalDAO();
+            Site mirecourt = SiteSanitaire("ASTER");
+
+            Assert.Equal(new[] { "8801", "8817", "8902" }, Numeros(animalDAO.getAnimauxBySiteAndDate(mirecourt, DateTime.Today)));
+            Assert.Equal(new[] { "8690", "8801", "8817" }, Numeros(animalDAO.getAnimauxBySiteAndDate(mirecourt, DEBUT_ANNEE)));
+
+            List<sime.commun.business.Animal> marcenat = animalDAO.getAnimauxBySiteAndDate(SiteSanitaire("ALADIN"), DateTime.Today);
+            Assert.Equal(new[] { "4411", "4423", "4518", "4602" }, Numeros(marcenat));
+            Assert.Equal("M", marcenat.Single(a => a.Numero == "4602").Sexe);
+        }
+
+        [Fact]
+        public void Pile_alimentation_forme_les_lots_du_site_et_leurs_animaux()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Site_Alimentation bovins = Gestionnaire.UtilisateurConnecteAlimentation.Sites.Single(s => s.NomBD == "GEEDOC");
+            IAnimalService service = ServicesCommun.GetAnimalService();
+
+            IDictionary<TypeEntiteAnimal, ISet<AbstractLotAnimaux>> lots = service.GetLotsAnimauxParTypes(bovins, DateTime.Today);
+            Assert.Equal(new[] { "LP1", "LP3" }, lots[TypeEntiteAnimal.LOT_PHYSIQUE].Cast<LotPhysique>().Select(l => l.Code).OrderBy(c => c));
+            Assert.Equal(2, lots[TypeEntiteAnimal.LOT_EXPERIMENTAL].Count);
+
+            AbstractLotAnimaux stabulation = lots[TypeEntiteAnimal.LOT_PHYSIQUE].Single(l => ((LotPhysique)l).Code == "LP1");
+            Assert.Equal(new[] { "250001000000101", "250001000000102" }, service.GetAnimaux(stabulation, DateTime.Today).Select(a => a.Numero).OrderBy(n => n));
+
+            // At the start of the year the southern barn still held the cow culled in April.
+            LotPhysique sud = service.GetLotsAnimauxParTypes(bovins, DEBUT_ANNEE)[TypeEntiteAnimal.LOT_PHYSIQUE].Cast<LotPhysique>().Single(l => l.Code == "LP2");
+            Assert.Equal(new[] { "250001000000095" }, service.GetAnimaux(sud, DEBUT_ANNEE).Select(a => a.Numero));
+        }
+
+        [Fact]
+        public void Controle_des_connexions_trouve_les_huit_services()
+        {
+            foreach (string service in ConnexionWsHelper.getListeNomWS())
+            {
+                string message;
+                Assert.True(ConnexionWsHelper.isConnexionOk(service, out message), service + " : " + message);
+            }
+        }
+    }
+}
