@@ -2,6 +2,10 @@
 // It is a plain WinForms Form with the native frame and title bar (nothing is drawn by hand, so
 // the top padding the forms keep for a drawn title is just blank space). Resizable=false makes the
 // window a fixed-size dialog; BorderStyle is kept as set.
+// A MetroButton's DialogResult closes a modal window as on Windows: only once the button's Click
+// handlers have run, and not when they set DialogResult back to None (Mono's Form closes as soon as
+// the button sets it, before the handlers run).
+using System;
 using System.Windows.Forms;
 
 namespace MetroFramework.Forms
@@ -9,6 +13,8 @@ namespace MetroFramework.Forms
     public class MetroForm : Form
     {
         private bool resizable = true;
+        private bool clicEnCours;
+        private DialogResult resultatClic;
 
         /// <summary>Border of the window as the Designer sets it (always MetroFormBorderStyle.FixedSingle in the program).</summary>
         public BorderStyle BorderStyle { get; set; } = MetroFormBorderStyle.None;
@@ -22,6 +28,56 @@ namespace MetroFramework.Forms
                 resizable = value;
                 FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
             }
+        }
+
+        /// <summary>Result of the modal window; while a button's Click runs, it is held until the handlers end.</summary>
+        public new DialogResult DialogResult
+        {
+            get { return clicEnCours ? resultatClic : base.DialogResult; }
+            set
+            {
+                if (clicEnCours)
+                {
+                    resultatClic = value;
+                }
+                else
+                {
+                    base.DialogResult = value;
+                }
+            }
+        }
+
+        /// <summary>Runs a button's click with its result held, then applies the result the handlers left.</summary>
+        internal void Cliquer(DialogResult resultat, Action clic)
+        {
+            bool clicEnglobant = clicEnCours;
+            DialogResult resultatEnglobant = resultatClic;
+            clicEnCours = true;
+            resultatClic = resultat;
+            try
+            {
+                clic();
+            }
+            finally
+            {
+                DialogResult resultatFinal = resultatClic;
+                clicEnCours = clicEnglobant;
+                resultatClic = resultatEnglobant;
+                if (resultatFinal != DialogResult.None && !IsDisposed && Visible && base.DialogResult == DialogResult.None)
+                {
+                    base.DialogResult = resultatFinal;
+                }
+            }
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            // Closed from a Click handler: the window returns the button's result, as on Windows.
+            if (clicEnCours && resultatClic != DialogResult.None && base.DialogResult == DialogResult.None)
+            {
+                base.DialogResult = resultatClic;
+            }
+            base.OnFormClosing(e);
         }
     }
 }
