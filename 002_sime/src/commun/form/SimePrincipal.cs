@@ -83,6 +83,7 @@ namespace sime.commun.form
             if (Gestionnaire.IsSuper)
             {
                 AjouterAdministration(menuAdministration, "Tables de paramétrage", () => new AdminTablesParametrage());
+                AjouterAdministration(menuAdministration, "Droits des fenêtres", () => new AdminDroitsFenetres());
             }
 
             menuOutils.DropDownItems.Clear();

@@ -34,6 +34,11 @@ namespace sime.commun_alimentation.business
         #endregion
 
         #region IcnType
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.commun_alimentation.form.ParametrageTableForm(this); }
+        }
+
         public override int Icon
         {
             get { return 0; }

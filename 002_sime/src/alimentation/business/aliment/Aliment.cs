@@ -72,6 +72,11 @@ namespace sime.alimentation.business.aliment
         /// <summary>
         /// Icône d'un aliment
         /// </summary>
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.alimentation.form.aliment.objet.AlimentForm(this); }
+        }
+
         public override int Icon
         {
             get { return 0; }

@@ -43,6 +43,11 @@ namespace sime.alimentation.business.aliment
         /// <summary>
         /// Icône d'une matière première (feuille de l'arbre des familles)
         /// </summary>
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.alimentation.form.aliment.objet.MatierePremiereForm(this); }
+        }
+
         public override int Icon
         {
             get { return 0; }

@@ -56,6 +56,11 @@ namespace sime.alimentation.business.caracteristique
         /// <summary>
         /// Icône d'une caractéristique
         /// </summary>
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.alimentation.form.caracteristique.CaracteristiqueForm(this); }
+        }
+
         public override int Icon
         {
             get { return 0; }

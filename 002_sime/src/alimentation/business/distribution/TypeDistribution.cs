@@ -124,6 +124,11 @@ namespace sime.alimentation.business.distribution
         /// Description :
         /// Icône d'un type de distribution.
         /// </summary>
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.alimentation.form.distribution.TypeDistributionForm(this); }
+        }
+
         public override int Icon
         {
             get { return 0; }

@@ -16,6 +16,11 @@ namespace sime.alimentation.business.numerotation
         #endregion
         #region Propriétés
 
+        public override sime.commun_alimentation.form.DraverexBusinessBdForm Form
+        {
+            get { return new sime.alimentation.form.aliment.objet.NumeroAlimentForm(this); }
+        }
+
         public override int Icon
         {
             get

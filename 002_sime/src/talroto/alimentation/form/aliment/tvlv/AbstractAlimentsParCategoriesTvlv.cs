@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.alimentation.business.aliment;
+using sime.alimentation.form.menus;
 using sime.alimentation.treenode.aliment;
 using sime.alimentation.vues.aliment.arborescence;
 using sime.commun.helper;
 using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.treeNode;
 using sime.commun_alimentation.vues.util.interfaces;
 
 namespace sime.alimentation.form.aliment.tvlv
@@ -128,6 +130,26 @@ namespace sime.alimentation.form.aliment.tvlv
         /// Chooses the list columns from the type of object shown; createurListe is the object
         /// whose children are listed.
         /// </summary>
+        /// <summary>
+        /// Liste des aliments d'une famille : nouvel aliment, ouverture, duplication ; la liste
+        /// du nœud est relue ensuite.
+        /// </summary>
+        protected override ContextMenu GetContextMenu(Type typeObjets, Object createurListe)
+        {
+            if (typeof(Aliment).Equals(typeObjets) && createurListe is CategorieAliment)
+            {
+                return new AlimentsContextMenu(this, (CategorieAliment)createurListe, null, GetElementsSelectionnesListView<Aliment>, () =>
+                {
+                    AbstractDraverexTreeNode noeud = treeViewDraverex.SelectedNode as AbstractDraverexTreeNode;
+                    if (noeud != null)
+                    {
+                        noeud.Rafraichir();
+                    }
+                });
+            }
+            return base.GetContextMenu(typeObjets, createurListe);
+        }
+
         protected override OLVColumn[] GetColonnes(Type typeObjets, Object createurListe)
         {
             OLVColumn[] colonnes;

@@ -2,11 +2,13 @@ using System;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.alimentation.business.aliment;
+using sime.alimentation.form.menus;
 using sime.alimentation.treenode.aliment;
 using sime.alimentation.vues.aliment.arborescence;
 using sime.commun.helper;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
+using sime.commun_alimentation.treeNode;
 using sime.commun_alimentation.vues.business.arborescence;
 using sime.commun_alimentation.vues.util.interfaces;
 
@@ -104,6 +106,26 @@ namespace sime.alimentation.form.aliment.tvlv
             {
                 base.DoubleClicListView();
             }
+        }
+
+        /// <summary>
+        /// Liste des aliments d'une famille : nouvel aliment, ouverture, duplication ; la liste
+        /// du nœud est relue ensuite.
+        /// </summary>
+        protected override ContextMenu GetContextMenu(Type typeObjets, Object createurListe)
+        {
+            if (typeof(Aliment).Equals(typeObjets) && createurListe is LienSiteCategorieAliment)
+            {
+                return new AlimentsContextMenu(this, ((LienSiteCategorieAliment)createurListe).CategorieAliment, ((LienSiteCategorieAliment)createurListe).Site, GetElementsSelectionnesListView<Aliment>, () =>
+                {
+                    AbstractDraverexTreeNode noeud = treeViewDraverex.SelectedNode as AbstractDraverexTreeNode;
+                    if (noeud != null)
+                    {
+                        noeud.Rafraichir();
+                    }
+                });
+            }
+            return base.GetContextMenu(typeObjets, createurListe);
         }
 
         protected override OLVColumn[] GetColonnes(Type typeObjets, Object createurListe)
