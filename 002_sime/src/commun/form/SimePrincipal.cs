@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using MetroFramework.Forms;
@@ -127,6 +128,11 @@ namespace sime.commun.form
                 fenetre.Controls.Add(table);
                 table.Init();
                 fenetre.Show();
+                // Décalée en cascade sous les fenêtres déjà ouvertes, la table reste entière
+                // (boutons compris) dans la zone des fenêtres filles.
+                Size zone = Controls.OfType<MdiClient>().First().ClientSize;
+                fenetre.Height = Math.Min(fenetre.Height, zone.Height);
+                fenetre.Top = Math.Max(0, Math.Min(fenetre.Top, zone.Height - fenetre.Height));
             }));
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using sime.commun_alimentation.business;
+using sime.commun_alimentation.draverex;
 using System.Windows.Forms;
 using sime.commun_alimentation.form.menus;
 using sime.commun_alimentation.form;
@@ -27,6 +28,26 @@ namespace sime.commun_alimentation.treeNode
             // The owning tree view must be a UtilisateursTvlv. Otherwise the cast gives null and
             // this call throws.
             return UtilisateursTvlv.Vue.GetLiensSiteUtilisateurs(ObjetLie).ToList();
+        }
+
+        /// <summary>
+        /// Le dernier rôle d'un utilisateur sur le site supprimé (le site est alors l'objet père),
+        /// le rôle quitte la liste de l'utilisateur et l'utilisateur quitte le site.
+        /// </summary>
+        public override void refreshDelete(DRAVEREXBusiness objet)
+        {
+            Usr_Alimentation affectation = objet as Usr_Alimentation;
+            if (affectation != null)
+            {
+                LienSiteUtilisateur lien = new LienSiteUtilisateur(affectation.Site, affectation.Utilisateur);
+                AbstractDraverexTreeNode noeudLien = DraverexController.getTreeNodeFils(lien, this);
+                if (noeudLien != null)
+                {
+                    noeudLien.refreshDelete(affectation);
+                }
+                objet = lien;
+            }
+            base.refreshDelete(objet);
         }
 
         protected override ContextMenu GetContextMenu()

@@ -33,6 +33,8 @@ namespace sime.alimentation.form.actions
         {
             // Unlike the group actions, the diet form opens without being modal. The active form
             // must be an MDI container, otherwise assigning MdiParent throws.
+            // Le régime enregistré s'ajoute à la liste du site (objet père des vues).
+            DraverexController.ObjetPere = site;
             RegimeForm RegimeForm = new RegimeForm(GetDateTravail(), site);
             RegimeForm.MdiParent = Form.ActiveForm;
             RegimeForm.StartPosition = FormStartPosition.CenterScreen;

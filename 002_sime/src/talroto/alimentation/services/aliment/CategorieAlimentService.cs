@@ -780,7 +780,14 @@ namespace sime.alimentation.services.aliment
 
         public bool SaveIsNew(CategorieAliment categorieAliment)
         {
-            return CategorieAlimentDAO.SaveIsNew(categorieAliment);
+            bool isNew = CategorieAlimentDAO.SaveIsNew(categorieAliment);
+            // La famille parente, gardée par la session, compte aussitôt sa nouvelle sous-famille :
+            // sa liste déjà chargée n'est pas relue de la base.
+            if (isNew && categorieAliment.CategorieParente != null)
+            {
+                categorieAliment.CategorieParente.SousCategories.Add(categorieAliment);
+            }
+            return isNew;
         }
 
         /**
