@@ -134,6 +134,9 @@ namespace sime.alimentation.form.administration.util
             }
             else
             {
+                // Le parent a pu n'avoir aucun fils jusque-là : la vue relit les siens avant le
+                // dépliage.
+                vue.GetChildren(parent);
                 ExpandHierarchie(parent);
             }
             treeListView.SelectObject(element);
