@@ -4,7 +4,8 @@
 // window a fixed-size dialog; BorderStyle is kept as set.
 // A MetroButton's DialogResult closes a modal window as on Windows: only once the button's Click
 // handlers have run, and not when they set DialogResult back to None (Mono's Form closes as soon as
-// the button sets it, before the handlers run).
+// the button sets it, before the handlers run). A modal window closes without validating its
+// controls, as on Windows.
 using System;
 using System.Windows.Forms;
 
@@ -72,6 +73,12 @@ namespace MetroFramework.Forms
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            // Windows closes a modal window without validating its controls; Mono validates them
+            // first and keeps the window open when a data binding cannot write its value back.
+            if (Modal)
+            {
+                e.Cancel = false;
+            }
             // Closed from a Click handler: the window returns the button's result, as on Windows.
             if (clicEnCours && resultatClic != DialogResult.None && base.DialogResult == DialogResult.None)
             {
