@@ -183,9 +183,11 @@ namespace draverex
                     else
                     {
                         //tous les niveaux sont sur le mme type: DRAVEREXTreeNode
-                        this.Collapse();
                         // With no child type, collapsing and expanding again re-runs expansion
-                        // instead of adding one child.
+                        // instead of adding one child. A node without children gets an empty
+                        // child first, or it would neither collapse nor run the expansion again.
+                        if (this.Nodes.Count == 0) this.Nodes.Add("");
+                        this.Collapse();
                         this.Expand();
                     }
 

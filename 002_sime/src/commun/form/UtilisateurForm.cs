@@ -182,6 +182,7 @@ namespace sime.commun.form
             this.tabPage1.Text = "Utilisateur";
             this.tabPage1.Name = "tabPage1";
             this.textBoxNom = ajouterChamp("Nom *", 15, 100);
+            this.textBoxNom.Name = "textBoxNom";
             this.textBoxPrenom = ajouterChamp("Prénom", 45, 100);
             this.textBoxMel = ajouterChamp("Mél", 75, 255);
             this.textBoxLdap = ajouterChamp("Login", 105, 100);

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using draverex;
+using sime.commun.business;
+using sime.commun.dao;
+using sime.commun.form;
+using sime.commun.helper;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
+using sime.sanitaire.form;
+using sime.sanitaire.treeNode;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Les modules sanitaires (menu Sanitaire, laboratoires, listes paramétrables) et les fenêtres
+    /// qu'ouvrent leurs noeuds, sur la base de démonstration.
+    /// </summary>
+    public class SanitaireModulesTests
+    {
+        private static readonly string Suffixe = (DateTime.Now.Ticks % 1000000).ToString();
+
+        private static T Controle<T>(Form form, string nom) where T : Control
+        {
+            return (T)form.Controls.Find(nom, true).Single();
+        }
+
+        private static string Erreur(Form form, string nomControle)
+        {
+            foreach (ErrorProvider errorProvider in form.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(ErrorProvider)).Select(f => f.GetValue(form)))
+            {
+                string erreur = errorProvider.GetError(Controle<Control>(form, nomControle));
+                if (erreur != "") return erreur;
+            }
+            return "";
+        }
+
+        private static TreeNode Noeud(TreeNodeCollection noeuds, string texte)
+        {
+            return noeuds.Cast<TreeNode>().Single(n => n.Text == texte);
+        }
+
+        private static TreeView Arbre(DRAVEREXTvlv module)
+        {
+            return (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+        }
+
+        [Theory]
+        [InlineData("admin", true, true, true)]
+        [InlineData("eleveur", true, false, true)]
+        [InlineData("animalier", false, false, false)]
+        public void Menu_sanitaire_selon_les_roles(string login, bool laboratoires, bool listes, bool anses)
+        {
+            Gestionnaire.SetUtilisateur(login);
+            using (SimePrincipal simePrincipal = new SimePrincipal())
+            {
+                Gestionnaire.InitDonneesUtilisateur(simePrincipal);
+                ToolStripMenuItem sanitaire = (ToolStripMenuItem)simePrincipal.MainMenuStrip.Items["menuSanitaire"];
+                List<string> entrees = sanitaire.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+                Assert.Equal(laboratoires, entrees.Contains("Laboratoires"));
+                Assert.Equal(listes, entrees.Contains("Listes paramétrables"));
+                Assert.Equal(anses, entrees.Contains("Produits de l'ANSES"));
+                Assert.Equal(entrees.Count > 0, sanitaire.Available);
+            }
+        }
+
+        [Fact]
+        public void Laboratoires_par_unite_un_laboratoire_cree_sous_une_unite_y_parait_et_en_disparait_supprime()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(LaboTvlv));
+            try
+            {
+                TreeNode uea = Noeud(Arbre(module).Nodes, "UEA");
+                uea.Expand();
+                Assert.Contains(uea.Nodes.Cast<TreeNode>(), n => n.Text == "Laboratoire départemental d'analyses");
+
+                Unite unite = new UniteDAO().getUnites().Single(u => u.Nom == "UEA");
+                Labo labo = new Labo { Nom = "Labo " + Suffixe, Unite = unite };
+                DraverexController.ObjetPere = unite;
+                new LaboDAO().save(labo);
+                Assert.IsType<LaboTreeNode>(Noeud(uea.Nodes, "Labo " + Suffixe));
+
+                DraverexController.ObjetPere = unite;
+                new LaboDAO().delete(labo);
+                Assert.DoesNotContain(uea.Nodes.Cast<TreeNode>(), n => n.Text == "Labo " + Suffixe);
+            }
+            finally
+            {
+                module.Close();
+            }
+        }
+
+        [Fact]
+        public void Laboratoire_sans_nom_refuse_avec_le_message_de_la_fenetre()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Labo labo = new Labo { Unite = new UniteDAO().getUnites().First() };
+            using (LaboForm form = new LaboForm())
+            {
+                form.laboBindingSource.DataSource = labo;
+                form.load();
+                form.Show();
+                Controle<Button>(form, "btnEnregistrer").PerformClick();
+                Assert.Equal(0, labo.Id);
+                Assert.True(form.Visible);
+                Assert.Equal("Le nom du laboratoire est obligatoire", Erreur(form, "metroTextBoxNom"));
+            }
+        }
+
+        [Fact]
+        public void Liste_parametrable_une_categorie_une_liste_et_un_element_crees_par_leurs_fenetres_paraissent_dans_le_module()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            ListeDAO listeDAO = new ListeDAO();
+            CategListe categorie = new CategListe();
+            Liste liste = new Liste { CategListe = categorie };
+            Element element = new Element { Liste = liste };
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(ListesTvlv));
+            try
+            {
+                using (CategListeForm form = new CategListeForm())
+                {
+                    form.categListeBindingSource.DataSource = categorie;
+                    form.load();
+                    form.Show();
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                    Assert.Equal(0, categorie.Id);
+                    Assert.Equal("Le libellé de la catégorie est obligatoire", Erreur(form, "textBoxLibelle"));
+                    Controle<TextBox>(form, "textBoxLibelle").Text = "Catégorie " + Suffixe;
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                }
+                Assert.NotEqual(0, categorie.Id);
+                module.load();
+                TreeNode noeudCategorie = Noeud(Arbre(module).Nodes, "Catégorie " + Suffixe);
+                noeudCategorie.Expand();
+
+                DraverexController.ObjetPere = categorie;
+                using (TypeListeForm form = new TypeListeForm())
+                {
+                    form.typeListeBindingSource.DataSource = liste;
+                    form.load();
+                    form.Show();
+                    Controle<TextBox>(form, "textBoxLibelle").Text = "Liste " + Suffixe;
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                    Assert.Equal("Le code de la liste est obligatoire", Erreur(form, "textBoxCode"));
+                    Controle<TextBox>(form, "textBoxCode").Text = "L" + Suffixe;
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                }
+                TreeNode noeudListe = Noeud(noeudCategorie.Nodes, "Liste " + Suffixe);
+                noeudListe.Expand();
+
+                DraverexController.ObjetPere = liste;
+                using (ListeForm form = new ListeForm())
+                {
+                    form.listeBindingSource.DataSource = element;
+                    form.load();
+                    form.Show();
+                    Controle<TextBox>(form, "textBoxCode").Text = "E" + Suffixe;
+                    Controle<TextBox>(form, "textBoxLibelle").Text = "Élément " + Suffixe;
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                }
+                Assert.IsType<ElementTreeNode>(Noeud(noeudListe.Nodes, "Élément " + Suffixe));
+                Assert.Equal("E" + Suffixe, listeDAO.getElementsByListe(listeDAO.getListeByCode("L" + Suffixe)).Single().Code);
+            }
+            finally
+            {
+                module.Close();
+                DraverexController.ObjetPere = null;
+                if (element.Id != 0) listeDAO.delete(element);
+                if (liste.Id != 0) listeDAO.delete(liste);
+                if (categorie.Id != 0) listeDAO.delete(categorie);
+            }
+        }
+
+        [Fact]
+        public void Nouvel_utilisateur_d_un_site_enregistre_avec_son_role_puis_un_second_role_par_la_fenetre_des_roles()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Site site = new SiteDAO().getSitesByUser(Gestionnaire.UtilisateurConnecte).Single(s => s.NomBD == "SIVOL");
+            Utilisateur utilisateur = new Utilisateur { Nom = "" };
+            UsrDAO usrDAO = new UsrDAO();
+            try
+            {
+                using (UtilisateurForm form = new UtilisateurForm())
+                {
+                    form.Utilisateur = utilisateur;
+                    form.SitePere = site;
+                    form.initialiseComposants();
+                    form.Show();
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                    Assert.Equal(0, utilisateur.Id);
+                    Assert.Equal("Le nom de l'utilisateur est obligatoire", Erreur(form, "textBoxNom"));
+                    Assert.Equal("Le rôle sur le site est obligatoire", Erreur(form, "comboBoxRole"));
+
+                    Controle<TextBox>(form, "textBoxNom").Text = "Testeur" + Suffixe;
+                    ComboBox roles = Controle<ComboBox>(form, "comboBoxRole");
+                    roles.SelectedItem = roles.Items.Cast<Role>().Single(r => r.Code == "ANIMALIER");
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                }
+                Assert.NotEqual(0, utilisateur.Id);
+                Assert.Contains(new UtilisateurDAO().getUtilisateursBySite(site), u => u.Nom == "Testeur" + Suffixe);
+
+                Usr usr = new Usr { Site = site, Utilisateur = utilisateur };
+                using (UsrForm form = new UsrForm())
+                {
+                    form.Usr = usr;
+                    form.Show();
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                    Assert.Equal("Le rôle est obligatoire", Erreur(form, "comboBoxRole"));
+                    ComboBox roles = Controle<ComboBox>(form, "comboBoxRole");
+                    roles.SelectedItem = roles.Items.Cast<Role>().Single(r => r.Code == "VETO");
+                    Controle<Button>(form, "btnEnregistrer").PerformClick();
+                }
+                Assert.Equal(new[] { "ANIMALIER", "VETO" }, usrDAO.getUsrByUtilisateurEtSite(utilisateur, site).Select(u => u.Role.Code).OrderBy(c => c));
+            }
+            finally
+            {
+                if (utilisateur.Id != 0)
+                {
+                    foreach (Usr usr in usrDAO.getUsrByUtilisateurEtSite(utilisateur, site))
+                        usrDAO.delete(usr);
+                    new UtilisateurDAO().delete(utilisateur);
+                }
+            }
+        }
+    }
+}
