@@ -381,3 +381,13 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 15: rights of the feeding edit windows added by this issue: editable for the feed managers
+-- (read-only for the other roles, SUPER edits everything).
+INSERT INTO fenetre (id, full_name) VALUES
+ (6000, 'sime.alimentation.form.aliment.objet.NumeroAlimentForm'),
+ (6001, 'sime.alimentation.form.aliment.objet.MatierePremiereForm'),
+ (6002, 'sime.alimentation.form.caracteristique.CaracteristiqueForm'),
+ (6003, 'sime.alimentation.form.distribution.TypeDistributionForm');
+INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
+ (6000, 6000, 5, 1, 1), (6001, 6001, 5, 1, 1), (6002, 6002, 5, 1, 1), (6003, 6003, 5, 1, 1);
