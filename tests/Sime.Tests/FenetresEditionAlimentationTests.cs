@@ -108,6 +108,7 @@ namespace Sime.Tests
             vue.ValeursDiscretes.Add(new ValeurDiscrete { Caracteristique = caracteristique, Valeur = "Farine" });
             vue.ValeursDiscretes.Add(new ValeurDiscrete { Caracteristique = caracteristique, Valeur = "Granulé" });
             Enregistrer(vue);
+            Assert.Contains(caracteristique, ServicesAlimentation.GetCategorieCaracteristiqueService().GetCategorieCaracteristiqueAvecCaracteristiques(caracteristique.Categorie.Id).Caracteristiques);
 
             CaracteristiqueVue modification = new CaracteristiqueVue(caracteristique, DateTime.Today);
             Assert.Equal(new[] { "Farine", "Granulé" }, modification.Objets.Select(v => v.Valeur).OrderBy(v => v));
@@ -131,6 +132,7 @@ namespace Sime.Tests
             Assert.Contains(MatierePremiere.CHAMP_CATEGORIE, erreurs.Keys);
             matierePremiere.MatierePremiere.Categorie = matierePremiere.CategoriesAliments.First();
             Enregistrer(matierePremiere);
+            Assert.Contains(matierePremiere.MatierePremiere, ServicesAlimentation.GetCategorieAlimentService().GetCategorieAlimentAvecMatieresPremieres(matierePremiere.MatierePremiere.Categorie.Id).MatieresPremieres);
 
             ParametrageTableVue table = new ParametrageTableVue(new ParametrageTable { Code = "Essai " + Suffixe });
             table.Table.Valeurs.Add(new ParametrageValeur { Table = table.Table, Cle = "A", Valeur = "1" });

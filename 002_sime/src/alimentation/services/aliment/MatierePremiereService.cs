@@ -123,7 +123,13 @@ namespace sime.alimentation.services.aliment {
 		/// <para>True si la sauvegarde a réussi, false sinon</para>
 		/// </returns>
 		public bool SaveIsNew(MatierePremiere matierePremiere) {
-			return MatierePremiereDAO.SaveIsNew(matierePremiere);
+			bool isNew = MatierePremiereDAO.SaveIsNew(matierePremiere);
+			// La famille, gardée par la session, compte aussitôt sa nouvelle matière première : sa
+			// liste déjà chargée n'est pas relue de la base.
+			if (isNew && matierePremiere.Categorie != null && matierePremiere.Categorie.MatieresPremieres != null) {
+				matierePremiere.Categorie.MatieresPremieres.Add(matierePremiere);
+			}
+			return isNew;
 		}
 
 		/// <summary>

@@ -262,7 +262,14 @@ namespace sime.alimentation.services.caracteristique
          */
         public bool SaveIsNew(Caracteristique caracteristique)
         {
-            return CaracteristiqueDAO.SaveIsNew(caracteristique);
+            bool isNew = CaracteristiqueDAO.SaveIsNew(caracteristique);
+            // La famille, gardée par la session, compte aussitôt sa nouvelle caractéristique : sa
+            // liste déjà chargée n'est pas relue de la base.
+            if (isNew && caracteristique.Categorie != null && caracteristique.Categorie.Caracteristiques != null)
+            {
+                caracteristique.Categorie.Caracteristiques.Add(caracteristique);
+            }
+            return isNew;
         }
 
         /**
