@@ -154,7 +154,7 @@ namespace sime.alimentation.form.caracteristique
             this.comboBoxUniteMesure = new MetroComboBox { Name = "comboBoxUniteMesure", TabIndex = 5, Dock = DockStyle.Fill, UseSelectable = true };
             this.listBoxValeurs = new ListBox { Name = "listBoxValeurs", TabIndex = 6, Dock = DockStyle.Fill, IntegralHeight = false };
             this.panelValeur = new FlowLayoutPanel { Name = "panelValeur", Dock = DockStyle.Fill, AutoSize = true, Margin = new Padding(0) };
-            this.textBoxValeur = new MetroTextBox { Name = "textBoxValeur", TabIndex = 7, Width = 200 };
+            this.textBoxValeur = new MetroTextBox { Name = "textBoxValeur", TabIndex = 7, Width = 170 };
             this.boutonAjouterValeur = new MetroButton { Name = "boutonAjouterValeur", TabIndex = 8, Size = new Size(95, 25), Text = "Ajouter", UseSelectable = true };
             this.boutonSupprimerValeur = new MetroButton { Name = "boutonSupprimerValeur", TabIndex = 9, Size = new Size(95, 25), Text = "Supprimer", UseSelectable = true };
             this.panelBoutons = new FlowLayoutPanel { Name = "panelBoutons", AutoSize = true, Dock = DockStyle.Fill, FlowDirection = FlowDirection.RightToLeft };

@@ -103,7 +103,7 @@ namespace sime.alimentation.form.distribution
             // TypeDistributionForm
             // 
             this.CancelButton = this.boutonAnnuler;
-            this.ClientSize = new Size(460, 230);
+            this.ClientSize = new Size(460, 170);
             this.Controls.Add(this.panelPrincipal);
             this.Name = "TypeDistributionForm";
             this.Padding = new Padding(20, 20, 20, 10);
