@@ -425,3 +425,13 @@ INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabri
   ref_ordonnance, ref_protocole, origine, lot_trait_id, repet_trait_id, valide) VALUES
  (1000, 1001, NULL, 'Réhydratant oral', 'R2611', '2026-11-20 17:45:00', '17:45', 'SOIR', '1JOUR', 0, 50, '0', 1, 2, NULL, 3, NULL, NULL, NULL, NULL, 28, NULL,
   'ORD-2026-101', NULL, NULL, NULL, NULL, 1);
+
+-- issue 15: rights of the feeding edit windows added by this issue: editable for the feed managers
+-- (read-only for the other roles, SUPER edits everything).
+INSERT INTO fenetre (id, full_name) VALUES
+ (6000, 'sime.alimentation.form.aliment.objet.NumeroAlimentForm'),
+ (6001, 'sime.alimentation.form.aliment.objet.MatierePremiereForm'),
+ (6002, 'sime.alimentation.form.caracteristique.CaracteristiqueForm'),
+ (6003, 'sime.alimentation.form.distribution.TypeDistributionForm');
+INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
+ (6000, 6000, 5, 1, 1), (6001, 6001, 5, 1, 1), (6002, 6002, 5, 1, 1), (6003, 6003, 5, 1, 1);
