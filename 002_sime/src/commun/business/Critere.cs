@@ -45,6 +45,15 @@ namespace sime.commun.business
         }
 
         /// <summary>
+        /// The label, as the filter grids' combo lists show it (Mono's drop-down lists the items'
+        /// text, not their DisplayMember).
+        /// </summary>
+        public override string ToString()
+        {
+            return Libelle;
+        }
+
+        /// <summary>
         /// Only Code takes part; two criteria with the same code but different labels are equal.
         /// </summary>
         public override bool Equals(object obj)

@@ -32,6 +32,15 @@ namespace sime.commun.business
             return this.Code.Equals(other.Code);
         }
 
+        /// <summary>
+        /// The label, as the filter grids' combo lists show it (Mono's drop-down lists the items'
+        /// text, not their DisplayMember).
+        /// </summary>
+        public override string ToString()
+        {
+            return Libelle;
+        }
+
         public override int GetHashCode()
         {
             return base.GetHashCode();

@@ -291,10 +291,10 @@ namespace sime.commun_alimentation.form
             //On strocke la DataGridViewCell (cellule) qui vient d'être selectionnée
             //attention c'est une DataGridViewCellCollection, pas une DataGridViewCell
             DataGridViewSelectedCellCollection selCell = this.dgvFiltres.SelectedCells;
-            // The grid has MultiSelect off, so the first selected cell is taken as the cell whose
-            // edit is starting. This handler runs on CellBeginEdit for every column, but only
-            // column 1 (the operator) does any work.
-            DataGridViewCell cell = selCell[0];
+            // The cell whose edit is starting is the current cell: the selection can still be
+            // empty when binding the grid starts the edit. This handler runs on CellBeginEdit for
+            // every column, but only column 1 (the operator) does any work.
+            DataGridViewCell cell = this.dgvFiltres.CurrentCell;
 
             //si l'event vient de la cellule des opérations , on filtre la liste des opérations
             if (cell.ColumnIndex == 1)
@@ -450,7 +450,7 @@ namespace sime.commun_alimentation.form
 	private void ModifierCelluleEvenementSanitaire()
 	{
 	    DataGridViewSelectedCellCollection selCell = this.dgvFiltresEvent.SelectedCells;
-	    DataGridViewCell cell = selCell[0];
+	    DataGridViewCell cell = this.dgvFiltresEvent.CurrentCell;
 
 	    // As in the animal grid, only the operator column rebuilds its list; edits in other
 	    // columns pass through untouched.
