@@ -23,6 +23,16 @@ namespace sime
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Comme sous Windows, une exception non traitée d'une fenêtre est montrée dans la fenêtre
+            // d'erreur standard (Ignorer / Abandonner) au lieu d'arrêter le programme (Mono l'arrête).
+            Application.ThreadException += (sender, e) =>
+            {
+                using (ThreadExceptionDialog dialogue = new ThreadExceptionDialog(e.Exception))
+                {
+                    if (dialogue.ShowDialog() == DialogResult.Abort)
+                        Application.Exit();
+                }
+            };
 
             // Le contexte Spring (objets, DAO, fabriques de sessions) précède tout accès aux services.
             ContextRegistry.GetContext();

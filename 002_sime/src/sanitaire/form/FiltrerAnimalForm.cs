@@ -234,13 +234,13 @@ namespace sime.sanitaire.form
             MetroGrid grille = new MetroGrid();
             grille.AllowUserToAddRows = false;
             grille.AllowUserToResizeRows = false;
-            grille.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            grille.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             grille.EditMode = DataGridViewEditMode.EditOnEnter;
             grille.Location = new Point(12, 12);
             grille.MultiSelect = false;
             grille.Name = nom;
             grille.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grille.Size = new Size(682, 154);
+            grille.Size = new Size(682, 150);
             grille.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgv_CellBeginEdit);
             return grille;
         }
@@ -248,7 +248,7 @@ namespace sime.sanitaire.form
         private MetroTextBox.MetroTextButton nouveauBouton(string nom, string texte, Point position, EventHandler clic)
         {
             MetroTextBox.MetroTextButton bouton = new MetroTextBox.MetroTextButton();
-            bouton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            bouton.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             bouton.Location = position;
             bouton.Name = nom;
             bouton.Size = new Size(75, 23);
@@ -265,10 +265,10 @@ namespace sime.sanitaire.form
             this.errorProviderForm.ContainerControl = this;
             this.dgvFiltres = nouvelleGrille("dgvFiltres");
             this.dgvFiltresEvent = nouvelleGrille("dgvFiltresEvent");
-            this.btnAjouterFiltre = nouveauBouton("btnAjouterFiltre", "Ajouter", new Point(12, 173), this.btnAjouterFiltre_Click);
-            this.btnSupprimerFiltre = nouveauBouton("btnSupprimerFiltre", "Supprimer", new Point(93, 173), this.btnSupprimerFiltre_Click);
-            this.btnAjouterFiltreEvent = nouveauBouton("btnAjouterFiltreEvent", "Ajouter", new Point(12, 173), this.btnAjouterFiltreEvent_Click);
-            this.btnSupprimerFiltreEvent = nouveauBouton("btnSupprimerFiltreEvent", "Supprimer", new Point(93, 173), this.btnSupprimerFiltreEvent_Click);
+            this.btnAjouterFiltre = nouveauBouton("btnAjouterFiltre", "Ajouter", new Point(12, 168), this.btnAjouterFiltre_Click);
+            this.btnSupprimerFiltre = nouveauBouton("btnSupprimerFiltre", "Supprimer", new Point(93, 168), this.btnSupprimerFiltre_Click);
+            this.btnAjouterFiltreEvent = nouveauBouton("btnAjouterFiltreEvent", "Ajouter", new Point(12, 168), this.btnAjouterFiltreEvent_Click);
+            this.btnSupprimerFiltreEvent = nouveauBouton("btnSupprimerFiltreEvent", "Supprimer", new Point(93, 168), this.btnSupprimerFiltreEvent_Click);
             this.btnAppliquer = nouveauBouton("btnAppliquer", "Appliquer", new Point(576, 313), this.UeAppliquerFiltre);
             this.btnFermer = nouveauBouton("btnFermer", "Fermer", new Point(659, 313), this.UeClick);
             this.btnAppliquer.Anchor = this.btnFermer.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
