@@ -109,7 +109,7 @@ namespace sime.commun.helper
             return jour.AddDays(-GetIndiceJour(jour));
         }
 
-        public static int? ToNullableInt(string s)
+        public static int? ToNullableInt(this string s)
         {
             int i;
             return int.TryParse(s, out i) ? i : (int?)null;
