@@ -381,3 +381,27 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 10: health events, treatments and the hospital: event families and references of the
+-- other species (mastitis labels start with "Mammite"), the HOSPITALISATION family of the surgery
+-- types, a scientist for the researcher lists, a second farm associated with the hospital, and a
+-- product in the sheep and hospital pharmacies for the treatment lists.
+INSERT INTO famille_event (id, code, espece_id, libelle) VALUES
+ (2000, 'MAL', 1, 'Maladies'), (2001, 'REPRO', 2, 'Reproduction'), (2002, 'REPRO', 5, 'Reproduction'),
+ (2003, 'HOSPITALISATION', 5, 'Hospitalisation'), (2004, 'PARASIT', 3, 'Parasitisme');
+INSERT INTO event_ref (id, famille_event_id, libelle) VALUES
+ (2000, 2000, 'Mammite caprine'), (2001, 2000, 'Boiterie'), (2002, 2000, 'Pneumonie'),
+ (2003, 2001, 'Avortement'), (2004, 2001, 'Agnelage difficile'),
+ (2005, 2002, 'Mise bas difficile'), (2006, 2002, 'Métrite'),
+ (2007, 2003, 'Castration'), (2008, 2003, 'Pose de canule'), (2009, 2003, 'Laparotomie'),
+ (2010, 2004, 'Strongylose'), (2011, 2004, 'Grande douve'), (2012, 1, 'Mammite subclinique');
+INSERT INTO utilisateur (id, nom, prenom, mel, ldap, mdp, cle_secrete, code_tds) VALUES
+ (2000, 'Leroy', 'Anne', 'anne.leroy@example.org', NULL, NULL, NULL, 0);
+INSERT INTO usr (id, site_id, utilisateur_id, role_id, date_debut, date_fin, actif) VALUES
+ (2000, 1, 2000, 8, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (2001, 3, 2000, 8, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O');
+INSERT INTO elevage_associe (id, hopital_id, elevage_id) VALUES (2000, 3, 2);
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (2000, 2, NULL, 'Oxytétracycline 20 %', 'PH2-001', 'OX2501', 100, 1, 1, 1, NULL, '2027-06-30 00:00:00', NULL, NULL, 7, 28, 28, NULL, NULL, 'N'),
+ (2001, 3, NULL, 'Méloxicam 20 mg/ml', 'PH3-002', 'ME2502', 50, 1, 2, 1, NULL, '2027-03-31 00:00:00', NULL, NULL, 5, 15, 28, NULL, NULL, 'N');
