@@ -75,6 +75,100 @@ namespace Sime.Tests
             clic(form, "OnMiseAJour");
         }
 
+        /// <summary>
+        /// Clic droit sur le nœud dans l'arbre du module puis choix d'une entrée de son menu.
+        /// </summary>
+        private static void menu(draverex.DRAVEREXTreeNode noeud, string entree)
+        {
+            TreeView arbre = new TreeView();
+            arbre.Nodes.Add(noeud);
+            typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(noeud.ContextMenu, arbre);
+            noeud.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Name == entree).PerformClick();
+        }
+
+        private static Evenement nouvelEvenementEnregistre(Animal animal, string libelle, string type, string produit)
+        {
+            using (EvenementForm form = nouvelEvenement(new List<Animal> { animal }))
+            {
+                saisirEvenement(form, libelle, type);
+                if (produit != null)
+                    saisirTraitement(form, produit, "10");
+                SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
+            }
+            return evenements(animal).Single();
+        }
+
+        [Fact]
+        public void Evenement_valide_devalide_puis_supprime_par_son_noeud()
+        {
+            Animal vache = animal(site("GEEDOC"), "FR63T40" + DateTime.Now.Ticks % 100000);
+            Evenement evenement = nouvelEvenementEnregistre(vache, "Boiterie", "OBS", null);
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "VALIDE"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            evenement = evenements(vache).Single();
+            Assert.Equal(1, evenement.Valide);
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "DEVALIDE"),
+                SanitaireHopitalTests.fenetre<HistoEventForm>(f =>
+                {
+                    choisir(champ<ComboBox>(f, "statutComboBox"), s => (string)s == "Modification");
+                    champ<TextBox>(f, "raisonTextBox").Text = "Erreur de saisie";
+                    clic(f, "btnEnregistrer_Click");
+                }));
+            evenement = evenements(vache).Single();
+            Assert.Equal(0, evenement.Valide);
+            Assert.Equal("O", evenement.Histo);
+            Assert.Equal("Erreur de saisie", new HistoEventDAO().getHistosByEvent(evenement).Single().Raison);
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "SUPPR"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            Assert.Empty(evenements(vache));
+        }
+
+        [Fact]
+        public void Traitement_modifie_valide_repete_puis_supprime_par_son_noeud()
+        {
+            Animal vache = animal(site("GEEDOC"), "FR63T50" + DateTime.Now.Ticks % 100000);
+            Evenement evenement = nouvelEvenementEnregistre(vache, "Boiterie", "TRAIT", "Amoxicilline 15 %");
+            TraitementDAO dao = new TraitementDAO();
+            Traitement traitement = dao.getTraitementByEvenement(evenement).Single();
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = traitement }, "PROP"),
+                SanitaireHopitalTests.fenetre<aldaren.form.TraitementForm>(f =>
+                {
+                    champ<TextBox>(f, "textBoxQuantite").Text = "12";
+                    clic(f, "OnEnregistrer");
+                }));
+            dao.flushAndClear();
+            traitement = dao.getTraitementByEvenement(evenement).Single();
+            Assert.Equal(12f, traitement.Quantite);
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = traitement }, "VALID"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            dao.flushAndClear();
+            traitement = dao.getTraitementByEvenement(evenement).Single();
+            Assert.Equal(1, traitement.Valide);
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = traitement }, "REPEAT"),
+                SanitaireHopitalTests.fenetre<sime.sanitaire.TraitementRepeteForm>(f =>
+                {
+                    choisir(champ<ComboBox>(f, "comboBoxFrequence"), q => ((Frequence)q).Code == "1JOUR");
+                    champ<TextBox>(f, "textBoxRepet").Text = "3";
+                    clic(f, "btnGenerer_Click");
+                    SanitaireHopitalTests.repondre(() => clic(f, "OnEnregistrer"), DialogResult.Yes);
+                }));
+            dao.flushAndClear();
+            List<Traitement> serie = dao.getTraitementByEvenement(evenement).OrderBy(t => t.Date).ToList();
+            Assert.Equal(new[] { 0, 1, 2 }, serie.Select(t => (t.Date.Date - evenement.Date.Date).Days));
+
+            Traitement dernier = serie.Last();
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = dernier }, "SUPPR"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            dao.flushAndClear();
+            Assert.Equal(2, dao.getTraitementByEvenement(evenement).Count);
+        }
+
         private static List<Evenement> evenements(Animal animal)
         {
             EvenementDAO dao = new EvenementDAO();

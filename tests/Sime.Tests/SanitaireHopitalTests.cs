@@ -50,6 +50,59 @@ namespace Sime.Tests
             }
         }
 
+        /// <summary>
+        /// Pendant l'action, chaque fenêtre modale qui s'ouvre est traitée par l'étape suivante
+        /// (qui rend false si la fenêtre n'est pas la sienne).
+        /// </summary>
+        private static Exception erreurDialogue;
+
+        internal static void dialogues(Action action, params Func<Form, bool>[] etapes)
+        {
+            Queue<Func<Form, bool>> file = new Queue<Func<Form, bool>>(etapes);
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
+                    if (f != null && file.Count > 0 && file.Peek()(f))
+                        file.Dequeue();
+                };
+                timer.Start();
+                erreurDialogue = null;
+                action();
+            }
+            if (erreurDialogue != null)
+                throw new Exception("Dans la fenêtre : " + erreurDialogue.InnerException ?? erreurDialogue.Message, erreurDialogue);
+        }
+
+        internal static Func<Form, bool> message(DialogResult reponse)
+        {
+            return f =>
+            {
+                if (!f.GetType().Name.Contains("MessageBox")) return false;
+                f.DialogResult = reponse;
+                return true;
+            };
+        }
+
+        internal static Func<Form, bool> fenetre<T>(Action<T> saisie) where T : Form
+        {
+            return f =>
+            {
+                if (!(f is T)) return false;
+                try
+                {
+                    saisie((T)f);
+                }
+                catch (Exception ex)
+                {
+                    erreurDialogue = ex;
+                    f.Close();
+                }
+                return true;
+            };
+        }
+
         private static void choisir(ComboBox combo, Func<object, bool> critere)
         {
             combo.SelectedItem = combo.Items.Cast<object>().First(critere);
