@@ -430,3 +430,6 @@ INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (2000, 2, NULL, 'Oxytétracycline 20 %', 'PH2-001', 'OX2501', 100, 1, 1, 1, NULL, '2027-06-30 00:00:00', NULL, NULL, 7, 28, 28, NULL, NULL, 'N'),
  (2001, 3, NULL, 'Méloxicam 20 mg/ml', 'PH3-002', 'ME2502', 50, 1, 2, 1, NULL, '2027-03-31 00:00:00', NULL, NULL, 5, 15, 28, NULL, NULL, 'N');
+-- The demo surgery: its exit date was 0001-01-01, which no date picker takes (its window failed to open), and its
+-- type is one of the HOSPITALISATION family its window lists.
+UPDATE intervention_chirurgicale SET date_sortie = '2024-02-17 00:00:00', event_ref_id = 2008 WHERE id = 1;

@@ -47,7 +47,6 @@ namespace sime.sanitaire.form
                 ajouterColonne("Quantité", "Quantite");
                 ajouterColonne("Unité", "UniteProdLibelle");
                 ajouterColonne("Voie d'administration", "VoieAdmLibelle");
-                ajouterColonne("Enregistré", "Id");
             }
             rafraichir();
         }
