@@ -121,9 +121,15 @@ namespace Sime.Tests
             Assert.Equal("O", evenement.Histo);
             Assert.Equal("Erreur de saisie", new HistoEventDAO().getHistosByEvent(evenement).Single().Raison);
 
+            // Un évènement passé par la dévalidation garde son historique : sa suppression est refusée.
             SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "SUPPR"),
+                SanitaireHopitalTests.message(DialogResult.OK));
+            Assert.Single(evenements(vache));
+
+            Evenement autre = nouvelEvenementEnregistre(animal(vache.Site, vache.Id + "B"), "Boiterie", "OBS", null);
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = autre }, "SUPPR"),
                 SanitaireHopitalTests.message(DialogResult.Yes));
-            Assert.Empty(evenements(vache));
+            Assert.Empty(evenements(autre.Animal));
         }
 
         [Fact]

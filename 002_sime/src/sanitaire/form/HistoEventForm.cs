@@ -102,6 +102,10 @@ namespace sime.sanitaire.form
                 HistoEventDAO histoEventDAO = new HistoEventDAO();
                 HistoEvent histoEvent = (HistoEvent)histoEventBindingSource.DataSource;
                 string statut = (string)statutComboBox.SelectedItem;
+                // Under Mono the Text bindings of these two controls never write back: the entries are
+                // taken from the controls.
+                histoEvent.Statut = statut;
+                histoEvent.Raison = raisonTextBox.Text;
                 // When the event belongs to a batch, every event in the returned list is updated
                 // and the dialog's own HistoEvent is never saved; each event gets its own copy
                 // instead.
