@@ -175,6 +175,24 @@ namespace Sime.Tests
             Assert.Equal(2, dao.getTraitementByEvenement(evenement).Count);
         }
 
+        [Fact]
+        public void Traitement_copie_puis_colle_dans_un_autre_evenement()
+        {
+            Animal vache = animal(site("GEEDOC"), "FR63T60" + DateTime.Now.Ticks % 100000);
+            Evenement source = nouvelEvenementEnregistre(vache, "Boiterie", "TRAIT", "Amoxicilline 15 %");
+            Animal autreVache = animal(vache.Site, vache.Id + "B");
+            Evenement cible = nouvelEvenementEnregistre(autreVache, "Diarrhée", "TRAIT", "Amoxicilline 15 %");
+            TraitementDAO dao = new TraitementDAO();
+
+            menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = dao.getTraitementByEvenement(source).Single() }, "COPY");
+            menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = cible }, "PASTE");
+
+            dao.flushAndClear();
+            List<Traitement> traitements = dao.getTraitementByEvenement(cible);
+            Assert.Equal(2, traitements.Count);
+            Assert.All(traitements, t => Assert.Equal(0, t.Valide));
+        }
+
         private static List<Evenement> evenements(Animal animal)
         {
             EvenementDAO dao = new EvenementDAO();
