@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using MetroFramework.Forms;
+using MetroFramework.Controls;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
+
+namespace sime.sanitaire.form
+{
+    /// <summary>
+    /// Per-animal view of the samples of a lot: one row per animal with its sample numbers and lab
+    /// reference. Rows of saved samples are edited and saved here; a sample not saved yet is only
+    /// shown (the sample form creates it).
+    /// </summary>
+    public class PrelevementLotForm : MetroForm
+    {
+        private DataGridView dataGridViewPrelevements;
+        private MetroTextBox.MetroTextButton btnAnnuler;
+        private MetroTextBox.MetroTextButton btnEnregistrer;
+        private IContainer components = null;
+
+        private List<Prelevement> prelevs = new List<Prelevement>();
+
+        public List<Prelevement> Prelevs
+        {
+            get { return prelevs; }
+            set { prelevs = value; }
+        }
+
+        public PrelevementLotForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Call after Prelevs is set.
+        /// </summary>
+        public void load()
+        {
+            dataGridViewPrelevements.DataSource = new BindingList<Prelevement>(prelevs);
+            bool nouveaux = prelevs.Exists(p => p.Id == 0);
+            dataGridViewPrelevements.ReadOnly = nouveaux;
+            btnEnregistrer.Enabled = !nouveaux;
+        }
+
+        private void btnEnregistrer_Click(object sender, EventArgs e)
+        {
+            dataGridViewPrelevements.EndEdit();
+            PrelevementDAO prelevementDAO = new PrelevementDAO();
+            foreach (Prelevement prelevement in prelevs)
+                prelevementDAO.saveSansRefresh(prelevement);
+            prelevementDAO.flushAndClear();
+            Close();
+        }
+
+        private void btnAnnuler_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private DataGridViewTextBoxColumn colonne(string propriete, string titre, bool lectureSeule)
+        {
+            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
+            c.DataPropertyName = propriete;
+            c.HeaderText = titre;
+            c.ReadOnly = lectureSeule;
+            c.Width = 120;
+            return c;
+        }
+
+        private void InitializeComponent()
+        {
+            this.dataGridViewPrelevements = new DataGridView();
+            this.btnAnnuler = new MetroTextBox.MetroTextButton();
+            this.btnEnregistrer = new MetroTextBox.MetroTextButton();
+            ((ISupportInitialize)(this.dataGridViewPrelevements)).BeginInit();
+            this.SuspendLayout();
+
+            this.dataGridViewPrelevements.AutoGenerateColumns = false;
+            this.dataGridViewPrelevements.AllowUserToAddRows = false;
+            this.dataGridViewPrelevements.AllowUserToDeleteRows = false;
+            this.dataGridViewPrelevements.Columns.Add(colonne("Numero_origine", "Animal", true));
+            this.dataGridViewPrelevements.Columns.Add(colonne("Age", "Age (jours)", true));
+            this.dataGridViewPrelevements.Columns.Add(colonne("NumEchantillon", "Num. échantillon", false));
+            this.dataGridViewPrelevements.Columns.Add(colonne("NumDAP", "Num. DAP", false));
+            this.dataGridViewPrelevements.Columns.Add(colonne("NumINUAV", "Num. INUAV", false));
+            this.dataGridViewPrelevements.Columns.Add(colonne("RefInterneLabo", "Réf. interne labo", false));
+            this.dataGridViewPrelevements.Location = new System.Drawing.Point(23, 70);
+            this.dataGridViewPrelevements.Size = new System.Drawing.Size(770, 330);
+            this.btnEnregistrer.Text = "Enregistrer";
+            this.btnEnregistrer.Location = new System.Drawing.Point(573, 415);
+            this.btnEnregistrer.Size = new System.Drawing.Size(100, 27);
+            this.btnEnregistrer.Click += new EventHandler(this.btnEnregistrer_Click);
+            this.btnAnnuler.Text = "Fermer";
+            this.btnAnnuler.Location = new System.Drawing.Point(693, 415);
+            this.btnAnnuler.Size = new System.Drawing.Size(100, 27);
+            this.btnAnnuler.Click += new EventHandler(this.btnAnnuler_Click);
+
+            this.ClientSize = new System.Drawing.Size(820, 460);
+            this.Controls.Add(this.dataGridViewPrelevements);
+            this.Controls.Add(this.btnEnregistrer);
+            this.Controls.Add(this.btnAnnuler);
+            this.Name = "PrelevementLotForm";
+            this.Resizable = false;
+            this.Text = "Saisie par animal";
+            ((ISupportInitialize)(this.dataGridViewPrelevements)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}
