@@ -381,3 +381,45 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 11: pharmacy, reference products, samples
+-- A second pharmacy on the dairy site (stock moves between pharmacies of a unit).
+INSERT INTO pharmacie (id, type, nom, site_id, responsable_id) VALUES
+ (3000, 'S', 'Pharmacie du service bovins', 1, 2);
+-- Reference products of the sheep and pig sites, with their substances (Enrofloxacine is critical).
+INSERT INTO produit_ref (id, site_id, nom, famille_prod_id, unite_prod_id, voie_adm_id, quantite, delais_lait, delais_viande, delais_peremption,
+  code_lait, code_viande, critique, anses_amm, anses_nom, anses_num) VALUES
+ (3000, 2, 'Oxytétracycline LA', 1, 1, 1, 100, 7, 28, 28, NULL, NULL, 'N', NULL, NULL, NULL),
+ (3001, 2, 'Vaccin entérotoxémie', 3, 3, 2, 50, 0, 0, 10, NULL, NULL, 'N', NULL, NULL, NULL),
+ (3002, 3, 'Enrofloxacine 10 %', 1, 1, 1, 100, NULL, 10, 28, NULL, NULL, 'O', NULL, NULL, NULL),
+ (3003, 1, 'Méloxicam 20 mg/ml', 4, 1, 2, 50, 5, 15, 28, NULL, NULL, 'N', NULL, NULL, NULL);
+INSERT INTO substance (id, produit_ref_id, nom, code_anses, concentration, critique) VALUES
+ (3000, 3000, 'Oxytétracycline', NULL, '200 mg/ml', 'N'),
+ (3001, 3001, 'Clostridium perfringens type D', NULL, '1 dose/2 ml', 'N'),
+ (3002, 3002, 'Enrofloxacine', NULL, '100 mg/ml', 'O'),
+ (3003, 3003, 'Méloxicam', NULL, '20 mg/ml', 'N');
+-- Stock lines: the sheep pharmacy, the hospital pharmacy and the dairy site's second pharmacy.
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (3000, 2, 3000, 'Oxytétracycline LA', 'PH2-001', 'OX2402', 100, 1, 1, 1, NULL, '2027-03-31 00:00:00', NULL, 'EN_STOCK', 7, 28, 28, NULL, NULL, 'N'),
+ (3001, 2, 3001, 'Vaccin entérotoxémie', 'PH2-002', 'VE2311', 50, 3, 2, 3, NULL, '2026-11-30 00:00:00', NULL, 'EN_STOCK', 0, 0, 10, NULL, NULL, 'N'),
+ (3002, 3, 3002, 'Enrofloxacine 10 %', 'PH3-002', 'EN2404', 100, 1, 1, 1, NULL, '2027-01-31 00:00:00', NULL, 'EN_STOCK', NULL, 10, 28, NULL, NULL, 'O'),
+ (3003, 3000, 3003, 'Méloxicam 20 mg/ml', 'PS1-001', 'ME2405', 50, 1, 2, 4, NULL, '2027-05-31 00:00:00', NULL, 'EN_STOCK', 5, 15, 28, NULL, NULL, 'N');
+-- Sample lists read per species (research type, age category, location): the location codes are
+-- the animal fields of the site's herd source (GEEDOC, SIVOL, TEST).
+INSERT INTO liste (id, categ_liste_id, code, espece_id, libelle) VALUES
+ (3000, 1, 'TYPE_RECHE', 3, 'Type de recherche'), (3001, 1, 'CATEG_AGE', 3, 'Catégorie d''âge'), (3002, 1, 'LOCALISATI', 3, 'Localisation'),
+ (3003, 1, 'TYPE_RECHE', 2, 'Type de recherche'), (3004, 1, 'CATEG_AGE', 2, 'Catégorie d''âge'), (3005, 1, 'LOCALISATI', 2, 'Localisation'),
+ (3006, 1, 'TYPE_RECHE', 5, 'Type de recherche'), (3007, 1, 'CATEG_AGE', 5, 'Catégorie d''âge'), (3008, 1, 'LOCALISATI', 5, 'Localisation');
+INSERT INTO element (id, liste_id, code, libelle) VALUES
+ (3000, 3000, 'BACT', 'Bactériologie'), (3001, 3000, 'PARA', 'Parasitologie'), (3002, 3000, 'SERO', 'Sérologie'),
+ (3003, 3001, '1VEAU', 'Veau'), (3004, 3001, '2GENISSE', 'Génisse'), (3005, 3001, '3VACHE', 'Vache'),
+ (3006, 3002, 'LotPhysique', 'Lot physique'), (3007, 3002, 'LotExpe', 'Lot expérimental'),
+ (3008, 3003, 'BACT', 'Bactériologie'), (3009, 3003, 'PARA', 'Parasitologie'), (3010, 3003, 'SERO', 'Sérologie'),
+ (3011, 3004, '1AGNEAU', 'Agneau'), (3012, 3004, '2AGNELLE', 'Agnelle'), (3013, 3004, '3BREBIS', 'Brebis'),
+ (3014, 3005, 'LotNais', 'Lot de naissance'), (3015, 3005, 'Campagne', 'Campagne'),
+ (3016, 3006, 'BACT', 'Bactériologie'), (3017, 3006, 'PARA', 'Parasitologie'), (3018, 3006, 'SERO', 'Sérologie'),
+ (3019, 3007, '1PORCELET', 'Porcelet'), (3020, 3007, '2ENGRAIS', 'Engraissement'), (3021, 3007, '3TRUIE', 'Truie'),
+ (3022, 3008, 'Batiment', 'Bâtiment'), (3023, 3008, 'Cellule', 'Cellule');
+-- A delivery note of the pig site to the western lab.
+INSERT INTO bon_livraison (id, site_id, labo_id, numero, date) VALUES (3000, 3, 2, 'BL-2024-002', '2024-03-05 00:00:00');
