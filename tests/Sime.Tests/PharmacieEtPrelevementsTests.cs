@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using draverex;
+using sime.commun.business;
+using sime.commun.dao;
+using sime.commun.helper;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
+using sime.sanitaire.form;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Pharmacy, vials of a reference product, stock transfer and delivery notes, through the
+    /// program's own forms (their fields filled and their buttons' handlers run as a click does)
+    /// on the demo data.
+    /// </summary>
+    public class PharmacieEtPrelevementsTests
+    {
+        private static readonly IAldarenDAO aldarenDao = (IAldarenDAO)SpringHelper.GetObject("casamedao");
+        private static readonly ISimeCommunDAO communDao = (ISimeCommunDAO)SpringHelper.GetObject("simecommundao");
+
+        private static T Champ<T>(object form, string nom)
+        {
+            return (T)form.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Clic(object form, string gestionnaire)
+        {
+            form.GetType().GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static Site SiteBovin()
+        {
+            return new NHibernateHelper<Site>().getInstance(1, "simecommundao");
+        }
+
+        private static Pharmacie Pharmacie(Site site, string nom)
+        {
+            return aldarenDao.getPharmacieBySite(site).Single(p => p.Nom == nom);
+        }
+
+        [Fact]
+        public void Pharmacie_saisie_dans_sa_fenetre_est_enregistree_sur_le_site_et_refusee_sans_nom()
+        {
+            Site site = SiteBovin();
+            using (PharmacieForm form = new PharmacieForm())
+            {
+                form.pharmacieBindingSource.DataSource = new Pharmacie { Site = site };
+                form.load();
+                Champ<ComboBox>(form, "metroComboBoxType").SelectedIndex = 1;
+                Clic(form, "btnEnregistrer_Click");
+                Assert.Equal("Le nom de la pharmacie est obligatoire",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "metroTextBoxNom")));
+                Assert.DoesNotContain(aldarenDao.getPharmacieBySite(site), p => p.Nom == null);
+
+                Champ<Control>(form, "metroTextBoxNom").Text = "Pharmacie de test";
+                Clic(form, "btnEnregistrer_Click");
+            }
+            Pharmacie creee = Pharmacie(site, "Pharmacie de test");
+            Assert.Equal("S", creee.Type);
+            communDao.delete(creee);
+        }
+
+        private static ProduitsFlaconsForm FenetreFlacons(Pharmacie pharmacie, string nomReference, int nombre, string refInterne)
+        {
+            Produit modele = new Produit();
+            modele.CopieInfosRef(aldarenDao.getProduitRefBySite(pharmacie.Site).Single(r => r.Nom == nomReference));
+            modele.NumLotFabric = "LT-FLACONS";
+            ProduitsFlaconsForm form = new ProduitsFlaconsForm();
+            form.Produits = new List<Produit> { modele };
+            form.load();
+            Champ<ComboBox>(form, "metroComboBoxPharmacie").SelectedItem = pharmacie;
+            Champ<NumericUpDown>(form, "numericUpDownNombre").Value = nombre;
+            Champ<Control>(form, "metroTextBoxRefInterne").Text = refInterne;
+            Clic(form, "btnGenerer_Click");
+            Clic(form, "btnEnregistrer_Click");
+            return form;
+        }
+
+        [Fact]
+        public void Flacons_d_un_produit_de_reference_sont_crees_en_stock_avec_leurs_references()
+        {
+            Pharmacie pharmacie = Pharmacie(SiteBovin(), "Pharmacie du service bovins");
+            FenetreFlacons(pharmacie, "Ivermectine 1 %", 2, "FL-").Dispose();
+
+            List<Produit> crees = aldarenDao.getProduitsByPharmacie(pharmacie).Where(p => p.NumLotFabric == "LT-FLACONS").ToList();
+            Assert.Equal(new[] { "FL-1", "FL-2" }, crees.Select(p => p.RefInterne).OrderBy(r => r));
+            Assert.All(crees, p => Assert.Equal("EN_STOCK", p.CodeSortie));
+            Assert.All(crees, p => Assert.Equal("Ivermectine 1 %", p.ProduitRef.Nom));
+            crees.ForEach(p => communDao.delete(p));
+        }
+
+        [Fact]
+        public void Flacon_dont_la_reference_interne_existe_deja_dans_la_pharmacie_est_refuse()
+        {
+            Pharmacie pharmacie = Pharmacie(SiteBovin(), "Pharmacie du service bovins");
+            int avant = aldarenDao.getProduitsByPharmacie(pharmacie).Count;
+            using (ProduitsFlaconsForm form = FenetreFlacons(pharmacie, "Méloxicam 20 mg/ml", 1, "PS1-001"))
+            {
+                Assert.Equal("La référence interne PS1-001 existe déjà",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "dataGridViewProduits")));
+            }
+            Assert.Equal(avant, aldarenDao.getProduitsByPharmacie(pharmacie).Count);
+        }
+    }
+}
