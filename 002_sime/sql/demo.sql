@@ -423,3 +423,14 @@ INSERT INTO element (id, liste_id, code, libelle) VALUES
  (3022, 3008, 'Batiment', 'Bâtiment'), (3023, 3008, 'Cellule', 'Cellule');
 -- A delivery note of the pig site to the western lab.
 INSERT INTO bon_livraison (id, site_id, labo_id, numero, date) VALUES (3000, 3, 2, 'BL-2024-002', '2024-03-05 00:00:00');
+-- A few products of the ANSES register (the ANSES view), with their substances.
+INSERT INTO anses_produit (numero, nom, num_amm, url) VALUES
+ ('0000001', 'AMOXICILLINE 15 %', 'FR/V/0000001', NULL),
+ ('3000002', 'IVERMECTINE 1 % SOLUTION INJECTABLE', 'FR/V/3000002', NULL),
+ ('3000003', 'MELOXICAM 20 MG/ML SOLUTION INJECTABLE', 'FR/V/3000003', NULL),
+ ('3000004', 'ENROFLOXACINE 10 % SOLUTION INJECTABLE', 'FR/V/3000004', NULL);
+INSERT INTO anses_substance (id, anses_produit_numero, code, libelle, concentration) VALUES
+ (3000, '0000001', 'AMOX', 'Amoxicilline', '150 mg/ml'),
+ (3001, '3000002', 'IVER', 'Ivermectine', '10 mg/ml'),
+ (3002, '3000003', 'MELO', 'Méloxicam', '20 mg/ml'),
+ (3003, '3000004', 'ENRO', 'Enrofloxacine', '100 mg/ml');

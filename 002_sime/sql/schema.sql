@@ -48,6 +48,23 @@ CREATE TABLE aliment_regime (
   PRIMARY KEY (id)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
 
+CREATE TABLE anses_produit (
+  numero VARCHAR(50) NOT NULL,
+  nom VARCHAR(255) NULL,
+  num_amm VARCHAR(50) NULL,
+  url VARCHAR(255) NULL,
+  PRIMARY KEY (numero)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+
+CREATE TABLE anses_substance (
+  id INT NOT NULL AUTO_INCREMENT,
+  anses_produit_numero VARCHAR(50) NULL,
+  code VARCHAR(50) NULL,
+  libelle VARCHAR(255) NULL,
+  concentration VARCHAR(100) NULL,
+  PRIMARY KEY (id)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
+
 CREATE TABLE approvisionnement (
   id INT NOT NULL AUTO_INCREMENT,
   aliment_id INT NULL,
@@ -1065,6 +1082,9 @@ CREATE TABLE CS_SUBS_CRITIQUE (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4 COLLATE=utf8mb4_unicode_ci;
 
 -- Foreign keys (one per many-to-one of the mappings, and both sides of each join table)
+
+ALTER TABLE anses_substance
+  ADD CONSTRAINT fk_anses_substance_anses_produit_numero FOREIGN KEY (anses_produit_numero) REFERENCES anses_produit (numero);
 
 ALTER TABLE aliment
   ADD CONSTRAINT fk_aliment_categorie_aliment_id FOREIGN KEY (categorie_aliment_id) REFERENCES categorie_aliment (id),

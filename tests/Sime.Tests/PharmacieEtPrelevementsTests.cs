@@ -10,6 +10,7 @@ using sime.commun.helper;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
+using sime.sanitaire.treeNode;
 using Xunit;
 
 namespace Sime.Tests
@@ -106,6 +107,50 @@ namespace Sime.Tests
                     Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "dataGridViewProduits")));
             }
             Assert.Equal(avant, aldarenDao.getProduitsByPharmacie(pharmacie).Count);
+        }
+
+        [Fact]
+        public void Produit_de_reference_lie_a_un_produit_ANSES_reprend_ses_substances_et_devient_critique()
+        {
+            Site porcin = new NHibernateHelper<Site>().getInstance(3, "simecommundao");
+            ProduitRef modele = aldarenDao.getProduitRefBySite(porcin).Single(r => r.Nom == "Kétamine");
+            ProduitRef produitRef = new ProduitRef
+            {
+                Site = porcin, Nom = "Enrofloxacine de test", Quantite = 100,
+                FamilleProd = modele.FamilleProd, UniteProd = modele.UniteProd, VoieAdm = modele.VoieAdm,
+                DelaisPeremption = 28, DelaisViande = 10
+            };
+            using (ProduitRefForm form = new ProduitRefForm())
+            {
+                form.produitRefBindingSource.DataSource = produitRef;
+                form.load();
+                form.Show();
+                Champ<Control>(form, "metroTextBoxNomAnses").Text = "enrofloxacine";
+
+                // The user picks the first product the ANSES view shows (its "Récupérer").
+                Timer choix = new Timer { Interval = 100 };
+                choix.Tick += (s, e) =>
+                {
+                    RefAnsesTvlv vue = Application.OpenForms.OfType<RefAnsesTvlv>().FirstOrDefault();
+                    if (vue == null) return;
+                    choix.Stop();
+                    TreeView arbre = Champ<TreeView>(vue, "treeViewDraverex");
+                    GestionnaireCopie.ObjetACopier = ((DRAVEREXTreeNode)arbre.Nodes[0]).ObjetLie;
+                    vue.Close();
+                };
+                choix.Start();
+                Clic(form, "metroTextButtonAnses_Click");
+
+                Assert.Equal("FR/V/3000004", Champ<Control>(form, "metroTextBoxAMM").Text);
+                Clic(form, "btnEnregistrer_Click");
+            }
+            ProduitRef enregistre = aldarenDao.getProduitRefBySite(porcin).Single(r => r.Nom == "Enrofloxacine de test");
+            Assert.Equal("O", enregistre.Critique);
+            Assert.Equal("3000004", enregistre.AnsesNum);
+            Substance substance = aldarenDao.getSubstanceByProdRef(enregistre).Single();
+            Assert.Equal(new[] { "Enrofloxacine", "100 mg/ml", "O" }, new[] { substance.Nom, substance.Concentration, substance.Critique });
+            communDao.delete(substance);
+            communDao.delete(enregistre);
         }
     }
 }

@@ -49,12 +49,13 @@ namespace sime.sanitaire.business
         }
 
         /// <summary>
-        /// Substances actives du produit.
+        /// Substances actives du produit (lues dans le registre par le champ, liste de NHibernate,
+        /// rendue en List).
         /// </summary>
-        private List<AnsesSubstance> substances = new List<AnsesSubstance>();
+        private IList<AnsesSubstance> substances = new List<AnsesSubstance>();
         public virtual List<AnsesSubstance> Substances
         {
-            get { return this.substances; }
+            get { return this.substances as List<AnsesSubstance> ?? new List<AnsesSubstance>(this.substances); }
             set { this.substances = value; }
         }
 
