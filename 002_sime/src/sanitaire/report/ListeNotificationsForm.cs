@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using sime.commun.business;
+using System.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+
+namespace sime.sanitaire.report
+{
+    /// <summary>
+    /// Window showing the report "Liste des notifications": the caller gives the report to
+    /// crystalReportViewer1.ReportSource.
+    /// </summary>
+    public class ListeNotificationsForm : Form
+    {
+        public CrystalReportViewer crystalReportViewer1;
+
+        private List<Notification> liste;
+
+        /// <summary>
+        /// The rows of the report shown (the same list as the report's data source).
+        /// </summary>
+        public List<Notification> Liste
+        {
+            get { return liste; }
+            set { liste = value; }
+        }
+
+        public ListeNotificationsForm()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.crystalReportViewer1 = new CrystalReportViewer();
+            this.SuspendLayout();
+            // 
+            // crystalReportViewer1
+            // 
+            this.crystalReportViewer1.Dock = DockStyle.Fill;
+            this.crystalReportViewer1.Location = new System.Drawing.Point(0, 0);
+            this.crystalReportViewer1.Name = "crystalReportViewer1";
+            this.crystalReportViewer1.Size = new System.Drawing.Size(984, 561);
+            this.crystalReportViewer1.TabIndex = 0;
+            // 
+            // ListeNotificationsForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.Controls.Add(this.crystalReportViewer1);
+            this.Name = "ListeNotificationsForm";
+            this.Text = "Liste des notifications";
+            this.ResumeLayout(false);
+        }
+    }
+}
