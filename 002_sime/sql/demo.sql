@@ -381,3 +381,34 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 12: health reports and notifications.
+-- A validated mastitis treated in November 2026 (two teats) and a validated diarrhoea on the dairy site, for the
+-- balance, the event, treatment, mastitis and product-use lists and the animal health sheet; a treatment to validate
+-- dated yesterday (the notifications list the unvalidated treatments of the last seven days) and an expired product
+-- in the dairy pharmacy (eleveur is its pharmacy manager).
+INSERT INTO evenement (id, animal_bd, animal_id, numero_origine, date, date_fin, heure, moment, type, libelle, localisation, commentaire, temperature,
+  delais_lait, delais_viande, valide, histo, source, event_ref_id, event_ref_lot_id, event_ref_repet_id, site_crea_id, utilisateur_id) VALUES
+ (4000, 'GEEDOC', 'FR6300000002', '6300000002', '2026-11-05 08:00:00', '2026-11-07 00:00:00', '08:00', 'MATIN', 'TRAIT', 'Mammite clinique', 'Stabulation A', 'Lait grumeleux', 39.8,
+  3, 18, 1, NULL, 'ALDAREN', 1, NULL, NULL, 1, 3),
+ (4001, 'GEEDOC', 'FR6300000001', '6300000001', '2026-11-12 10:00:00', NULL, '10:00', 'MATIN', 'OBS', 'Diarrhée', 'Stabulation A', NULL, NULL,
+  NULL, NULL, 1, NULL, 'ALDAREN', 3, NULL, NULL, 1, 3),
+ (4002, 'GEEDOC', 'FR6300000001', '6300000001', NOW() - INTERVAL 1 DAY, NULL, NULL, 'SOIR', 'TRAIT', 'Boiterie', 'Stabulation B', NULL, NULL,
+  NULL, 28, 0, NULL, 'ALDAREN', 2, NULL, NULL, 1, 3);
+INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabric, date, heure, moment, frequence, repetition, quantite, qte_calculee,
+  unite_prod_id, voie_adm_id, loc_trait_id, operateur_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit,
+  ref_ordonnance, ref_protocole, origine, lot_trait_id, repet_trait_id, valide) VALUES
+ (4000, 4000, 1, 'Amoxicilline 15 %', 'L2301', '2026-11-05 08:15:00', '08:15', 'MATIN', '1JOUR', 0, 10, '0', 1, 4, 3, 3, 1200, NULL, NULL, 3, 18, 'STOCK',
+  'ORD-2026-101', '', NULL, NULL, NULL, 1),
+ (4001, 4002, 2, 'Ivermectine 1 %', 'L2210', NOW() - INTERVAL 1 DAY, NULL, 'SOIR', '1JOUR', 0, 5, '0', 1, 2, 1, 3, 1500, NULL, NULL, NULL, 28, 'STOCK',
+  '', '', NULL, NULL, NULL, 0);
+INSERT INTO mammite (id, evenement_id, stade_mammaire, etat_general_normal, etat_general_chute_appetit, etat_general_animal_abattu, etat_general_temperature,
+  etat_mamelle_normal, etat_mamelle_enflee, etat_mamelle_chaude, etat_mamelle_dure, aspect_lait_normal, aspect_lait_grumeaux, aspect_lait_autre,
+  aspect_lait_reponse_impossible, aggravation_non, aggravation_etat_general, aggravation_etat_mamelle, aggravation_aspect_lait, observation1, observation2) VALUES
+ (4000, 4000, 'VL', 0, 1, 0, 39.8, 0, 1, 1, 0, 0, 1, 0, 0, 1, 0, 0, 0, 'Quartiers avant', NULL);
+INSERT INTO trayon (id, mammite_id, trayon_code, etat_normal, blessure_coupure, crevasse_gercure, nodule_verrue, note_gravite, temperature) VALUES
+ (4000, 4000, 'AVD', 0, 0, 1, 0, 3, 39.8),
+ (4001, 4000, 'AVG', 1, 0, 0, 0, 1, 39.2);
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
