@@ -490,3 +490,6 @@ INSERT INTO trayon (id, mammite_id, trayon_code, etat_normal, blessure_coupure, 
 INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
+-- The pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy node's
+-- default filter): the stock lines above that have none are given it.
+UPDATE produit SET code_sortie = 'EN_STOCK' WHERE code_sortie IS NULL AND id IN (1, 2, 3, 5);

@@ -141,11 +141,11 @@ namespace sime.sanitaire.form
                     if (produitSortieCodeDC != null)
                     {
                         // Moving to the operator cell and starting an edit raises CellBeginEdit
-                        // for row 0. That swaps the value cell for the CodeSortie combo before the
-                        // object is put into it.
+                        // for row 0. That swaps the value cell for the CodeSortie combo (value member
+                        // Code) before the object's code is put into it.
                         dgvFiltresProduits.CurrentCell = dgvFiltresProduits[1,0];
                         dgvFiltresProduits.BeginEdit(true);
-                        dgvFiltresProduits[2, 0].Value = produitSortieCodeDC;
+                        dgvFiltresProduits[2, 0].Value = produitSortieCodeDC.Code;
                         filtresProduits[0].Valeur = produitSortieCodeDC.Code;
                     }
                 }
