@@ -228,10 +228,13 @@ namespace draverex
         }
 
         /// <summary>
-        /// Nodes compare by their records. A node without a record equals nothing, not even itself.
+        /// Nodes compare by their records. A node without a record equals only itself (Mono finds a
+        /// node's index in its parent through Equals).
         /// </summary>
         public override bool Equals(object obj)
         {
+            if (ReferenceEquals(this, obj))
+                return true;
             var draveRexTreeNode = obj as DRAVEREXTreeNode;
             if (draveRexTreeNode == null)
                 return false;
