@@ -11,6 +11,7 @@ using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
 using sime.sanitaire.treeNode;
+using sime.sanitaire.treenode;
 using Xunit;
 
 namespace Sime.Tests
@@ -151,6 +152,44 @@ namespace Sime.Tests
             Assert.Equal(new[] { "Enrofloxacine", "100 mg/ml", "O" }, new[] { substance.Nom, substance.Concentration, substance.Critique });
             communDao.delete(substance);
             communDao.delete(enregistre);
+        }
+
+        [Fact]
+        public void Bon_de_livraison_est_refuse_sans_laboratoire_puis_enregistre_pour_le_site()
+        {
+            Site site = SiteBovin();
+            BonLivraison bon = new BonLivraison { Site = site, Date = new DateTime(2026, 1, 15) };
+            using (BonLivraisonForm form = new BonLivraisonForm())
+            {
+                form.bonLivraisonBindingSource.DataSource = bon;
+                form.load();
+                Champ<Control>(form, "metroTextBoxNumero").Text = "BL-TEST-1";
+                Clic(form, "btnEnregistrer_Click");
+                Assert.Equal("Le laboratoire est obligatoire",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "metroComboBoxLabo")));
+                Assert.Equal(0, bon.Id);
+
+                ComboBox labos = Champ<ComboBox>(form, "metroComboBoxLabo");
+                Assert.Equal(new[] { "Laboratoire départemental d'analyses" }, labos.Items.Cast<Labo>().Select(l => l.Nom));
+                labos.SelectedIndex = 0;
+                Clic(form, "btnEnregistrer_Click");
+            }
+            BonLivraison enregistre = aldarenDao.getBonLivraisonBySite(site).Single(b => b.Numero == "BL-TEST-1");
+            Assert.Equal(new DateTime(2026, 1, 15), enregistre.Date);
+            Assert.Equal("BL BL-TEST-1 du " + Utilitaire.AFFICHE_DATE(enregistre.Date) + " - Laboratoire départemental d'analyses", enregistre.Libelle);
+            communDao.delete(enregistre);
+        }
+
+        [Fact]
+        public void Noeud_sans_objet_est_egal_a_lui_meme_seulement()
+        {
+            DRAVEREXTreeNode annee = new AnneeTreeNode();
+            TreeNode parent = new TreeNode();
+            parent.Nodes.Add(new AnneeTreeNode());
+            parent.Nodes.Add(annee);
+            Assert.True(annee.Equals(annee));
+            Assert.False(annee.Equals(parent.Nodes[0]));
+            Assert.Equal(1, annee.Index);
         }
     }
 }
