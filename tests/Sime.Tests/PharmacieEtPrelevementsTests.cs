@@ -191,5 +191,21 @@ namespace Sime.Tests
             Assert.False(annee.Equals(parent.Nodes[0]));
             Assert.Equal(1, annee.Index);
         }
+
+        [Fact]
+        public void Produit_de_reference_enregistre_se_rouvre_avec_ses_codes_de_delais()
+        {
+            ProduitRef produitRef = new ProduitRef { Id = 99999, Site = SiteBovin(), Nom = "Rouvert", Quantite = 10, CodeLait = Produit.NON_CONCERNE, CodeViande = "", DelaisViande = 4 };
+            using (ProduitRefForm form = new ProduitRefForm())
+            {
+                form.produitRefBindingSource.DataSource = produitRef;
+                form.load();
+                form.Show();
+                Application.DoEvents();
+                Assert.True(Champ<RadioButton>(form, "radioButtonLaitNC").Checked);
+                Assert.True(Champ<RadioButton>(form, "codeViandeRadioButton").Checked);
+                Assert.Equal("4", Champ<Control>(form, "delaisViandeTextBox").Text);
+            }
+        }
     }
 }

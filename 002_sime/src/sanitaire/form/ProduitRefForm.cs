@@ -25,6 +25,11 @@ namespace sime.sanitaire.form
         public ProduitRefForm()
         {
             InitializeComponent();
+            // A stored milk or meat code ("", INTERDIT, NON_CONCERNE) is no Boolean: Windows ignores
+            // the failed formatting of these bindings, Mono throws; the radio buttons keep their
+            // state, which initialiseOngletGeneral sets from the codes.
+            foreach (Binding binding in new[] { codeLaitRadioButton.DataBindings["Checked"], codeViandeRadioButton.DataBindings["Checked"] })
+                binding.Format += (sender, e) => { if (e.Value is string) e.Value = ((RadioButton)((Binding)sender).Control).Checked; };
         }
 
         private void btnAnnuler_Click(object sender, EventArgs e)
