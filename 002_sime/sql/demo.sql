@@ -426,9 +426,9 @@ INSERT INTO substance (id, produit_ref_id, nom, code_anses, concentration, criti
 -- Stock lines: the sheep pharmacy, the hospital pharmacy and the dairy site's second pharmacy.
 INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
- (3000, 2, 3000, 'Oxytétracycline LA', 'PH2-001', 'OX2402', 100, 1, 1, 1, NULL, '2027-03-31 00:00:00', NULL, 'EN_STOCK', 7, 28, 28, NULL, NULL, 'N'),
- (3001, 2, 3001, 'Vaccin entérotoxémie', 'PH2-002', 'VE2311', 50, 3, 2, 3, NULL, '2026-11-30 00:00:00', NULL, 'EN_STOCK', 0, 0, 10, NULL, NULL, 'N'),
- (3002, 3, 3002, 'Enrofloxacine 10 %', 'PH3-002', 'EN2404', 100, 1, 1, 1, NULL, '2027-01-31 00:00:00', NULL, 'EN_STOCK', NULL, 10, 28, NULL, NULL, 'O'),
+ (3000, 2, 3000, 'Oxytétracycline LA', 'PH2-011', 'OX2402', 100, 1, 1, 1, NULL, '2027-03-31 00:00:00', NULL, 'EN_STOCK', 7, 28, 28, NULL, NULL, 'N'),
+ (3001, 2, 3001, 'Vaccin entérotoxémie', 'PH2-012', 'VE2311', 50, 3, 2, 3, NULL, '2026-11-30 00:00:00', NULL, 'EN_STOCK', 0, 0, 10, NULL, NULL, 'N'),
+ (3002, 3, 3002, 'Enrofloxacine 10 %', 'PH3-011', 'EN2404', 100, 1, 1, 1, NULL, '2027-01-31 00:00:00', NULL, 'EN_STOCK', NULL, 10, 28, NULL, NULL, 'O'),
  (3003, 3000, 3003, 'Méloxicam 20 mg/ml', 'PS1-001', 'ME2405', 50, 1, 2, 4, NULL, '2027-05-31 00:00:00', NULL, 'EN_STOCK', 5, 15, 28, NULL, NULL, 'N');
 -- Sample lists read per species (research type, age category, location): the location codes are
 -- the animal fields of the site's herd source (GEEDOC, SIVOL, TEST).
@@ -490,6 +490,34 @@ INSERT INTO trayon (id, mammite_id, trayon_code, etat_normal, blessure_coupure, 
 INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
--- The pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy node's
--- default filter): the stock lines above that have none are given it.
-UPDATE produit SET code_sortie = 'EN_STOCK' WHERE code_sortie IS NULL AND id IN (1, 2, 3, 5);
+
+-- issue 10: health events, treatments and the hospital: event families and references of the
+-- other species (mastitis labels start with "Mammite"), the HOSPITALISATION family of the surgery
+-- types, a scientist for the researcher lists, a second farm associated with the hospital, and a
+-- product in the sheep and hospital pharmacies for the treatment lists.
+INSERT INTO famille_event (id, code, espece_id, libelle) VALUES
+ (2000, 'MAL', 1, 'Maladies'), (2001, 'REPRO', 2, 'Reproduction'), (2002, 'REPRO', 5, 'Reproduction'),
+ (2003, 'HOSPITALISATION', 5, 'Hospitalisation'), (2004, 'PARASIT', 3, 'Parasitisme');
+INSERT INTO event_ref (id, famille_event_id, libelle) VALUES
+ (2000, 2000, 'Mammite caprine'), (2001, 2000, 'Boiterie'), (2002, 2000, 'Pneumonie'),
+ (2003, 2001, 'Avortement'), (2004, 2001, 'Agnelage difficile'),
+ (2005, 2002, 'Mise bas difficile'), (2006, 2002, 'Métrite'),
+ (2007, 2003, 'Castration'), (2008, 2003, 'Pose de canule'), (2009, 2003, 'Laparotomie'),
+ (2010, 2004, 'Strongylose'), (2011, 2004, 'Grande douve'), (2012, 1, 'Mammite subclinique');
+INSERT INTO utilisateur (id, nom, prenom, mel, ldap, mdp, cle_secrete, code_tds) VALUES
+ (2000, 'Leroy', 'Anne', 'anne.leroy@example.org', NULL, NULL, NULL, 0);
+INSERT INTO usr (id, site_id, utilisateur_id, role_id, date_debut, date_fin, actif) VALUES
+ (2000, 1, 2000, 8, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O'),
+ (2001, 3, 2000, 8, '2024-01-01 00:00:00', '0001-01-01 00:00:00', 'O');
+INSERT INTO elevage_associe (id, hopital_id, elevage_id) VALUES (2000, 3, 2);
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (2000, 2, NULL, 'Oxytétracycline 20 %', 'PH2-001', 'OX2501', 100, 1, 1, 1, NULL, '2027-06-30 00:00:00', NULL, NULL, 7, 28, 28, NULL, NULL, 'N'),
+ (2001, 3, NULL, 'Méloxicam 20 mg/ml', 'PH3-002', 'ME2502', 50, 1, 2, 1, NULL, '2027-03-31 00:00:00', NULL, NULL, 5, 15, 28, NULL, NULL, 'N');
+-- The demo surgery: its exit date was 0001-01-01, which no date picker takes (its window failed to open), and its
+-- type is one of the HOSPITALISATION family its window lists.
+UPDATE intervention_chirurgicale SET date_sortie = '2024-02-17 00:00:00', event_ref_id = 2008 WHERE id = 1;
+
+-- issue 11: the pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy
+-- node's default filter): the stock lines above that have none are given it.
+UPDATE produit SET code_sortie = 'EN_STOCK' WHERE code_sortie IS NULL AND id IN (1, 2, 3, 5, 2000, 2001);
