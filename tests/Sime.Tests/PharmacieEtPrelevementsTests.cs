@@ -207,5 +207,52 @@ namespace Sime.Tests
                 Assert.Equal("4", Champ<Control>(form, "delaisViandeTextBox").Text);
             }
         }
+
+        private static Filtre Filtre(string critere, string operateur, string valeur)
+        {
+            return new Filtre { Critere = new Critere { Code = critere }, Operateur = new Operateur { Code = operateur }, Valeur = valeur };
+        }
+
+        private static IEnumerable<string> RefsFiltrees(PharmacieTreeNode noeud, params Filtre[] filtres)
+        {
+            noeud.FiltresProduits = filtres.ToList();
+            noeud.ProduitsWithFilter();
+            return Champ<List<Produit>>(noeud, "produits").Select(p => p.RefInterne).OrderBy(r => r);
+        }
+
+        [Fact]
+        public void Filtres_de_la_pharmacie_montrent_le_stock_et_se_cumulent()
+        {
+            PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
+            noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
+
+            noeud.ProduitsWithFilter();
+            Assert.DoesNotContain("PH1-000", Champ<List<Produit>>(noeud, "produits").Select(p => p.RefInterne));
+            Assert.Contains("PH1-000", RefsFiltrees(noeud));
+            Assert.Equal(new[] { "PH1-001", "PH1-003" },
+                RefsFiltrees(noeud, Filtre("RefInterne", "COMMENCE", "PH1-00"), Filtre("Quantite", "SUPERIEUR", "61")));
+        }
+
+        [Fact]
+        public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
+        {
+            Site site = SiteBovin();
+            Pharmacie cible = Pharmacie(site, "Pharmacie bovins");
+            Produit source = aldarenDao.getProduitsByPharmacie(Pharmacie(site, "Pharmacie du service bovins")).Single(p => p.RefInterne == "PS1-001");
+            using (TransfertProduitForm form = new TransfertProduitForm())
+            {
+                form.load(source);
+                Champ<ComboBox>(form, "comboBoxPharmacie").SelectedItem = cible;
+                Champ<Control>(form, "textBoxQuantiteT").Text = "20";
+                Clic(form, "btnTransferer_Click");
+                Clic(form, "btnEnregistrer_Click");
+            }
+            Produit transfere = aldarenDao.getProduitsByPharmacie(cible).Single(p => p.RefInterne == "PS1-001");
+            Assert.Equal(20f, transfere.Quantite);
+            Assert.Equal(30f, aldarenDao.getProduitsByPharmacie(source.Pharmacie).Single(p => p.RefInterne == "PS1-001").Quantite);
+            communDao.delete(transfere);
+            source.Quantite = 50;
+            communDao.saveIsNew(source);
+        }
     }
 }
