@@ -436,6 +436,90 @@ INSERT INTO fenetre (id, full_name) VALUES
 INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
  (6000, 6000, 5, 1, 1), (6001, 6001, 5, 1, 1), (6002, 6002, 5, 1, 1), (6003, 6003, 5, 1, 1);
 
+-- issue 11: pharmacy, reference products, samples
+-- A second pharmacy on the dairy site (stock moves between pharmacies of a unit).
+INSERT INTO pharmacie (id, type, nom, site_id, responsable_id) VALUES
+ (3000, 'S', 'Pharmacie du service bovins', 1, 2);
+-- Reference products of the sheep and pig sites, with their substances (Enrofloxacine is critical).
+INSERT INTO produit_ref (id, site_id, nom, famille_prod_id, unite_prod_id, voie_adm_id, quantite, delais_lait, delais_viande, delais_peremption,
+  code_lait, code_viande, critique, anses_amm, anses_nom, anses_num) VALUES
+ (3000, 2, 'Oxytétracycline LA', 1, 1, 1, 100, 7, 28, 28, NULL, NULL, 'N', NULL, NULL, NULL),
+ (3001, 2, 'Vaccin entérotoxémie', 3, 3, 2, 50, 0, 0, 10, NULL, NULL, 'N', NULL, NULL, NULL),
+ (3002, 3, 'Enrofloxacine 10 %', 1, 1, 1, 100, NULL, 10, 28, NULL, NULL, 'O', NULL, NULL, NULL),
+ (3003, 1, 'Méloxicam 20 mg/ml', 4, 1, 2, 50, 5, 15, 28, NULL, NULL, 'N', NULL, NULL, NULL);
+INSERT INTO substance (id, produit_ref_id, nom, code_anses, concentration, critique) VALUES
+ (3000, 3000, 'Oxytétracycline', NULL, '200 mg/ml', 'N'),
+ (3001, 3001, 'Clostridium perfringens type D', NULL, '1 dose/2 ml', 'N'),
+ (3002, 3002, 'Enrofloxacine', NULL, '100 mg/ml', 'O'),
+ (3003, 3003, 'Méloxicam', NULL, '20 mg/ml', 'N');
+-- Stock lines: the sheep pharmacy, the hospital pharmacy and the dairy site's second pharmacy.
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (3000, 2, 3000, 'Oxytétracycline LA', 'PH2-011', 'OX2402', 100, 1, 1, 1, NULL, '2027-03-31 00:00:00', NULL, 'EN_STOCK', 7, 28, 28, NULL, NULL, 'N'),
+ (3001, 2, 3001, 'Vaccin entérotoxémie', 'PH2-012', 'VE2311', 50, 3, 2, 3, NULL, '2026-11-30 00:00:00', NULL, 'EN_STOCK', 0, 0, 10, NULL, NULL, 'N'),
+ (3002, 3, 3002, 'Enrofloxacine 10 %', 'PH3-011', 'EN2404', 100, 1, 1, 1, NULL, '2027-01-31 00:00:00', NULL, 'EN_STOCK', NULL, 10, 28, NULL, NULL, 'O'),
+ (3003, 3000, 3003, 'Méloxicam 20 mg/ml', 'PS1-001', 'ME2405', 50, 1, 2, 4, NULL, '2027-05-31 00:00:00', NULL, 'EN_STOCK', 5, 15, 28, NULL, NULL, 'N');
+-- Sample lists read per species (research type, age category, location): the location codes are
+-- the animal fields of the site's herd source (GEEDOC, SIVOL, TEST).
+INSERT INTO liste (id, categ_liste_id, code, espece_id, libelle) VALUES
+ (3000, 1, 'TYPE_RECHE', 3, 'Type de recherche'), (3001, 1, 'CATEG_AGE', 3, 'Catégorie d''âge'), (3002, 1, 'LOCALISATI', 3, 'Localisation'),
+ (3003, 1, 'TYPE_RECHE', 2, 'Type de recherche'), (3004, 1, 'CATEG_AGE', 2, 'Catégorie d''âge'), (3005, 1, 'LOCALISATI', 2, 'Localisation'),
+ (3006, 1, 'TYPE_RECHE', 5, 'Type de recherche'), (3007, 1, 'CATEG_AGE', 5, 'Catégorie d''âge'), (3008, 1, 'LOCALISATI', 5, 'Localisation');
+INSERT INTO element (id, liste_id, code, libelle) VALUES
+ (3000, 3000, 'BACT', 'Bactériologie'), (3001, 3000, 'PARA', 'Parasitologie'), (3002, 3000, 'SERO', 'Sérologie'),
+ (3003, 3001, '1VEAU', 'Veau'), (3004, 3001, '2GENISSE', 'Génisse'), (3005, 3001, '3VACHE', 'Vache'),
+ (3006, 3002, 'LotPhysique', 'Lot physique'), (3007, 3002, 'LotExpe', 'Lot expérimental'),
+ (3008, 3003, 'BACT', 'Bactériologie'), (3009, 3003, 'PARA', 'Parasitologie'), (3010, 3003, 'SERO', 'Sérologie'),
+ (3011, 3004, '1AGNEAU', 'Agneau'), (3012, 3004, '2AGNELLE', 'Agnelle'), (3013, 3004, '3BREBIS', 'Brebis'),
+ (3014, 3005, 'LotNais', 'Lot de naissance'), (3015, 3005, 'Campagne', 'Campagne'),
+ (3016, 3006, 'BACT', 'Bactériologie'), (3017, 3006, 'PARA', 'Parasitologie'), (3018, 3006, 'SERO', 'Sérologie'),
+ (3019, 3007, '1PORCELET', 'Porcelet'), (3020, 3007, '2ENGRAIS', 'Engraissement'), (3021, 3007, '3TRUIE', 'Truie'),
+ (3022, 3008, 'Batiment', 'Bâtiment'), (3023, 3008, 'Cellule', 'Cellule');
+-- A delivery note of the pig site to the western lab.
+INSERT INTO bon_livraison (id, site_id, labo_id, numero, date) VALUES (3000, 3, 2, 'BL-2024-002', '2024-03-05 00:00:00');
+-- A few products of the ANSES register (the ANSES view), with their substances.
+INSERT INTO anses_produit (numero, nom, num_amm, url) VALUES
+ ('0000001', 'AMOXICILLINE 15 %', 'FR/V/0000001', NULL),
+ ('3000002', 'IVERMECTINE 1 % SOLUTION INJECTABLE', 'FR/V/3000002', NULL),
+ ('3000003', 'MELOXICAM 20 MG/ML SOLUTION INJECTABLE', 'FR/V/3000003', NULL),
+ ('3000004', 'ENROFLOXACINE 10 % SOLUTION INJECTABLE', 'FR/V/3000004', NULL);
+INSERT INTO anses_substance (id, anses_produit_numero, code, libelle, concentration) VALUES
+ (3000, '0000001', 'AMOX', 'Amoxicilline', '150 mg/ml'),
+ (3001, '3000002', 'IVER', 'Ivermectine', '10 mg/ml'),
+ (3002, '3000003', 'MELO', 'Méloxicam', '20 mg/ml'),
+ (3003, '3000004', 'ENRO', 'Enrofloxacine', '100 mg/ml');
+
+-- issue 12: health reports and notifications.
+-- A validated mastitis treated in November 2026 (two teats) and a validated diarrhoea on the dairy site, for the
+-- balance, the event, treatment, mastitis and product-use lists and the animal health sheet; a treatment to validate
+-- dated yesterday (the notifications list the unvalidated treatments of the last seven days) and an expired product
+-- in the dairy pharmacy (eleveur is its pharmacy manager).
+INSERT INTO evenement (id, animal_bd, animal_id, numero_origine, date, date_fin, heure, moment, type, libelle, localisation, commentaire, temperature,
+  delais_lait, delais_viande, valide, histo, source, event_ref_id, event_ref_lot_id, event_ref_repet_id, site_crea_id, utilisateur_id) VALUES
+ (4000, 'GEEDOC', 'FR6300000002', '6300000002', '2026-11-05 08:00:00', '2026-11-07 00:00:00', '08:00', 'MATIN', 'TRAIT', 'Mammite clinique', 'Stabulation A', 'Lait grumeleux', 39.8,
+  3, 18, 1, NULL, 'ALDAREN', 1, NULL, NULL, 1, 3),
+ (4001, 'GEEDOC', 'FR6300000001', '6300000001', '2026-11-12 10:00:00', NULL, '10:00', 'MATIN', 'OBS', 'Diarrhée', 'Stabulation A', NULL, NULL,
+  NULL, NULL, 1, NULL, 'ALDAREN', 3, NULL, NULL, 1, 3),
+ (4002, 'GEEDOC', 'FR6300000001', '6300000001', NOW() - INTERVAL 1 DAY, NULL, NULL, 'SOIR', 'TRAIT', 'Boiterie', 'Stabulation B', NULL, NULL,
+  NULL, 28, 0, NULL, 'ALDAREN', 2, NULL, NULL, 1, 3);
+INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabric, date, heure, moment, frequence, repetition, quantite, qte_calculee,
+  unite_prod_id, voie_adm_id, loc_trait_id, operateur_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit,
+  ref_ordonnance, ref_protocole, origine, lot_trait_id, repet_trait_id, valide) VALUES
+ (4000, 4000, 1, 'Amoxicilline 15 %', 'L2301', '2026-11-05 08:15:00', '08:15', 'MATIN', '1JOUR', 0, 10, '0', 1, 4, 3, 3, 1200, NULL, NULL, 3, 18, 'STOCK',
+  'ORD-2026-101', '', NULL, NULL, NULL, 1),
+ (4001, 4002, 2, 'Ivermectine 1 %', 'L2210', NOW() - INTERVAL 1 DAY, NULL, 'SOIR', '1JOUR', 0, 5, '0', 1, 2, 1, 3, 1500, NULL, NULL, NULL, 28, 'STOCK',
+  '', '', NULL, NULL, NULL, 0);
+INSERT INTO mammite (id, evenement_id, stade_mammaire, etat_general_normal, etat_general_chute_appetit, etat_general_animal_abattu, etat_general_temperature,
+  etat_mamelle_normal, etat_mamelle_enflee, etat_mamelle_chaude, etat_mamelle_dure, aspect_lait_normal, aspect_lait_grumeaux, aspect_lait_autre,
+  aspect_lait_reponse_impossible, aggravation_non, aggravation_etat_general, aggravation_etat_mamelle, aggravation_aspect_lait, observation1, observation2) VALUES
+ (4000, 4000, 'VL', 0, 1, 0, 39.8, 0, 1, 1, 0, 0, 1, 0, 0, 1, 0, 0, 0, 'Quartiers avant', NULL);
+INSERT INTO trayon (id, mammite_id, trayon_code, etat_normal, blessure_coupure, crevasse_gercure, nodule_verrue, note_gravite, temperature) VALUES
+ (4000, 4000, 'AVD', 0, 0, 1, 0, 3, 39.8),
+ (4001, 4000, 'AVG', 1, 0, 0, 0, 1, 39.2);
+INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot_fabric, quantite, unite_prod_id, voie_adm_id, famille_prod_id,
+  date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
+ (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
+
 -- issue 10: health events, treatments and the hospital: event families and references of the
 -- other species (mastitis labels start with "Mammite"), the HOSPITALISATION family of the surgery
 -- types, a scientist for the researcher lists, a second farm associated with the hospital, and a
@@ -462,3 +546,7 @@ INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot
 -- The demo surgery: its exit date was 0001-01-01, which no date picker takes (its window failed to open), and its
 -- type is one of the HOSPITALISATION family its window lists.
 UPDATE intervention_chirurgicale SET date_sortie = '2024-02-17 00:00:00', event_ref_id = 2008 WHERE id = 1;
+
+-- issue 11: the pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy
+-- node's default filter): the stock lines above that have none are given it.
+UPDATE produit SET code_sortie = 'EN_STOCK' WHERE code_sortie IS NULL AND id IN (1, 2, 3, 5, 2000, 2001);

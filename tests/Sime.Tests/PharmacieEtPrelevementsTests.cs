@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using draverex;
+using sime.commun.business;
+using sime.commun.dao;
+using sime.commun.helper;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
+using sime.sanitaire.form;
+using sime.sanitaire.treeNode;
+using sime.sanitaire.treenode;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Pharmacy, vials of a reference product, stock transfer and delivery notes, through the
+    /// program's own forms (their fields filled and their buttons' handlers run as a click does)
+    /// on the demo data.
+    /// </summary>
+    public class PharmacieEtPrelevementsTests
+    {
+        private static readonly IAldarenDAO aldarenDao = (IAldarenDAO)SpringHelper.GetObject("casamedao");
+        private static readonly ISimeCommunDAO communDao = (ISimeCommunDAO)SpringHelper.GetObject("simecommundao");
+
+        private static T Champ<T>(object form, string nom)
+        {
+            return (T)form.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Clic(object form, string gestionnaire)
+        {
+            form.GetType().GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static Site SiteBovin()
+        {
+            return new NHibernateHelper<Site>().getInstance(1, "simecommundao");
+        }
+
+        private static Pharmacie Pharmacie(Site site, string nom)
+        {
+            return aldarenDao.getPharmacieBySite(site).Single(p => p.Nom == nom);
+        }
+
+        [Fact]
+        public void Pharmacie_saisie_dans_sa_fenetre_est_enregistree_sur_le_site_et_refusee_sans_nom()
+        {
+            Site site = SiteBovin();
+            using (PharmacieForm form = new PharmacieForm())
+            {
+                form.pharmacieBindingSource.DataSource = new Pharmacie { Site = site };
+                form.load();
+                Champ<ComboBox>(form, "metroComboBoxType").SelectedIndex = 1;
+                Clic(form, "btnEnregistrer_Click");
+                Assert.Equal("Le nom de la pharmacie est obligatoire",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "metroTextBoxNom")));
+                Assert.DoesNotContain(aldarenDao.getPharmacieBySite(site), p => p.Nom == null);
+
+                Champ<Control>(form, "metroTextBoxNom").Text = "Pharmacie de test";
+                Clic(form, "btnEnregistrer_Click");
+            }
+            Pharmacie creee = Pharmacie(site, "Pharmacie de test");
+            Assert.Equal("S", creee.Type);
+            communDao.delete(creee);
+        }
+
+        private static ProduitsFlaconsForm FenetreFlacons(Pharmacie pharmacie, string nomReference, int nombre, string refInterne)
+        {
+            Produit modele = new Produit();
+            modele.CopieInfosRef(aldarenDao.getProduitRefBySite(pharmacie.Site).Single(r => r.Nom == nomReference));
+            modele.NumLotFabric = "LT-FLACONS";
+            ProduitsFlaconsForm form = new ProduitsFlaconsForm();
+            form.Produits = new List<Produit> { modele };
+            form.load();
+            Champ<ComboBox>(form, "metroComboBoxPharmacie").SelectedItem = pharmacie;
+            Champ<NumericUpDown>(form, "numericUpDownNombre").Value = nombre;
+            Champ<Control>(form, "metroTextBoxRefInterne").Text = refInterne;
+            Clic(form, "btnGenerer_Click");
+            Clic(form, "btnEnregistrer_Click");
+            return form;
+        }
+
+        [Fact]
+        public void Flacons_d_un_produit_de_reference_sont_crees_en_stock_avec_leurs_references()
+        {
+            Pharmacie pharmacie = Pharmacie(SiteBovin(), "Pharmacie du service bovins");
+            FenetreFlacons(pharmacie, "Ivermectine 1 %", 2, "FL-").Dispose();
+
+            List<Produit> crees = aldarenDao.getProduitsByPharmacie(pharmacie).Where(p => p.NumLotFabric == "LT-FLACONS").ToList();
+            Assert.Equal(new[] { "FL-1", "FL-2" }, crees.Select(p => p.RefInterne).OrderBy(r => r));
+            Assert.All(crees, p => Assert.Equal("EN_STOCK", p.CodeSortie));
+            Assert.All(crees, p => Assert.Equal("Ivermectine 1 %", p.ProduitRef.Nom));
+            crees.ForEach(p => communDao.delete(p));
+        }
+
+        [Fact]
+        public void Flacon_dont_la_reference_interne_existe_deja_dans_la_pharmacie_est_refuse()
+        {
+            Pharmacie pharmacie = Pharmacie(SiteBovin(), "Pharmacie du service bovins");
+            int avant = aldarenDao.getProduitsByPharmacie(pharmacie).Count;
+            using (ProduitsFlaconsForm form = FenetreFlacons(pharmacie, "Méloxicam 20 mg/ml", 1, "PS1-001"))
+            {
+                Assert.Equal("La référence interne PS1-001 existe déjà",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "dataGridViewProduits")));
+            }
+            Assert.Equal(avant, aldarenDao.getProduitsByPharmacie(pharmacie).Count);
+        }
+
+        [Fact]
+        public void Produit_de_reference_lie_a_un_produit_ANSES_reprend_ses_substances_et_devient_critique()
+        {
+            Site porcin = new NHibernateHelper<Site>().getInstance(3, "simecommundao");
+            ProduitRef modele = aldarenDao.getProduitRefBySite(porcin).Single(r => r.Nom == "Kétamine");
+            ProduitRef produitRef = new ProduitRef
+            {
+                Site = porcin, Nom = "Enrofloxacine de test", Quantite = 100,
+                FamilleProd = modele.FamilleProd, UniteProd = modele.UniteProd, VoieAdm = modele.VoieAdm,
+                DelaisPeremption = 28, DelaisViande = 10
+            };
+            using (ProduitRefForm form = new ProduitRefForm())
+            {
+                form.produitRefBindingSource.DataSource = produitRef;
+                form.load();
+                form.Show();
+                Champ<Control>(form, "metroTextBoxNomAnses").Text = "enrofloxacine";
+
+                // The user picks the first product the ANSES view shows (its "Récupérer").
+                Timer choix = new Timer { Interval = 100 };
+                choix.Tick += (s, e) =>
+                {
+                    RefAnsesTvlv vue = Application.OpenForms.OfType<RefAnsesTvlv>().FirstOrDefault();
+                    if (vue == null) return;
+                    choix.Stop();
+                    TreeView arbre = Champ<TreeView>(vue, "treeViewDraverex");
+                    GestionnaireCopie.ObjetACopier = ((DRAVEREXTreeNode)arbre.Nodes[0]).ObjetLie;
+                    vue.Close();
+                };
+                choix.Start();
+                Clic(form, "metroTextButtonAnses_Click");
+
+                Assert.Equal("FR/V/3000004", Champ<Control>(form, "metroTextBoxAMM").Text);
+                Clic(form, "btnEnregistrer_Click");
+            }
+            ProduitRef enregistre = aldarenDao.getProduitRefBySite(porcin).Single(r => r.Nom == "Enrofloxacine de test");
+            Assert.Equal("O", enregistre.Critique);
+            Assert.Equal("3000004", enregistre.AnsesNum);
+            Substance substance = aldarenDao.getSubstanceByProdRef(enregistre).Single();
+            Assert.Equal(new[] { "Enrofloxacine", "100 mg/ml", "O" }, new[] { substance.Nom, substance.Concentration, substance.Critique });
+            communDao.delete(substance);
+            communDao.delete(enregistre);
+        }
+
+        [Fact]
+        public void Bon_de_livraison_est_refuse_sans_laboratoire_puis_enregistre_pour_le_site()
+        {
+            Site site = SiteBovin();
+            BonLivraison bon = new BonLivraison { Site = site, Date = new DateTime(2026, 1, 15) };
+            using (BonLivraisonForm form = new BonLivraisonForm())
+            {
+                form.bonLivraisonBindingSource.DataSource = bon;
+                form.load();
+                Champ<Control>(form, "metroTextBoxNumero").Text = "BL-TEST-1";
+                Clic(form, "btnEnregistrer_Click");
+                Assert.Equal("Le laboratoire est obligatoire",
+                    Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "metroComboBoxLabo")));
+                Assert.Equal(0, bon.Id);
+
+                ComboBox labos = Champ<ComboBox>(form, "metroComboBoxLabo");
+                Assert.Equal(new[] { "Laboratoire départemental d'analyses" }, labos.Items.Cast<Labo>().Select(l => l.Nom));
+                labos.SelectedIndex = 0;
+                Clic(form, "btnEnregistrer_Click");
+            }
+            BonLivraison enregistre = aldarenDao.getBonLivraisonBySite(site).Single(b => b.Numero == "BL-TEST-1");
+            Assert.Equal(new DateTime(2026, 1, 15), enregistre.Date);
+            Assert.Equal("BL BL-TEST-1 du " + Utilitaire.AFFICHE_DATE(enregistre.Date) + " - Laboratoire départemental d'analyses", enregistre.Libelle);
+            communDao.delete(enregistre);
+        }
+
+        [Fact]
+        public void Noeud_sans_objet_est_egal_a_lui_meme_seulement()
+        {
+            DRAVEREXTreeNode annee = new AnneeTreeNode();
+            TreeNode parent = new TreeNode();
+            parent.Nodes.Add(new AnneeTreeNode());
+            parent.Nodes.Add(annee);
+            Assert.True(annee.Equals(annee));
+            Assert.False(annee.Equals(parent.Nodes[0]));
+            Assert.Equal(1, annee.Index);
+        }
+
+        [Fact]
+        public void Produit_de_reference_enregistre_se_rouvre_avec_ses_codes_de_delais()
+        {
+            ProduitRef produitRef = new ProduitRef { Id = 99999, Site = SiteBovin(), Nom = "Rouvert", Quantite = 10, CodeLait = Produit.NON_CONCERNE, CodeViande = "", DelaisViande = 4 };
+            using (ProduitRefForm form = new ProduitRefForm())
+            {
+                form.produitRefBindingSource.DataSource = produitRef;
+                form.load();
+                form.Show();
+                Application.DoEvents();
+                Assert.True(Champ<RadioButton>(form, "radioButtonLaitNC").Checked);
+                Assert.True(Champ<RadioButton>(form, "codeViandeRadioButton").Checked);
+                Assert.Equal("4", Champ<Control>(form, "delaisViandeTextBox").Text);
+            }
+        }
+
+        private static Filtre Filtre(string critere, string operateur, string valeur)
+        {
+            return new Filtre { Critere = new Critere { Code = critere }, Operateur = new Operateur { Code = operateur }, Valeur = valeur };
+        }
+
+        private static IEnumerable<string> RefsFiltrees(PharmacieTreeNode noeud, params Filtre[] filtres)
+        {
+            noeud.FiltresProduits = filtres.ToList();
+            noeud.ProduitsWithFilter();
+            return Champ<List<Produit>>(noeud, "produits").Select(p => p.RefInterne).OrderBy(r => r);
+        }
+
+        [Fact]
+        public void Filtres_de_la_pharmacie_montrent_le_stock_et_se_cumulent()
+        {
+            PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
+            noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
+
+            noeud.ProduitsWithFilter();
+            Assert.DoesNotContain("PH1-000", Champ<List<Produit>>(noeud, "produits").Select(p => p.RefInterne));
+            Assert.Contains("PH1-000", RefsFiltrees(noeud));
+            Assert.Equal(new[] { "PH1-001", "PH1-003" },
+                RefsFiltrees(noeud, Filtre("RefInterne", "COMMENCE", "PH1-00"), Filtre("Quantite", "SUPERIEUR", "61")));
+        }
+
+        [Fact]
+        public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
+        {
+            Site site = SiteBovin();
+            Pharmacie cible = Pharmacie(site, "Pharmacie bovins");
+            Produit source = aldarenDao.getProduitsByPharmacie(Pharmacie(site, "Pharmacie du service bovins")).Single(p => p.RefInterne == "PS1-001");
+            using (TransfertProduitForm form = new TransfertProduitForm())
+            {
+                form.load(source);
+                Champ<ComboBox>(form, "comboBoxPharmacie").SelectedItem = cible;
+                Champ<Control>(form, "textBoxQuantiteT").Text = "20";
+                Clic(form, "btnTransferer_Click");
+                Clic(form, "btnEnregistrer_Click");
+            }
+            Produit transfere = aldarenDao.getProduitsByPharmacie(cible).Single(p => p.RefInterne == "PS1-001");
+            Assert.Equal(20f, transfere.Quantite);
+            Assert.Equal(30f, aldarenDao.getProduitsByPharmacie(source.Pharmacie).Single(p => p.RefInterne == "PS1-001").Quantite);
+            communDao.delete(transfere);
+            source.Quantite = 50;
+            communDao.saveIsNew(source);
+        }
+    }
+}
