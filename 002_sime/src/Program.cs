@@ -58,6 +58,9 @@ namespace sime
             SimePrincipal simePrincipal = new SimePrincipal();
             AfficheurMessage.Instance.FenetrePrincipale = simePrincipal;
             Gestionnaire.InitDonneesUtilisateur(simePrincipal);
+            // Les notifications (produits périmés, traitements à valider) des sites de l'utilisateur,
+            // dès que la fenêtre principale paraît ; la fenêtre ne s'ouvre que s'il y en a.
+            simePrincipal.Shown += (sender, e) => new GestionnaireNotifications().lancerNotifications();
             Application.Run(simePrincipal);
         }
     }

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using sime.commun.business;
 using sime.commun.dao;
+using sime.commun.form;
 using sime.commun.helper;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
@@ -136,6 +137,39 @@ namespace Sime.Tests
             ListeProduitsUtilisesData utilise = Assert.Single(Generer<ListeProduitsUtilisesData>("SUIVI_PRODUITS", site, Novembre, FinNovembre));
             Assert.Equal(10f, utilise.Qte);
             Assert.Equal("ml", utilise.UniteProd);
+        }
+    
+
+        [Fact]
+        public void Notifications_du_gestionnaire_de_pharmacie_produits_perimes_d_abord_puis_traitements_a_valider()
+        {
+            Gestionnaire.SetUtilisateur("eleveur");
+            GestionnaireNotifications gestionnaire = new GestionnaireNotifications();
+            using (NotificationForm fenetre = new NotificationForm())
+            {
+                gestionnaire.lancerNotifications(fenetre);
+            }
+
+            List<Notification> notifications = gestionnaire.Notifications;
+            Assert.Contains(notifications, n => n.Action == "PRODUIT_PERIME" && ((Produit)n.ObjetConcerne).RefInterne == "PH1-004");
+            Assert.DoesNotContain(notifications, n => n.ObjetConcerne is Produit && ((Produit)n.ObjetConcerne).RefInterne == "PH1-000");
+            Assert.Contains(notifications, n => n.Action == "TRAITEMENT_A_VALIDER" && ((Traitement)n.ObjetConcerne).Id == 4001 && n.Infos == "Stabulation B");
+            Assert.All(notifications.Where(n => n.Action == "TRAITEMENT_A_VALIDER"), n => Assert.Equal(0, ((Traitement)n.ObjetConcerne).Valide));
+            Assert.Equal(notifications.Select(n => n.Niveau).OrderByDescending(n => n), notifications.Select(n => n.Niveau));
+        }
+
+        [Fact]
+        public void Notifications_sans_role_pharmacie_ne_listent_que_les_traitements_a_valider()
+        {
+            Gestionnaire.SetUtilisateur("animalier");
+            GestionnaireNotifications gestionnaire = new GestionnaireNotifications();
+            using (NotificationForm fenetre = new NotificationForm())
+            {
+                gestionnaire.lancerNotifications(fenetre);
+            }
+
+            Assert.All(gestionnaire.Notifications, n => Assert.Equal("TRAITEMENT_A_VALIDER", n.Action));
+            Assert.Contains(gestionnaire.Notifications, n => ((Traitement)n.ObjetConcerne).Id == 4001);
         }
     }
 }
