@@ -76,18 +76,18 @@ namespace Sime.Tests
         {
             Site site = SiteBovin();
             List<Evenement> mammites = new EvenementDAO().getEvenementsBySiteAndDates(site, Novembre, FinNovembre)
-                .Where(ev => ev.Numero_origine == "6300000002").ToList();
+                .Where(ev => ev.Numero_origine == "250001000000102").ToList();
 
             List<BilanEvenementData> lignes = Generer<BilanEvenementData>("BILAN", site, Debut2024, Fin2024, filtre =>
             {
                 filtre.EventsFiltres = mammites;
-                filtre.FiltreFrancais = "Numéro égal à 6300000002";
+                filtre.FiltreFrancais = "Numéro égal à 250001000000102";
                 Champ<RadioButton>(filtre, "radioButtonFiltres").Checked = true;
             });
 
             BilanEvenementData ligne = Assert.Single(lignes);
             Assert.Equal("Mammite clinique", ligne.Evenement);
-            Assert.Equal("Numéro égal à 6300000002", ligne.Filtre);
+            Assert.Equal("Numéro égal à 250001000000102", ligne.Filtre);
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace Sime.Tests
             List<ListeTraitementsData> lignes = Generer<ListeTraitementsData>("LISTE_TRAIT", SiteBovin(), Novembre, FinNovembre);
 
             ListeTraitementsData ligne = Assert.Single(lignes);
-            Assert.Equal(new[] { "6300000002", "Amoxicilline 15 %", "Antibiotique", "10 ml", "Intramammaire", "Mamelle", "Durand Paul" },
+            Assert.Equal(new[] { "250001000000102", "Amoxicilline 15 %", "Antibiotique", "10 ml", "Intramammaire", "Mamelle", "Durand Paul" },
                 new[] { ligne.NumAnimal, ligne.NomProduit, ligne.Famille, ligne.Dose, ligne.VoieAdmin, ligne.PointAdministration, ligne.Operateur });
         }
 
