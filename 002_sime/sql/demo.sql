@@ -496,11 +496,11 @@ INSERT INTO anses_substance (id, anses_produit_numero, code, libelle, concentrat
 -- in the dairy pharmacy (eleveur is its pharmacy manager). The animals are those of the herd stand-in (stubs/Troupeaux).
 INSERT INTO evenement (id, animal_bd, animal_id, numero_origine, date, date_fin, heure, moment, type, libelle, localisation, commentaire, temperature,
   delais_lait, delais_viande, valide, histo, source, event_ref_id, event_ref_lot_id, event_ref_repet_id, site_crea_id, utilisateur_id) VALUES
- (4000, 'GEEDOC', 'FR6300102', '250001000000102', '2026-11-05 08:00:00', '2026-11-07 00:00:00', '08:00', 'MATIN', 'TRAIT', 'Mammite clinique', 'Stabulation A', 'Lait grumeleux', 39.8,
+ (4000, 'GEEDOC', 'FR6300102;E1;3', '250001000000102', '2026-11-05 08:00:00', '2026-11-07 00:00:00', '08:00', 'MATIN', 'TRAIT', 'Mammite clinique', 'Stabulation A', 'Lait grumeleux', 39.8,
   3, 18, 1, NULL, 'ALDAREN', 1, NULL, NULL, 1, 3),
- (4001, 'GEEDOC', 'FR6300101', '250001000000101', '2026-11-12 10:00:00', NULL, '10:00', 'MATIN', 'OBS', 'Diarrhée', 'Stabulation A', NULL, NULL,
+ (4001, 'GEEDOC', 'FR6300101;E1;3', '250001000000101', '2026-11-12 10:00:00', NULL, '10:00', 'MATIN', 'OBS', 'Diarrhée', 'Stabulation A', NULL, NULL,
   NULL, NULL, 1, NULL, 'ALDAREN', 3, NULL, NULL, 1, 3),
- (4002, 'GEEDOC', 'FR6300101', '250001000000101', NOW() - INTERVAL 1 DAY, NULL, NULL, 'SOIR', 'TRAIT', 'Boiterie', 'Stabulation B', NULL, NULL,
+ (4002, 'GEEDOC', 'FR6300101;E1;3', '250001000000101', NOW() - INTERVAL 1 DAY, NULL, NULL, 'SOIR', 'TRAIT', 'Boiterie', 'Stabulation B', NULL, NULL,
   NULL, 28, 0, NULL, 'ALDAREN', 2, NULL, NULL, 1, 3);
 INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabric, date, heure, moment, frequence, repetition, quantite, qte_calculee,
   unite_prod_id, voie_adm_id, loc_trait_id, operateur_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit,
