@@ -40,6 +40,8 @@ namespace sime.sanitaire.form
                     evenement = ev;
             }
             eventsASuppr.Clear();
+            // Seul un évènement enregistré (animal et site connus) se répète.
+            btnGenerer.Enabled = btnEnregistrer.Enabled = evenement.Id != 0;
 
             comboBoxFrequence.Items.Clear();
             comboBoxFrequence.Items.AddRange(FrequenceDAO.getListe().ToArray());
@@ -213,8 +215,6 @@ namespace sime.sanitaire.form
             }
             eventsASuppr.Clear();
 
-            if (evenement.Id == 0)
-                dao.save(evenement);
             evenement.EventRefRepet = evenement;
             foreach (Evenement ev in eventsLie)
             {
