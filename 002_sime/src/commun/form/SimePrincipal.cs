@@ -8,6 +8,7 @@ using sime.alimentation.form.administration.business;
 using sime.alimentation.form.administration.util;
 using sime.alimentation.form.aliment.tvlv;
 using sime.alimentation.form.analyses;
+using sime.alimentation.form.distribution;
 using sime.alimentation.form.distribution.regime;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
@@ -66,6 +67,7 @@ namespace sime.commun.form
             AjouterModule(menuAlimentation, "Aliments par sites", typeof(AlimentsParSitesUtilisateurTvlv));
             AjouterModule(menuAlimentation, "Aliments de tous les sites", typeof(AlimentsParSitesTousTvlv));
             AjouterModule(menuAlimentation, "Régimes", typeof(RegimesParSitesUtilisateurTvlv));
+            AjouterModule(menuAlimentation, "Distributions", typeof(AnimauxParLotsAlimentationTvlv));
             menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Régimes d'un site...", null, (sender, e) => OuvrirFenetreSite(site => new RegimesListView(site))));
             menuAlimentation.DropDownItems.Add(new ToolStripMenuItem("Matières sèches...", null, (sender, e) => OuvrirFenetreSite(site => new MatiereSecheForm(site))));
             menuAlimentation.DropDownItems.Add(new ToolStripSeparator());
