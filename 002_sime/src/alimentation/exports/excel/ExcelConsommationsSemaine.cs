@@ -361,7 +361,7 @@ namespace sime.alimentation.exports.excel
                         }
                         else
                         {
-                            cell.SetValue(valeurColonne);
+                            cell.SetValue(valeurColonne.ToString());
                         }
                     }
                     XLAlignmentHorizontalValues alignementHorizontal = ligne.IsTotal ? XLAlignmentHorizontalValues.Right : XLAlignmentHorizontalValues.Left;

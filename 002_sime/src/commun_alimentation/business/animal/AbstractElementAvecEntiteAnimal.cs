@@ -123,7 +123,11 @@ namespace sime.commun_alimentation.business.animal
 
         private void InitEntite()
         {
-            if (!string.IsNullOrWhiteSpace(entiteBd) && entiteTypeId != -1 && !string.IsNullOrWhiteSpace(entiteId))
+            // An entity that already has these keys is kept: NHibernate sets the keys back while it
+            // saves the element, and resolving the site then would query (and flush) mid-save.
+            bool isEntiteAJour = Entite != null && Entite.Site != null && Entite.TypeEntite != null && Object.Equals(Entite.Site.NomBD, entiteBd)
+                && Entite.TypeEntite.Id == entiteTypeId && Object.Equals(Entite.Id, entiteId);
+            if (!isEntiteAJour && !string.IsNullOrWhiteSpace(entiteBd) && entiteTypeId != -1 && !string.IsNullOrWhiteSpace(entiteId))
             {
                 // When a key is incomplete, Entite keeps its previous value rather than being
                 // cleared.

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ClosedXML.Excel;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.caracteristique;
+using sime.alimentation.business.distribution.lignes;
+using sime.alimentation.business.distribution.offertRefus;
+using sime.alimentation.business.distribution.session;
+using sime.alimentation.enums.distribution;
+using sime.alimentation.services;
+using sime.alimentation.vues.caracteristique;
+using sime.alimentation.vues.distribution;
+using sime.alimentation.vues.distribution.consommationsSemaine;
+using sime.alimentation.vues.distribution.consommationsSemaine.beans;
+using sime.alimentation.vues.distribution.offertRefus;
+using sime.alimentation.vues.distribution.tri;
+using sime.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Distributions of the feeding side: offered and refused sessions, planned offers, history and weekly
+    /// consumption, through the vues and services the windows use, on animals of the dairy demo site.
+    /// </summary>
+    public class DistributionsAlimentationTests
+    {
+        private static Site_Alimentation SiteBovin()
+        {
+            Gestionnaire.SetUtilisateur("eleveur");
+            return Gestionnaire.UtilisateurConnecteAlimentation.Sites.Single(s => s.Code == "BOVL");
+        }
+
+        private static IList<Animal> Animaux(Site_Alimentation site, params string[] ids)
+        {
+            return ids.Select(id => (Animal)new AnimalGeedoc(site, id)).ToList();
+        }
+
+        /// <summary>
+        /// An offered session with the refusal of one animal, saved through the vue of the entry window.
+        /// </summary>
+        private static SessionOfferts SaisirSession(Site_Alimentation site, IList<Animal> animaux, DateTime dateOffert, decimal[] offerts, decimal refus)
+        {
+            SessionOffertsVue vue = new SessionOffertsVue(site, animaux);
+            vue.ChangementDateHeureOffert(dateOffert);
+            vue.SelectionAliment(vue.Aliments.Single(a => a.Code == "BOVL-2024-001"), "", "");
+            for (int i = 0; i < animaux.Count; i++)
+            {
+                vue.SessionOfferts.SetOffert(animaux[i], offerts[i]);
+            }
+            SessionRefus sessionRefus = vue.SessionOfferts.AjouterSessionRefus(dateOffert.Date.AddDays(1).AddHours(9));
+            sessionRefus.SetRefus(vue.SessionOfferts.Offerts.First(o => o.Entite.Equals(animaux[0])), refus);
+
+            IDictionary<string, string> erreurs, warnings;
+            Assert.True(vue.IsDraverexBusinessBdOK(out erreurs, out warnings));
+            Assert.True(vue.Enregistrer());
+            return vue.SessionOfferts;
+        }
+
+        [Fact]
+        public void Session_offerts_pour_deux_animaux_enregistree_et_relue_avec_son_refus()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000001", "FR6300000002");
+            DateTime jour = new DateTime(2025, 6, 2);
+            SaisirSession(site, animaux, jour.AddHours(10), new[] { 12m, 10m }, 2m);
+
+            SessionOfferts relue = ServicesAlimentation.GetOffertRefusService().GetSessionsOfferts(site, jour, jour.AddDays(1), animaux.Cast<AbstractEntiteAnimal>()).Single();
+            Assert.Equal(new[] { 10m, 12m }, relue.Offerts.Select(o => o.Quantite).OrderBy(q => q));
+            Assert.Equal(2m, relue.SessionsRefus.Single().GetRefus(animaux[0]).Quantite);
+            Assert.Equal(0m, relue.SessionsRefus.Single().GetRefus(animaux[1]).Quantite);
+
+            // A second session for the same animals, feed and day is refused with the service's message.
+            SessionOfferts doublon = new SessionOfferts(site, relue.Ration, null) { Date = jour.AddHours(10) };
+            doublon.SetOffert(animaux[0], 5m);
+            IDictionary<string, string> erreurs, warnings;
+            Assert.False(ServicesAlimentation.GetOffertRefusService().IsSessionOffertsOK(doublon, out erreurs, out warnings));
+            Assert.Contains("Il existe déjà des offerts pour ces animaux et cet aliment à cette date.", erreurs.Values);
+        }
+
+        [Fact]
+        public void Refus_d_une_ration_saisi_sur_les_offerts_choisis_dans_l_historique()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000003");
+            DateTime jour = new DateTime(2025, 6, 9);
+            SessionOffertsVue vueOfferts = new SessionOffertsVue(site, animaux);
+            vueOfferts.ChangementDateHeureOffert(jour.AddHours(10));
+            vueOfferts.SelectionAliment(vueOfferts.Aliments.Single(a => a.Code == "BOVL-2024-001"), "", "");
+            vueOfferts.SessionOfferts.SetOffert(animaux[0], 9m);
+            vueOfferts.Enregistrer();
+
+            SessionOfferts session = ServicesAlimentation.GetOffertRefusService().GetSessionsOfferts(site, jour, jour.AddDays(1), animaux.Cast<AbstractEntiteAnimal>()).Single();
+            SessionRefusVue vue = new SessionRefusVue(session.Ration, new HashSet<SessionOfferts> { session }, animaux.Cast<AbstractEntiteAnimal>());
+            vue.SessionRefus.Refus.Single().Quantite = 3m;
+            IDictionary<string, string> erreurs, warnings;
+            Assert.True(vue.IsDraverexBusinessBdOK(out erreurs, out warnings));
+            vue.Enregistrer();
+
+            SessionOfferts relue = ServicesAlimentation.GetOffertRefusService().GetSessionsOfferts(site, jour, jour.AddDays(1), animaux.Cast<AbstractEntiteAnimal>()).Single();
+            Assert.Equal(3m, relue.SessionsRefus.Single().Refus.Single().Quantite);
+
+            // A refusal above the offer is refused by the service.
+            SessionRefusVue trop = new SessionRefusVue(relue.Ration, new HashSet<SessionOfferts> { relue }, animaux.Cast<AbstractEntiteAnimal>());
+            trop.SessionRefus.Refus.Single().Quantite = 20m;
+            Assert.False(trop.IsDraverexBusinessBdOK(out erreurs, out warnings));
+        }
+
+        [Fact]
+        public void Periode_d_offerts_previsionnels_enregistree_puis_proposee_a_la_saisie()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000004");
+            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
+            periode.IsRegimeRationne = true;
+            periode.IsSaisieDate = false;
+            periode.DateDebut = new DateTime(2025, 6, 16);
+            periode.DateFin = new DateTime(2025, 6, 18);
+            periode.IsFrequenceNbJours = true;
+            periode.FrequenceNbJours = 1;
+            periode.Aliment = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
+            vue.RafraichirSessions(true, false);
+            Assert.Equal(3, periode.SessionsOffertsPrevisionnels.Count);
+            foreach (SessionOffertsPrevisionnels session in periode.SessionsOffertsPrevisionnels)
+            {
+                session.OffertsPrevisionnels.Add(new OffertPrevisionnel(session, animaux[0]) { Quantite = 7m });
+            }
+            IDictionary<string, string> erreurs, warnings;
+            Assert.True(vue.IsDraverexBusinessBdOK(out erreurs, out warnings));
+            vue.Enregistrer();
+
+            SessionOffertsVue saisie = new SessionOffertsVue(site, animaux);
+            saisie.ChangementDateHeureOffert(new DateTime(2025, 6, 17, 10, 0, 0));
+            saisie.SelectionAliment(periode.Aliment, "", "");
+            saisie.RechercherOffertsPrevisionnels();
+            Assert.Equal(7m, saisie.OffertsPrevisionnels.Single().Quantite);
+        }
+
+        [Fact]
+        public void Historique_trie_les_sessions_par_jour_heure_et_ration()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000005");
+            SaisirSession(site, animaux, new DateTime(2025, 6, 23, 8, 0, 0), new[] { 4m }, 1m);
+            SaisirSession(site, animaux, new DateTime(2025, 6, 24, 8, 0, 0), new[] { 5m }, 1m);
+
+            DistributionsVue vue = new DistributionsVue(site, animaux.Cast<AbstractEntiteAnimal>(), typeof(TriJour), typeof(TriHeure), typeof(TriRation));
+            vue.RechercherOffertsEtRefus(new DateTime(2025, 6, 23), new DateTime(2025, 6, 26));
+            Assert.Equal(new[] { 4m, 5m }, vue.OffertsParEntites.Values.Single().Select(o => o.Quantite).OrderBy(q => q));
+            Assert.Equal(2, vue.RefusParEntites.Values.Single().Count);
+            // Grouped by day first: the 23rd (offer), the 24th (offer and refusal), the 25th (refusal).
+            Assert.Equal(3, vue.GetTrisDistributions().Count);
+        }
+
+        [Fact]
+        public void Consommations_de_la_semaine_calculees_et_exportees_dans_les_deux_classeurs()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000006", "FR6300000007");
+            SaisirSession(site, animaux, new DateTime(2025, 6, 30, 10, 0, 0), new[] { 12m, 10m }, 1.5m);
+
+            ConsommationsSemaineVue vue = new ConsommationsSemaineVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            vue.RechercherDonnees(new DateTime(2025, 7, 2));
+            Assert.Equal(new DateTime(2025, 6, 30), vue.LundiRecherche);
+            Assert.True(vue.IsDonnees);
+            LigneConsommationsSemaine ligne = vue.GetLignesConsommationsSemaine()[animaux[0]].Single();
+            // Animal, feed, then Monday offered, refused, consumed.
+            Assert.Equal(new[] { "12", "1.5", "10.5" }, ligne.ValeursColonnes.Skip(2).Take(3).Select(v => v.Valeur.Replace(',', '.')));
+
+            foreach (bool isFormate in new[] { true, false })
+            {
+                string fichier = Path.Combine(Path.GetTempPath(), "conso-" + isFormate + ".xlsx");
+                vue.GetExcel(false, false, isFormate).SaveAs(fichier);
+                using (XLWorkbook classeur = new XLWorkbook(fichier))
+                {
+                    IXLWorksheet onglet = classeur.Worksheet("Consommations brut");
+                    IXLRow ligneAnimal = onglet.RowsUsed().First(r => r.Cell(1).GetString() == animaux[0].ToString());
+                    Assert.Equal(12.0, ligneAnimal.Cell(3).GetDouble());
+                    Assert.Equal(1.5, ligneAnimal.Cell(4).GetDouble());
+                    Assert.Equal(10.5, ligneAnimal.Cell(5).GetDouble());
+                }
+                File.Delete(fichier);
+            }
+        }
+
+        [Fact]
+        public void Quantites_consommation_egale_offert_moins_refus_et_non_suivi_marque()
+        {
+            QuantitesTypesQuantite quantites = new QuantitesTypesQuantite();
+            quantites.AjouterQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.offert, 14m);
+            quantites.AjouterQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.refus, 4m);
+            Assert.Equal("10", quantites.GetValeurQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.consommation, true).Valeur);
+            Assert.Equal("5", quantites.GetMoyennes(2).GetValeurQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.consommation, true).Valeur);
+
+            // An untracked offer marks the tracked cells and never counts in the consumption.
+            quantites.AjouterQuantite(EnumTypeQuantite.nonSuivi, EnumTypeDistribution.offert, 0m);
+            ValeurCellule offert = quantites.GetValeurQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.offert, true);
+            Assert.Equal("14+", offert.Valeur);
+            Assert.False(offert.IsNumber);
+            Assert.Equal("10+", quantites.GetValeurQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.consommation, true).Valeur);
+            Assert.Equal("14", quantites.GetValeurQuantite(EnumTypeQuantite.brut, EnumTypeDistribution.offert, false).Valeur);
+        }
+
+        [Fact]
+        public void Conversions_d_une_unite_gardent_leur_taux_et_excluent_l_unite_elle_meme()
+        {
+            UniteMesure kg = ServicesAlimentation.GetUniteMesureService().GetUnitesMesure().Single(u => u.NomCourt == "kg");
+            SelectionConversionsUnitesMesureVue vue = new SelectionConversionsUnitesMesureVue(kg);
+            UniteMesure g = vue.Objets.Single(u => u.NomCourt == "g");
+            UniteMesure litre = vue.Objets.Single(u => u.NomCourt == "L");
+
+            IList<ConversionUniteMesure> conversions = vue.GetElementsSelectionFromChoix(new[] { g, litre }).ToList();
+            Assert.Equal(1000m, conversions[0].Taux);
+            Assert.Equal(1m, conversions[1].Taux);
+            Assert.Same(kg, conversions[1].UniteMesure);
+            Assert.Contains(new ConversionUniteMesure(kg, kg), vue.ElementsDesactives);
+            Assert.Equal(new[] { g }, vue.GetElementsChoixFromSelection(vue.ElementsSelectionnes));
+        }
+    }
+}
