@@ -406,3 +406,30 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 13: feeding distributions. A diet for each physical lot of the dairy site (BOVL;LP1, BOVL;LP3 in the
+-- herd stand-in), simple rations of the feeds of the dairy, sheep and pig sites, and the rights of the
+-- distribution windows for the animal keepers and the feeding managers (offers and refusals).
+INSERT INTO regime (id, site_id, nom, date_debut, date_fin, commentaire) VALUES
+ (5001, 1, 'Régime stabulation nord', '2026-01-01 00:00:00', '2027-12-31 00:00:00', 'Vaches du lot LP1'),
+ (5002, 1, 'Régime nurserie', '2026-09-01 00:00:00', '2027-12-31 00:00:00', 'Veaux du lot LP3');
+INSERT INTO aliment_regime (id, regime_id, aliment_id) VALUES (5001, 5001, 1), (5002, 5001, 4), (5003, 5002, 1), (5004, 5002, 2);
+INSERT INTO lien_regime_lot (id, regime_id, entite_bd, entite_type_id, entite_id) VALUES
+ (5001, 5001, 'GEEDOC', 5, 'BOVL;LP1'), (5002, 5002, 'GEEDOC', 5, 'BOVL;LP3');
+INSERT INTO periode_regime (id, lien_regime_lot_id, date_debut, date_fin) VALUES
+ (5001, 5001, '2026-01-01 00:00:00', '2027-12-31 00:00:00'), (5002, 5002, '2026-09-01 00:00:00', '2027-12-31 00:00:00');
+INSERT INTO aliment_periode_regime (id, periode_regime_id, aliment_regime_id, quantite_offert_previsionnel, participe_au_refus, ordre) VALUES
+ (5001, 5001, 5001, 9, 1, 1), (5002, 5001, 5002, 7, 1, 2), (5003, 5002, 5003, 2, 1, 1), (5004, 5002, 5004, 1, 0, 2);
+INSERT INTO ration (id, type_ration, site_id, aliment_id, commentaire, date_fabrication, quantite) VALUES
+ (5001, 'S', 1, 3, NULL, NULL, NULL),
+ (5002, 'S', 2, 1, NULL, NULL, NULL),
+ (5003, 'S', 2, 2, NULL, NULL, NULL),
+ (5004, 'S', 3, 5, NULL, NULL, NULL);
+INSERT INTO fenetre (id, full_name) VALUES
+ (5001, 'sime.alimentation.form.distribution.offertRefus.SessionOffertsForm'),
+ (5002, 'sime.alimentation.form.distribution.offertRefus.SessionRefusForm'),
+ (5003, 'sime.alimentation.form.distribution.offertRefus.OffertsPrevisionnelsForm'),
+ (5004, 'sime.alimentation.form.imports.importBioControlForm.ImportBioControlForm');
+INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
+ (5001, 5001, 3, 1, 1), (5002, 5001, 5, 1, 1), (5003, 5002, 3, 1, 1), (5004, 5002, 5, 1, 1),
+ (5005, 5003, 3, 1, 1), (5006, 5003, 5, 1, 1), (5007, 5004, 3, 1, 1), (5008, 5004, 5, 1, 1);

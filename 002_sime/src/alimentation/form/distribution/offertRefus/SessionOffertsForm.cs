@@ -328,41 +328,42 @@ namespace sime.alimentation.form.distribution.offertRefus
 
             labelDateOffert.Text = "Offert le :";
             labelDateOffert.Location = new Point(23, 70);
-            labelDateOffert.Size = new Size(110, 20);
+            labelDateOffert.Size = new Size(135, 20);
             dateTimePickerOffert.Format = DateTimePickerFormat.Custom;
             dateTimePickerOffert.CustomFormat = "dd/MM/yyyy HH:mm";
-            dateTimePickerOffert.Location = new Point(140, 67);
+            dateTimePickerOffert.Location = new Point(160, 67);
             dateTimePickerOffert.Size = new Size(160, 20);
             dateTimePickerOffert.ValueChanged += dateTimePickerOffert_ValueChanged;
 
             labelAliment.Text = "Aliment :";
             labelAliment.Location = new Point(23, 100);
-            labelAliment.Size = new Size(110, 20);
+            labelAliment.Size = new Size(135, 20);
             comboBoxAliment.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxAliment.Location = new Point(140, 97);
+            comboBoxAliment.Location = new Point(160, 97);
             comboBoxAliment.Size = new Size(300, 21);
             comboBoxAliment.SelectedIndexChanged += comboBoxAliment_SelectedIndexChanged;
 
             labelTypeDistribution.Text = "Type de distribution :";
             labelTypeDistribution.Location = new Point(23, 130);
-            labelTypeDistribution.Size = new Size(115, 20);
+            labelTypeDistribution.Size = new Size(135, 20);
             comboBoxTypeDistribution.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxTypeDistribution.Location = new Point(140, 127);
+            comboBoxTypeDistribution.Location = new Point(160, 127);
             comboBoxTypeDistribution.Size = new Size(200, 21);
 
             checkBoxNonSuivi.Text = "Non suivi";
-            checkBoxNonSuivi.Location = new Point(360, 127);
+            checkBoxNonSuivi.Location = new Point(375, 127);
             checkBoxNonSuivi.Size = new Size(100, 21);
 
             labelDateRefus.Text = "Refus le :";
             labelDateRefus.Location = new Point(23, 160);
-            labelDateRefus.Size = new Size(110, 20);
+            labelDateRefus.Size = new Size(135, 20);
             dateTimePickerRefus.Format = DateTimePickerFormat.Custom;
             dateTimePickerRefus.CustomFormat = "dd/MM/yyyy HH:mm";
-            dateTimePickerRefus.Location = new Point(140, 157);
+            dateTimePickerRefus.Location = new Point(160, 157);
             dateTimePickerRefus.Size = new Size(160, 20);
 
             dataGridViewOffertsRefus.AllowUserToAddRows = false;
+            dataGridViewOffertsRefus.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridViewOffertsRefus.AllowUserToDeleteRows = false;
             dataGridViewOffertsRefus.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             dataGridViewOffertsRefus.Columns.Add("entite", "Animal / Lot");

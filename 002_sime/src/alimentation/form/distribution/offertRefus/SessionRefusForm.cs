@@ -151,6 +151,7 @@ namespace sime.alimentation.form.distribution.offertRefus
             dateTimePickerRefus.Size = new Size(160, 20);
 
             dataGridViewRefus.AllowUserToAddRows = false;
+            dataGridViewRefus.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridViewRefus.AllowUserToDeleteRows = false;
             dataGridViewRefus.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             dataGridViewRefus.Columns.Add("entite", "Animal / Lot");
