@@ -83,8 +83,9 @@ namespace sime.alimentation.form.distribution.offertRefus
             Periode.FrequenceNbJours = 1;
 
             radioUneDate.Checked = true;
+            DateTime dateFin = Periode.DateFin;
             dateTimePickerDebut.Value = Periode.DateDebut;
-            dateTimePickerFin.Value = Periode.DateFin;
+            dateTimePickerFin.Value = dateFin;
             radioFrequenceNbJours.Checked = true;
             numericNbJours.Value = 1;
             checkBoxRationne.Checked = true;
