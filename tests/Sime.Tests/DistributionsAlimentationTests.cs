@@ -19,6 +19,8 @@ using sime.alimentation.vues.distribution.tri;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
+using sime.commun_alimentation.business.lot;
+using sime.commun_alimentation.services;
 using Xunit;
 
 namespace Sime.Tests
@@ -80,6 +82,28 @@ namespace Sime.Tests
             IDictionary<string, string> erreurs, warnings;
             Assert.False(ServicesAlimentation.GetOffertRefusService().IsSessionOffertsOK(doublon, out erreurs, out warnings));
             Assert.Contains("Il existe déjà des offerts pour ces animaux et cet aliment à cette date.", erreurs.Values);
+        }
+
+        [Fact]
+        public void Session_offerts_d_un_lot_saisie_pour_ses_animaux_et_editee_pour_le_lot()
+        {
+            Site_Alimentation site = SiteBovin();
+            AbstractLotAnimaux stabulation = ServicesCommun.GetAnimalService().GetLotsAnimauxParTypes(site, DateTime.Today)[TypeEntiteAnimal.LOT_PHYSIQUE]
+                .Single(l => ((LotPhysique)l).Code == "LP1");
+            SessionOffertsVue vue = new SessionOffertsVue(new List<AbstractLotAnimaux> { stabulation });
+            Assert.True(vue.IsLotUnique);
+            Assert.Equal(new[] { "250001000000101", "250001000000102" }, vue.EntitesTableauOffertsRefus.Cast<Animal>().Select(a => a.Numero).OrderBy(n => n));
+            vue.SelectionAliment(vue.Aliments.Single(a => a.Code == "BOVL-2024-003"), "", "");
+            foreach (AbstractEntiteAnimal animal in vue.EntitesTableauOffertsRefus)
+            {
+                vue.SessionOfferts.SetOffert(animal, 2m);
+            }
+            Assert.True(vue.Enregistrer());
+            Assert.Equal(stabulation, vue.SessionOfferts.Lot);
+
+            ConsommationsSemaineVue consommations = new ConsommationsSemaineVue(stabulation);
+            consommations.RechercherDonnees(vue.SessionOfferts.Date);
+            Assert.Equal(2, consommations.GetLignesConsommationsSemaine().Count);
         }
 
         [Fact]

@@ -110,8 +110,8 @@ namespace sime.alimentation.form.imports.importBioControlForm
         /// </summary>
         private void boutonNumerosAnimaux_Click(object sender, EventArgs e)
         {
-            IDictionary<object, string> elements = Vue.AnimauxAjoutes.ToDictionary(l => (object)l, l => l.Animal.ToString());
-            PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, elements, "Numéros BioControl des animaux", false);
+            IDictionary<object, string> elements = Vue.AnimauxAjoutes.ToDictionary(l => (object)l, l => "");
+            PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, elements, "Animaux", false);
             if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
             {
                 foreach (var numero in periodeForm.Numeros)
