@@ -9,6 +9,7 @@ using sime.alimentation.business.distribution.lignes;
 using sime.alimentation.business.distribution.offertRefus;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.enums.distribution;
+using sime.alimentation.form.distribution.offertRefus;
 using sime.alimentation.services;
 using sime.alimentation.vues.caracteristique;
 using sime.alimentation.vues.distribution;
@@ -128,10 +129,14 @@ namespace Sime.Tests
             SessionOfferts relue = ServicesAlimentation.GetOffertRefusService().GetSessionsOfferts(site, jour, jour.AddDays(1), animaux.Cast<AbstractEntiteAnimal>()).Single();
             Assert.Equal(3m, relue.SessionsRefus.Single().Refus.Single().Quantite);
 
-            // A refusal above the offer is refused by the service.
-            SessionRefusVue trop = new SessionRefusVue(relue.Ration, new HashSet<SessionOfferts> { relue }, animaux.Cast<AbstractEntiteAnimal>());
+            // A refusal above the offer is refused by the service; the window closed without saving unlinks it.
+            SessionRefusForm trop = new SessionRefusForm(relue.Ration, new HashSet<SessionOfferts> { relue }, animaux.Cast<AbstractEntiteAnimal>());
             trop.SessionRefus.Refus.Single().Quantite = 20m;
-            Assert.False(trop.IsDraverexBusinessBdOK(out erreurs, out warnings));
+            Assert.False(ServicesAlimentation.GetOffertRefusService().IsSessionRefusOK(trop.SessionRefus, out erreurs, out warnings));
+            Assert.Equal(2, relue.SessionsRefus.Count);
+            trop.Show();
+            trop.Close();
+            Assert.Same(vue.SessionRefus, relue.SessionsRefus.Single());
         }
 
         [Fact]

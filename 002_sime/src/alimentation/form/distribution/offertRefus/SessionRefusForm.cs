@@ -92,6 +92,27 @@ namespace sime.alimentation.form.distribution.offertRefus
             Close();
         }
 
+        /// <summary>
+        /// Un refus non enregistré est retiré des sessions d'offerts auxquelles sa création l'a relié, et leurs
+        /// offerts reprennent leur refus précédent : ils restent chargés et ne doivent pas l'enregistrer plus tard.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK && SessionRefus.Id == 0)
+            {
+                foreach (Offert offert in SessionRefus.Refus.SelectMany(r => r.Offerts))
+                {
+                    offert.Refus = offert.SessionOfferts.SessionsRefus.Where(s => !ReferenceEquals(s, SessionRefus))
+                        .Select(s => s.GetRefus(offert.Entite)).FirstOrDefault(r => r != null);
+                }
+                foreach (SessionOfferts sessionOfferts in SessionRefus.SessionsOfferts)
+                {
+                    sessionOfferts.SessionsRefus.Remove(SessionRefus);
+                }
+            }
+            base.OnFormClosed(e);
+        }
+
         #endregion Evénements
 
         #region Saisie
