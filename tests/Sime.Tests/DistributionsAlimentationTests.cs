@@ -215,6 +215,15 @@ namespace Sime.Tests
                 }
                 File.Delete(fichier);
             }
+
+            // All the data: raw and dry quantities, each on its own worksheet.
+            string tout = Path.Combine(Path.GetTempPath(), "conso-tout.xlsx");
+            vue.GetExcel(true, true, true).SaveAs(tout);
+            using (XLWorkbook classeur = new XLWorkbook(tout))
+            {
+                Assert.Equal(new[] { "Consommations brut", "Consommations sec" }, classeur.Worksheets.Select(o => o.Name));
+            }
+            File.Delete(tout);
         }
 
         [Fact]
