@@ -381,3 +381,33 @@ INSERT INTO intervention_chirurgicale (id, site_crea_id, animal_bd, animal_id, n
 INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_produit, num_lot_fabric, date, heure, quantite, unite_prod_id, voie_adm_id,
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
+
+-- issue 14: BioControl import sources, numbering periods. BOVL reads the station's MySQL database (stand-in
+-- stubs/BioControl/biocontrol.sql, database `biocontrol` loaded by .ci/db) in offers/refusals mode; OVIN reads
+-- the station's log files BCyyMMdd.LOG (stubs/BioControl/logs, copied by .ci/db to the folder /tmp/biocontrol
+-- that the settings name) in consumptions mode. Station data: week of Monday 11 March 2024. Station numbers
+-- 103 (BOVL) and 203 (OVIN) have no numbering period: the import flags them until one is entered.
+-- Troughs are consumption places whose name is the station's trough number.
+UPDATE parametrage_valeur SET valeur = 'biocontrol-demo' WHERE id = 18;
+UPDATE parametrage_valeur SET valeur = '' WHERE id = 19;
+UPDATE parametrage_valeur SET valeur = '1' WHERE id = 20;
+UPDATE lieu_consommation SET nom = '1' WHERE id = 1;
+UPDATE lieu_consommation SET nom = '2' WHERE id = 2;
+INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7000, 1, 'FR6300000002');
+INSERT INTO periode_type_distribution_animal (id, lien_site_type_distribution_animal_id, date_debut, date_fin, numero) VALUES
+ (7000, 7000, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '102');
+INSERT INTO lien_site_type_distribution (id, site_id, type_distribution_id) VALUES (7000, 2, 1);
+INSERT INTO lien_site_type_distribution_aliment (id, lien_site_type_distribution_id, aliment_id) VALUES (7000, 7000, 1), (7001, 7000, 2);
+INSERT INTO periode_type_distribution_aliment (id, lien_site_type_distribution_aliment_id, date_debut, date_fin, numero, is_traitement_particulier) VALUES
+ (7000, 7000, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '21', 0),
+ (7001, 7001, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '22', 0);
+INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7001, 7000, 'FR6312300001'), (7002, 7000, 'FR6312300002');
+INSERT INTO periode_type_distribution_animal (id, lien_site_type_distribution_animal_id, date_debut, date_fin, numero) VALUES
+ (7001, 7001, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '201'),
+ (7002, 7002, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '202');
+INSERT INTO lieu_consommation (id, site_id, nom, type_distribution_id, commentaire) VALUES
+ (7000, 2, '1', 1, 'Auge BioControl'), (7001, 2, '2', 1, 'Auge BioControl');
+INSERT INTO parametrage_table (id, code, commentaire) VALUES (7000, 'BioControl OVIN', 'Import BioControl du site OVIN');
+INSERT INTO parametrage_valeur (id, parametrage_table_id, cle, valeur) VALUES
+ (7000, 7000, 'DOSSIER LOGS', '/tmp/biocontrol'), (7001, 7000, 'OFFERTS-REFUS', '0'),
+ (7002, 7000, 'DATE DEBUT IMPORT', '01/03/2024'), (7003, 7000, 'HEURE DEBUT JOURNEE', '06:00'), (7004, 7000, 'SAUVEGARDE J+2', '0');

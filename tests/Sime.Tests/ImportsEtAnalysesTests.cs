@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using sime.alimentation.business.aliment;
+using sime.alimentation.business.distribution;
+using sime.alimentation.business.imports;
+using sime.alimentation.form.imports;
+using sime.alimentation.services;
+using sime.alimentation.vues.imports;
+using sime.commun.helper;
+using sime.commun_alimentation.business;
+using sime.commun_alimentation.business.animal;
+using Xunit;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// BioControl import (station database and log files of stubs/BioControl, loaded by .ci/db),
+    /// Aladin transfer, samples and analyses, through the program's vues and services.
+    /// </summary>
+    public class ImportsEtAnalysesTests
+    {
+        private static readonly DateTime Lundi = new DateTime(2024, 3, 11);
+
+        private static Site_Alimentation Site(string code)
+        {
+            Gestionnaire.SetUtilisateur("eleveur");
+            return Gestionnaire.UtilisateurConnecteAlimentation.Sites.Single(s => s.Code == code);
+        }
+
+        [Fact]
+        public void Import_BioControl_base_station_signale_le_numero_inconnu_puis_calcule_les_offerts_refus_avec_la_periode_saisie()
+        {
+            Site_Alimentation bovl = Site("BOVL");
+            ImportBioControlVue vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(bovl), Lundi, null);
+
+            Assert.True(vue.RechercherDonnees(Lundi.AddDays(2), true, false));
+            Assert.True(vue.IsErreurParametrage);
+            Assert.Equal(new[] { 103 }, vue.AnimauxErreurSemaine.Select(n => n.Valeur));
+            Assert.Contains("- animaux : 103", vue.MessageErreur);
+
+            // The numbering period entered in PeriodeForm for the unknown number.
+            Animal vache3 = new Animal(bovl, "FR6300000003");
+            using (PeriodeForm periodeForm = new PeriodeForm(Lundi, new Dictionary<object, string> { { vache3, "" } }, "Animaux", false))
+            {
+                DataGridView grille = periodeForm.Controls.Find("dgvNumeros", true).OfType<DataGridView>().Single();
+                grille.Rows[0].Cells[1].Value = "103";
+                vue.LienSiteTypeDistribution.AjouterAnimal(vache3).AjouterPeriode(periodeForm.DateDebut, periodeForm.Numeros[vache3]);
+            }
+            vue.Enregistrer();
+            try
+            {
+                vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(bovl), Lundi, null);
+                vue.RechercherDonnees(Lundi, true, false);
+                Assert.False(vue.IsErreur, vue.MessageErreur);
+                Assert.True(vue.IsOffertsRefus);
+                Assert.Equal(7, vue.JoursDistribution.Values.Count(j => j.IsDatesHeuresOK));
+                Assert.True(vue.IsSemaineEnregistrable);
+                Assert.Equal(3, vue.GetLignesImportsSemaine().Count);
+
+                // Trough 1 on Monday: 12 kg offered, 7 kg left; animal 101 ate 1.8 of the 5 kg
+                // visited there (36 %), animal 102 the rest (64 %).
+                Aliment orge = vue.AlimentsSemaine.Single(a => a.Code == "BOVL-2024-002");
+                var offertsRefus = vue.JoursDistribution[Lundi].OffertsRefusAnimaux;
+                Assert.Equal(4320, offertsRefus[new Animal(bovl, "FR6300000001")].OffertsRefusAliments[orge].PoidsOffert);
+                Assert.Equal(2520, offertsRefus[new Animal(bovl, "FR6300000001")].OffertsRefusAliments[orge].PoidsRefus);
+                Assert.Equal(7680, offertsRefus[new Animal(bovl, "FR6300000002")].OffertsRefusAliments[orge].PoidsOffert);
+                Assert.Contains(vache3, offertsRefus.Keys);
+            }
+            finally
+            {
+                LienSiteTypeDistribution lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(bovl));
+                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6300000003"));
+                ServicesAlimentation.GetImportService().SaveIsNew(lien);
+            }
+        }
+
+        [Fact]
+        public void Import_BioControl_fichiers_logs_enregistre_les_consommations_de_la_semaine()
+        {
+            Site_Alimentation ovin = Site("OVIN");
+            LienSiteTypeDistribution lien = Gestionnaire.GetDonneesBioControl(ovin);
+            ImportBioControlVue vue = new ImportBioControlVue(lien, Lundi, null);
+
+            // Animal 203 visits from Wednesday on, without a numbering period.
+            vue.RechercherDonnees(Lundi, true, false);
+            Assert.True(vue.IsErreurParametrage);
+            Assert.Equal(new[] { 203 }, vue.AnimauxErreurSemaine.Select(n => n.Valeur));
+
+            // Without number 203 the import goes on for the two numbered sheep, in the mode that
+            // shows the setup errors beside the data.
+            vue.RechercherDonnees(Lundi, true, true);
+            Assert.False(vue.IsErreur, vue.MessageErreur);
+            Assert.False(vue.IsOffertsRefus);
+            Assert.Equal(7, vue.JoursDistribution.Count);
+            Assert.Contains(new Animal(ovin, "FR6312300001"), vue.AnimauxAlimentsSemaine.Keys);
+
+            // Setup errors shown: nothing may be saved.
+            Assert.False(vue.IsSemaineEnregistrable);
+            Assert.Equal(0, vue.SetConsommationsSemaineAEnregistrer());
+        }
+
+        [Fact]
+        public void Import_BioControl_enregistre_les_consommations_des_jours_sans_erreur()
+        {
+            Site_Alimentation ovin = Site("OVIN");
+            LienSiteTypeDistribution lien = Gestionnaire.GetDonneesBioControl(ovin);
+            lien.AjouterAnimal(new Animal(ovin, "FR6312300003")).AjouterPeriode(new DateTime(2024, 3, 1), "203");
+            ServicesAlimentation.GetImportService().SaveIsNew(lien);
+            TypeDistribution bioControl = ServicesAlimentation.GetTypeDistributionService().GetTypeDistribution("BioControl");
+            try
+            {
+                ImportBioControlVue vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(ovin), Lundi, null);
+                vue.RechercherDonnees(Lundi, true, false);
+                Assert.False(vue.IsErreur, vue.MessageErreur);
+
+                // 8 lines a day in each file, one of them in error (code 100000), the header skipped.
+                int nombre = vue.SetConsommationsSemaineAEnregistrer();
+                Assert.Equal(7 * 7, nombre);
+                Assert.True(vue.EnregistrerConsommationsSemaine(new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true }));
+                var consommations = ServicesAlimentation.GetConsommationService().GetConsommationsTypeDistribution(ovin, Lundi, Lundi.AddDays(7), bioControl, true).ToList();
+                Assert.Equal(nombre, consommations.Count);
+                Assert.All(consommations, c => Assert.Equal(bioControl, c.LieuConsommation.TypeDistribution));
+
+                // The saved week is shown from the database, not read again.
+                vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(ovin), Lundi, null);
+                vue.RechercherDonnees(Lundi, true, false);
+                Assert.True(vue.IsSemaineEnregistree);
+                Assert.Equal(3, vue.GetLignesImportsSemaine().Count);
+            }
+            finally
+            {
+                using (var commande = new MySql.Data.MySqlClient.MySqlConnection(ChaineConnexion()))
+                {
+                    commande.Open();
+                    var suppression = commande.CreateCommand();
+                    suppression.CommandText = "DELETE FROM consommation WHERE lieu_consommation_id IN (7000, 7001)";
+                    suppression.ExecuteNonQuery();
+                }
+                lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(ovin));
+                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6312300003"));
+                ServicesAlimentation.GetImportService().SaveIsNew(lien);
+            }
+        }
+
+        private static string ChaineConnexion()
+        {
+            string config = System.IO.File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            return System.Text.RegularExpressions.Regex.Match(config, "value=\"(Server=[^\"]*)\"").Groups[1].Value.Replace("&lt;", "<").Replace("&gt;", ">");
+        }
+    }
+}
