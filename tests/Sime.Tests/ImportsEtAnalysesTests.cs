@@ -4,10 +4,18 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using sime.alimentation.business.aliment;
+using sime.alimentation.business.analyses;
+using sime.alimentation.business.caracteristique;
+using sime.alimentation.business.distribution.session;
+using sime.alimentation.form.analyses;
+using sime.alimentation.form.caracteristique;
 using sime.alimentation.business.distribution;
 using sime.alimentation.business.imports;
 using sime.alimentation.form.imports;
 using sime.alimentation.services;
+using sime.alimentation.transferts.aladin.forms;
+using sime.alimentation.vues.analyses;
+using sime.alimentation.vues.caracteristique;
 using sime.alimentation.vues.imports;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
@@ -142,6 +150,119 @@ namespace Sime.Tests
                 lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(ovin));
                 lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6312300003"));
                 ServicesAlimentation.GetImportService().SaveIsNew(lien);
+            }
+        }
+
+        [Fact]
+        public void Transfert_Aladin_ouvert_depuis_un_site_se_termine_par_le_message_d_erreur_du_code()
+        {
+            Site_Alimentation bovl = Site("BOVL");
+            new SitesTransfertAladinContextMenu(null, null, () => new List<Site_Alimentation> { bovl }).MenuItems[0].PerformClick();
+            TransfertAladinForm form = Application.OpenForms.OfType<TransfertAladinForm>().Single();
+            string fichier = System.IO.Path.GetTempFileName();
+            try
+            {
+                Assert.Equal(bovl, form.SiteElevage);
+                form.Controls.Find("textBoxDonnees", true).Single().Text = fichier;
+                ((Button)form.Controls.Find("boutonLancerTransfert", true).Single()).PerformClick();
+
+                // This host has no Jet engine: the Jet connection fails and the window says so.
+                string console = form.Controls.Find("console", true).Single().Text;
+                Assert.Contains("DÉMARRAGE DU TRANSFERT.", console);
+                Assert.EndsWith("ERREUR : ARRÊT DU TRANSFERT.", console);
+                Assert.DoesNotContain("FIN DU TRANSFERT.", console);
+            }
+            finally
+            {
+                form.Close();
+                System.IO.File.Delete(fichier);
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        [Fact]
+        public void Echantillon_saisi_pour_une_session_est_enregistre_et_montre_dans_l_historique_de_la_caracteristique()
+        {
+            Site_Alimentation bovl = Site("BOVL");
+            Caracteristique tms = ServicesAlimentation.GetCaracteristiqueService().GetCaracteristique("TMS");
+            SessionOfferts session = ServicesAlimentation.GetOffertRefusService()
+                .GetSessionsOfferts(bovl, new DateTime(2024, 3, 4), new DateTime(2024, 3, 5), tms)
+                .Single(s => s.Ration.Aliment.Code == "BOVL-2024-001");
+
+            using (SaisieEchantillonsForm form = new SaisieEchantillonsForm(session, session.Offerts.Select(o => o.Entite).ToList()))
+            {
+                form.Show();
+                DataGridView grille = form.Controls.Find("dataGridViewValeursAnalyses", true).OfType<DataGridView>().Single();
+                grille.Rows[0].Cells[1].Value = "ECH-ESSAI-14";
+                grille.Rows[0].Cells[2].Value = "0.4";
+                grille.Rows[0].Cells[grille.Columns.Cast<DataGridViewColumn>().Single(c => tms.Equals(c.Tag)).Index].Value = "84.7";
+                ((Button)form.Controls.Find("boutonEnregistrer", true).Single()).PerformClick();
+                Assert.False(form.Visible);
+            }
+
+            Echantillon echantillon = null;
+            try
+            {
+                using (HistoriqueCaracteristiqueForm historique = new HistoriqueCaracteristiqueForm(session.Ration.Aliment, tms))
+                {
+                    var valeurs = ((BrightIdeasSoftware.ObjectListView)historique.Controls.Find("olvHistorique", true).Single()).Objects.Cast<IValeurCaracteristique>().ToList();
+                    Assert.Contains(valeurs, v => v.Valeur == "86.5");
+                    ValeurCaracteristiqueEchantillon saisie = valeurs.OfType<ValeurCaracteristiqueEchantillon>().Single(v => v.Echantillon.Numero == "ECH-ESSAI-14");
+                    echantillon = saisie.Echantillon;
+                    Assert.Equal("84.7", saisie.Valeur);
+                    Assert.Equal(0.4m, echantillon.Quantite);
+                    Assert.Equal(session, echantillon.SessionOfferts);
+                }
+            }
+            finally
+            {
+                if (echantillon != null)
+                {
+                    session.Echantillons.Remove(echantillon);
+                    ServicesAlimentation.GetEchantillonService().Supprimer(echantillon);
+                }
+            }
+        }
+
+        [Fact]
+        public void Matiere_seche_saisie_pour_un_refus_est_enregistree_et_relue()
+        {
+            Site_Alimentation bovl = Site("BOVL");
+            DateTime lundi = new DateTime(2024, 3, 4);
+            ValeurCaracteristiqueEchantillon saisie = null;
+            try
+            {
+                using (MatiereSecheForm form = new MatiereSecheForm(bovl))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ((DateTimePicker)form.Controls.Find("date", true).Single()).Value = lundi;
+                    DataGridView grille = form.Controls.Find("dataGridView", true).OfType<DataGridView>().Single();
+                    DataGridViewRow refus = grille.Rows.Cast<DataGridViewRow>().Single(r => r.Tag is SessionRefus);
+                    // The cell edited as by the user: start of edit, value typed, end of edit.
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    typeof(DataGridView).GetMethod("OnCellBeginEdit", flags).Invoke(grille, new object[] { new DataGridViewCellCancelEventArgs(4, refus.Index) });
+                    refus.Cells[4].Value = "88.5";
+                    typeof(DataGridView).GetMethod("OnCellEndEdit", flags).Invoke(grille, new object[] { new DataGridViewCellEventArgs(4, refus.Index) });
+                    ((Button)form.Controls.Find("boutonEnregistrer", true).Single()).PerformClick();
+                }
+
+                SaisieValeursEchantillonsSessionsVue vue = new SaisieValeursEchantillonsSessionsVue(bovl, "TMS");
+                vue.RechercherDonnees(true, lundi, true);
+                SessionRefus sessionRefus = vue.Sessions.OfType<SessionRefus>().Single();
+                saisie = vue.GetValeurCaracteristiqueEchantillon(sessionRefus);
+                Assert.Equal("88.5", saisie.Valeur);
+                Assert.Equal(sessionRefus.Date, saisie.Echantillon.Date);
+                Assert.Contains(new HistoriqueCaracteristiqueVue(sessionRefus.Ration.Aliment, vue.Caracteristique).GetValeursCaracteristiques(), v => v.Valeur == "88.5");
+            }
+            finally
+            {
+                if (saisie != null)
+                {
+                    saisie.Echantillon.SessionRefus.Echantillons.Remove(saisie.Echantillon);
+                    ServicesAlimentation.GetEchantillonService().Supprimer(saisie.Echantillon);
+                }
             }
         }
 

@@ -188,7 +188,16 @@ namespace sime.alimentation.services.analyses
 		/// <para>True si la sauvegarde a réussi, false sinon</para>
 		/// </returns>
 		public bool SaveIsNew(Echantillon echantillon) {
-			return EchantillonDAO.SaveIsNew(echantillon);
+			bool isNew = EchantillonDAO.SaveIsNew(echantillon);
+			// The sampled session or ration lists its samples (inverse side): it holds the new one
+			// too while the same NHibernate session keeps it in memory.
+			AbstractSessionDistributionReelle session = (AbstractSessionDistributionReelle)echantillon.SessionOfferts ?? echantillon.SessionRefus;
+			if (session != null) {
+				session.Echantillons.Add(echantillon);
+			} else if (echantillon.RationConsommations != null && echantillon.RationConsommations.EchantillonsConsommations != null) {
+				echantillon.RationConsommations.EchantillonsConsommations.Add(echantillon);
+			}
+			return isNew;
 		}
 
 		/// <summary>

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using sime.alimentation.business.aliment;
 using sime.alimentation.form.aliment.tvlv;
+using sime.alimentation.transferts.aladin.forms;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.treeNode;
 
@@ -39,6 +41,11 @@ namespace sime.alimentation.treenode.aliment
         {
             // Cast throws if the view returns a child that is not a LienSiteCategorieAliment.
             return AlimentsParSitesTvlv.Vue.GetChildren(ObjetLie).Cast<LienSiteCategorieAliment>().ToList();
+        }
+
+        protected override ContextMenu GetContextMenu()
+        {
+            return new SitesTransfertAladinContextMenu(DraverexTvlv, this, GetObjetsSelectionnes);
         }
         #endregion
     }

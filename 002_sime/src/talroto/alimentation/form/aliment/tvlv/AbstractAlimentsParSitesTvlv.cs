@@ -2,9 +2,11 @@ using System;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.alimentation.business.aliment;
+using sime.alimentation.transferts.aladin.forms;
 using sime.alimentation.treenode.aliment;
 using sime.alimentation.vues.aliment.arborescence;
 using sime.commun.helper;
+using sime.commun_alimentation.business;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.vues.business.arborescence;
@@ -104,6 +106,11 @@ namespace sime.alimentation.form.aliment.tvlv
             {
                 base.DoubleClicListView();
             }
+        }
+
+        protected override ContextMenu GetContextMenuSites()
+        {
+            return new SitesTransfertAladinContextMenu(this, draverexOlv, GetElementsSelectionnesListView<Site_Alimentation>);
         }
 
         protected override OLVColumn[] GetColonnes(Type typeObjets, Object createurListe)
