@@ -418,7 +418,9 @@ UPDATE parametrage_valeur SET valeur = '' WHERE id = 19;
 UPDATE parametrage_valeur SET valeur = '1' WHERE id = 20;
 UPDATE lieu_consommation SET nom = '1' WHERE id = 1;
 UPDATE lieu_consommation SET nom = '2' WHERE id = 2;
-INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7000, 1, 'FR6300000002');
+-- Animals linked by their id in the herd source (GEEDOC: number;holder;species, SIVOL: species;holder;year;number;lot).
+UPDATE lien_site_type_distribution_animal SET animal_id = 'FR6300101;E1;3' WHERE id = 1;
+INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7000, 1, 'FR6300102;E1;3');
 INSERT INTO periode_type_distribution_animal (id, lien_site_type_distribution_animal_id, date_debut, date_fin, numero) VALUES
  (7000, 7000, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '102');
 INSERT INTO lien_site_type_distribution (id, site_id, type_distribution_id) VALUES (7000, 2, 1);
@@ -426,7 +428,7 @@ INSERT INTO lien_site_type_distribution_aliment (id, lien_site_type_distribution
 INSERT INTO periode_type_distribution_aliment (id, lien_site_type_distribution_aliment_id, date_debut, date_fin, numero, is_traitement_particulier) VALUES
  (7000, 7000, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '21', 0),
  (7001, 7001, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '22', 0);
-INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7001, 7000, 'FR6312300001'), (7002, 7000, 'FR6312300002');
+INSERT INTO lien_site_type_distribution_animal (id, lien_site_type_distribution_id, animal_id) VALUES (7001, 7000, '2;123;2024;0120;B'), (7002, 7000, '2;123;2026;0451;A');
 INSERT INTO periode_type_distribution_animal (id, lien_site_type_distribution_animal_id, date_debut, date_fin, numero) VALUES
  (7001, 7001, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '201'),
  (7002, 7002, '2024-03-01 00:00:00', '0001-01-01 00:00:00', '202');

@@ -50,7 +50,7 @@ namespace Sime.Tests
             Assert.Contains("- animaux : 103", vue.MessageErreur);
 
             // The numbering period entered in PeriodeForm for the unknown number.
-            Animal vache3 = new Animal(bovl, "FR6300000003");
+            Animal vache3 = new Animal(bovl, "FR6300140;E1;3");
             using (PeriodeForm periodeForm = new PeriodeForm(Lundi, new Dictionary<object, string> { { vache3, "" } }, "Animaux", false))
             {
                 DataGridView grille = periodeForm.Controls.Find("dgvNumeros", true).OfType<DataGridView>().Single();
@@ -72,15 +72,15 @@ namespace Sime.Tests
                 // visited there (36 %), animal 102 the rest (64 %).
                 Aliment orge = vue.AlimentsSemaine.Single(a => a.Code == "BOVL-2024-002");
                 var offertsRefus = vue.JoursDistribution[Lundi].OffertsRefusAnimaux;
-                Assert.Equal(4320, offertsRefus[new Animal(bovl, "FR6300000001")].OffertsRefusAliments[orge].PoidsOffert);
-                Assert.Equal(2520, offertsRefus[new Animal(bovl, "FR6300000001")].OffertsRefusAliments[orge].PoidsRefus);
-                Assert.Equal(7680, offertsRefus[new Animal(bovl, "FR6300000002")].OffertsRefusAliments[orge].PoidsOffert);
+                Assert.Equal(4320, offertsRefus[new Animal(bovl, "FR6300101;E1;3")].OffertsRefusAliments[orge].PoidsOffert);
+                Assert.Equal(2520, offertsRefus[new Animal(bovl, "FR6300101;E1;3")].OffertsRefusAliments[orge].PoidsRefus);
+                Assert.Equal(7680, offertsRefus[new Animal(bovl, "FR6300102;E1;3")].OffertsRefusAliments[orge].PoidsOffert);
                 Assert.Contains(vache3, offertsRefus.Keys);
             }
             finally
             {
                 LienSiteTypeDistribution lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(bovl));
-                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6300000003"));
+                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6300140;E1;3"));
                 ServicesAlimentation.GetImportService().SaveIsNew(lien);
             }
         }
@@ -103,7 +103,7 @@ namespace Sime.Tests
             Assert.False(vue.IsErreur, vue.MessageErreur);
             Assert.False(vue.IsOffertsRefus);
             Assert.Equal(7, vue.JoursDistribution.Count);
-            Assert.Contains(new Animal(ovin, "FR6312300001"), vue.AnimauxAlimentsSemaine.Keys);
+            Assert.Contains(new Animal(ovin, "2;123;2024;0120;B"), vue.AnimauxAlimentsSemaine.Keys);
 
             // Setup errors shown: nothing may be saved.
             Assert.False(vue.IsSemaineEnregistrable);
@@ -115,7 +115,7 @@ namespace Sime.Tests
         {
             Site_Alimentation ovin = Site("OVIN");
             LienSiteTypeDistribution lien = Gestionnaire.GetDonneesBioControl(ovin);
-            lien.AjouterAnimal(new Animal(ovin, "FR6312300003")).AjouterPeriode(new DateTime(2024, 3, 1), "203");
+            lien.AjouterAnimal(new Animal(ovin, "2;123;2026;0452;A")).AjouterPeriode(new DateTime(2024, 3, 1), "203");
             ServicesAlimentation.GetImportService().SaveIsNew(lien);
             TypeDistribution bioControl = ServicesAlimentation.GetTypeDistributionService().GetTypeDistribution("BioControl");
             try
@@ -148,7 +148,7 @@ namespace Sime.Tests
                     suppression.ExecuteNonQuery();
                 }
                 lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(ovin));
-                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6312300003"));
+                lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "2;123;2026;0452;A"));
                 ServicesAlimentation.GetImportService().SaveIsNew(lien);
             }
         }
