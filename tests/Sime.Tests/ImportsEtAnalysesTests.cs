@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.analyses;
@@ -12,6 +13,10 @@ using sime.alimentation.form.caracteristique;
 using sime.alimentation.business.distribution;
 using sime.alimentation.business.imports;
 using sime.alimentation.form.imports;
+using sime.alimentation.form.imports.importBioControlForm;
+using sime.alimentation.business.distribution.offertRefus;
+using sime.alimentation.vues.distribution;
+using sime.alimentation.vues.distribution.tri;
 using sime.alimentation.services;
 using sime.alimentation.transferts.aladin.forms;
 using sime.alimentation.vues.analyses;
@@ -76,9 +81,34 @@ namespace Sime.Tests
                 Assert.Equal(2520, offertsRefus[new Animal(bovl, "FR6300101;E1;3")].OffertsRefusAliments[orge].PoidsRefus);
                 Assert.Equal(7680, offertsRefus[new Animal(bovl, "FR6300102;E1;3")].OffertsRefusAliments[orge].PoidsOffert);
                 Assert.Contains(vache3, offertsRefus.Keys);
+
+                // The week saved as the import window builds it: one offered session a day per feed
+                // and trough, with its refusal session; the history of the animals lists them.
+                using (ImportBioControlForm form = new ImportBioControlForm(Gestionnaire.GetDonneesBioControl(bovl), new List<Animal>()))
+                {
+                    ImportBioControlVue vueFenetre = (ImportBioControlVue)typeof(ImportBioControlForm).GetProperty("Vue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    vueFenetre.RechercherDonnees(Lundi, true, false);
+                    var sessions = (IDictionary<DateTime, IDictionary<Aliment, IDictionary<DateTime, IDictionary<string, SessionOfferts>>>>)
+                        typeof(ImportBioControlForm).GetMethod("GetSessionsOffertsSemaine", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    Assert.True(vueFenetre.EnregistrerOffertsRefusSemaine(sessions));
+                }
+                DistributionsVue historique = new DistributionsVue(bovl, new AbstractEntiteAnimal[] { new Animal(bovl, "FR6300101;E1;3"), vache3 }, typeof(TriJour), typeof(TriHeure), typeof(TriRation));
+                historique.RechercherOffertsEtRefus(Lundi, Lundi.AddDays(7));
+                List<Offert> offerts101 = historique.OffertsParEntites[new Animal(bovl, "FR6300101;E1;3")];
+                Assert.Equal(7, offerts101.Count);
+                Offert lundi101 = offerts101.Single(o => o.SessionOfferts.Date.Date == Lundi);
+                Assert.Equal(4.32m, lundi101.Quantite);
+                Assert.Equal(2.52m, lundi101.Refus.Quantite);
+                Assert.Equal(7, historique.OffertsParEntites[vache3].Count);
+
+                // The saved week is read back from the database, not from the station.
+                vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(bovl), Lundi, null);
+                vue.RechercherDonnees(Lundi, true, false);
+                Assert.True(vue.IsSemaineEnregistree);
             }
             finally
             {
+                SupprimerSessionsBioControl();
                 LienSiteTypeDistribution lien = ServicesAlimentation.GetImportService().LoadLienSiteTypeDistributionForm(Gestionnaire.GetDonneesBioControl(bovl));
                 lien.LiensSiteTypeDistributionAnimal.Remove(lien.LiensSiteTypeDistributionAnimal.Single(l => l.AnimalID == "FR6300140;E1;3"));
                 ServicesAlimentation.GetImportService().SaveIsNew(lien);
@@ -263,6 +293,26 @@ namespace Sime.Tests
                     saisie.Echantillon.SessionRefus.Echantillons.Remove(saisie.Echantillon);
                     ServicesAlimentation.GetEchantillonService().Supprimer(saisie.Echantillon);
                 }
+            }
+        }
+
+        private static void SupprimerSessionsBioControl()
+        {
+            using (var connexion = new MySql.Data.MySqlClient.MySqlConnection(ChaineConnexion()))
+            {
+                connexion.Open();
+                var suppression = connexion.CreateCommand();
+                suppression.CommandText =
+                    "CREATE TEMPORARY TABLE sessions_refus_14 AS SELECT sor.session_refus_id AS id FROM session_offerts_session_refus sor"
+                    + " JOIN session_offerts so ON so.id = sor.session_offerts_id WHERE so.type_distribution_id = 1;"
+                    + " UPDATE offert o JOIN session_offerts so ON so.id = o.session_offerts_id SET o.refus_id = NULL WHERE so.type_distribution_id = 1;"
+                    + " DELETE FROM session_offerts_session_refus WHERE session_refus_id IN (SELECT id FROM sessions_refus_14);"
+                    + " DELETE FROM refus WHERE session_refus_id IN (SELECT id FROM sessions_refus_14);"
+                    + " DELETE FROM session_refus WHERE id IN (SELECT id FROM sessions_refus_14);"
+                    + " DELETE FROM session_offerts_lieu_consommation WHERE session_offerts_id IN (SELECT id FROM session_offerts WHERE type_distribution_id = 1);"
+                    + " DELETE FROM offert WHERE session_offerts_id IN (SELECT id FROM session_offerts WHERE type_distribution_id = 1);"
+                    + " DELETE FROM session_offerts WHERE type_distribution_id = 1;";
+                suppression.ExecuteNonQuery();
             }
         }
 
