@@ -111,11 +111,6 @@ namespace Spring.Data.NHibernate.Generic
                 return;
             }
             ITransaction transaction = session.BeginTransaction();
-            // Entity code may read the database while NHibernate saves (a setter that loads the
-            // sites of an animal): such a read must not flush the graph being saved half-way. The
-            // whole write is flushed by the commit.
-            FlushMode flushMode = session.FlushMode;
-            session.FlushMode = FlushMode.Commit;
             try
             {
                 work(session);
@@ -144,7 +139,6 @@ namespace Spring.Data.NHibernate.Generic
             }
             finally
             {
-                session.FlushMode = flushMode;
                 transaction.Dispose();
             }
         }
