@@ -3,9 +3,11 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using sime.alimentation.business.aliment;
 using sime.alimentation.form.menus;
+using sime.alimentation.transferts.aladin.forms;
 using sime.alimentation.treenode.aliment;
 using sime.alimentation.vues.aliment.arborescence;
 using sime.commun.helper;
+using sime.commun_alimentation.business;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.treeNode;
@@ -126,6 +128,11 @@ namespace sime.alimentation.form.aliment.tvlv
                 });
             }
             return base.GetContextMenu(typeObjets, createurListe);
+        }
+
+        protected override ContextMenu GetContextMenuSites()
+        {
+            return new SitesTransfertAladinContextMenu(this, draverexOlv, GetElementsSelectionnesListView<Site_Alimentation>);
         }
 
         protected override OLVColumn[] GetColonnes(Type typeObjets, Object createurListe)
