@@ -4,10 +4,12 @@ using System.Linq;
 using sime.commun.business;
 using sime.commun.dao;
 using sime.commun.helper;
+using sime.commun.treeNode;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.business.lot;
 using sime.commun_alimentation.services;
+using sime.sanitaire.form;
 using Xunit;
 
 namespace Sime.Tests
@@ -59,6 +61,34 @@ namespace Sime.Tests
             List<sime.commun.business.Animal> marcenat = animalDAO.getAnimauxBySiteAndDate(SiteSanitaire("ALADIN"), DateTime.Today);
             Assert.Equal(new[] { "4411", "4423", "4518", "4602" }, Numeros(marcenat));
             Assert.Equal("M", marcenat.Single(a => a.Numero == "4602").Sexe);
+        }
+
+        [Fact]
+        public void Filtre_du_suivi_sanitaire_retient_le_sexe_le_numero_ou_la_date_de_presence_demandes()
+        {
+            Site bovins = SiteSanitaire("GEEDOC");
+            OperateurDAO operateurs = new OperateurDAO();
+            using (SuiviSanitaireTvlv module = new SuiviSanitaireTvlv())
+            {
+                SiteTreeNode noeud = new SiteTreeNode(module);
+                noeud.Site = bovins;
+                noeud.FiltresEvent = new List<Filtre>();
+
+                noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.SEXE, Critere.SEXE_LIB), Operateur = operateurs.getEgal(), Valeur = "f" } };
+                noeud.AnimauxWithFilter(true);
+                Assert.Equal(new[] { "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
+
+                noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.NUM_ANIMAL, Critere.NUM_ANIMAL_LIB), Operateur = operateurs.getContains(), Valeur = "140" } };
+                noeud.AnimauxWithFilter(true);
+                Assert.Equal(new[] { "250001000000140" }, Numeros(noeud.Animaux));
+
+                // A past presence date gives that day's herd; the cow culled since is marked gone.
+                noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.DATE_PRESENCE, Critere.DATE_PRESENCE_LIB), Operateur = operateurs.getEgal(), Valeur = DEBUT_ANNEE.ToShortDateString() } };
+                noeud.AnimauxWithFilter(true);
+                Assert.Equal(new[] { "250001000000095", "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
+                Assert.Equal(new[] { "250001000000095" }, Numeros(noeud.Animaux.Where(a => a.Mort)));
+                Assert.Equal(DEBUT_ANNEE, module.DatePresenceDemandee);
+            }
         }
 
         [Fact]
