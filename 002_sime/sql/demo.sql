@@ -520,35 +520,6 @@ INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
 
--- issue 9: health modules (labs, configurable lists, events and treatments of the pig/hospital site)
-INSERT INTO labo (id, nom, adresse1, adresse2, code_postal, ville, mel, contact_civilite, contact_nom, contact_prenom, contact_mel, contact_tel, unite_id) VALUES
- (1000, 'Laboratoire de parasitologie', '5 rue de la Motte', NULL, '35650', 'Le Rheu', 'parasito@example.org', 'M.', 'Girard', 'Luc', NULL, '02 00 00 00 00', 2);
-INSERT INTO categ_liste (id, libelle) VALUES (1000, 'Suivi sanitaire');
-INSERT INTO liste (id, categ_liste_id, code, espece_id, libelle) VALUES (1000, 1000, 'MOTIF_VIS', NULL, 'Motif de visite');
-INSERT INTO element (id, liste_id, code, libelle) VALUES
- (1000, 1000, 'ROUTINE', 'Visite de routine'), (1001, 1000, 'URGENCE', 'Urgence'), (1002, 1000, 'SUIVI', 'Suivi de traitement');
-INSERT INTO evenement (id, animal_bd, animal_id, numero_origine, date, date_fin, heure, moment, type, libelle, localisation, commentaire, temperature,
-  delais_lait, delais_viande, valide, histo, source, event_ref_id, event_ref_lot_id, event_ref_repet_id, site_crea_id, utilisateur_id) VALUES
- (1000, 'TEST', '301', 'TR301', '2026-11-03 08:00:00', NULL, '08:00', 'MATIN', 'OBS', 'Toux', NULL, 'Toux sèche en case C1', 39.1,
-  NULL, NULL, 1, NULL, 'ALDAREN', 8, NULL, NULL, 3, 3),
- (1001, 'TEST', '302', 'TR302', '2026-11-20 17:30:00', NULL, '17:30', 'SOIR', 'TRAIT', 'Diarrhée', NULL, 'Diarrhée après sevrage', NULL,
-  NULL, 28, 1, NULL, 'ALDAREN', 9, NULL, NULL, 3, 3);
-INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabric, date, heure, moment, frequence, repetition, quantite, qte_calculee,
-  unite_prod_id, voie_adm_id, loc_trait_id, operateur_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit,
-  ref_ordonnance, ref_protocole, origine, lot_trait_id, repet_trait_id, valide) VALUES
- (1000, 1001, NULL, 'Réhydratant oral', 'R2611', '2026-11-20 17:45:00', '17:45', 'SOIR', '1JOUR', 0, 50, '0', 1, 2, NULL, 3, NULL, NULL, NULL, NULL, 28, NULL,
-  'ORD-2026-101', NULL, NULL, NULL, NULL, 1);
-
--- issue 15: rights of the feeding edit windows added by this issue: editable for the feed managers
--- (read-only for the other roles, SUPER edits everything).
-INSERT INTO fenetre (id, full_name) VALUES
- (6000, 'sime.alimentation.form.aliment.objet.NumeroAlimentForm'),
- (6001, 'sime.alimentation.form.aliment.objet.MatierePremiereForm'),
- (6002, 'sime.alimentation.form.caracteristique.CaracteristiqueForm'),
- (6003, 'sime.alimentation.form.distribution.TypeDistributionForm');
-INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
- (6000, 6000, 5, 1, 1), (6001, 6001, 5, 1, 1), (6002, 6002, 5, 1, 1), (6003, 6003, 5, 1, 1);
-
 -- issue 10: health events, treatments and the hospital: event families and references of the
 -- other species (mastitis labels start with "Mammite"), the HOSPITALISATION family of the surgery
 -- types, a scientist for the researcher lists, a second farm associated with the hospital, and a
