@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using sime.commun.business;
 using sime.commun.dao;
@@ -66,17 +67,28 @@ namespace Sime.Tests
         [Fact]
         public void Filtre_du_suivi_sanitaire_retient_le_sexe_le_numero_ou_la_date_de_presence_demandes()
         {
-            Site bovins = SiteSanitaire("GEEDOC");
+            SiteSanitaire("GEEDOC");
             OperateurDAO operateurs = new OperateurDAO();
             using (SuiviSanitaireTvlv module = new SuiviSanitaireTvlv())
             {
-                SiteTreeNode noeud = new SiteTreeNode(module);
-                noeud.Site = bovins;
-                noeud.FiltresEvent = new List<Filtre>();
+                // The dairy site's node, as the health follow-up module builds it under its unit.
+                module.load();
+                System.Windows.Forms.TreeNode uea = ((System.Windows.Forms.TreeView)module.Controls.Find("treeViewDraverex", true).Single()).Nodes
+                    .Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "UEA");
+                uea.Expand();
+                SiteTreeNode noeud = uea.Nodes.OfType<SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
 
-                noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.SEXE, Critere.SEXE_LIB), Operateur = operateurs.getEgal(), Valeur = "f" } };
-                noeud.AnimauxWithFilter(true);
+                // Through the site's filter window, as its "Filtrer" menu opens it.
+                using (FiltrerAnimalForm filtrer = new FiltrerAnimalForm())
+                {
+                    filtrer.Filtres = new BindingList<Filtre> { new Filtre { Critere = new Critere(Critere.SEXE, Critere.SEXE_LIB), Operateur = operateurs.getEgal(), Valeur = "f" } };
+                    filtrer.SiteNodeAppelant = noeud;
+                    filtrer.initialiseComposants();
+                    filtrer.Show();
+                    ((System.Windows.Forms.Button)filtrer.Controls.Find("btnAppliquer", true).Single()).PerformClick();
+                }
                 Assert.Equal(new[] { "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
+                Assert.Equal(2, noeud.Nodes.Count);
 
                 noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.NUM_ANIMAL, Critere.NUM_ANIMAL_LIB), Operateur = operateurs.getContains(), Valeur = "140" } };
                 noeud.AnimauxWithFilter(true);

@@ -87,7 +87,7 @@ namespace sime.ServiceReferenceAldaren {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceAldaren.getVersionResponse sime.ServiceReferenceAldaren.AldarenServiceImpl.getVersion(sime.ServiceReferenceAldaren.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -98,7 +98,7 @@ namespace sime.ServiceReferenceAldaren {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceAldaren.getAnimauxV2ByElevageIdResponse sime.ServiceReferenceAldaren.AldarenServiceImpl.getAnimauxV2ByElevageId(sime.ServiceReferenceAldaren.getAnimauxV2ByElevageIdRequest request) {
-            return base.Channel.getAnimauxV2ByElevageId(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxV2ByElevageId(request));
         }
         
         public sime.ServiceReferenceAldaren.animalV2[] getAnimauxV2ByElevageId(int idElevage) {

@@ -115,7 +115,7 @@ namespace sime.ServiceReferenceGardouch {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGardouch.getVersionResponse sime.ServiceReferenceGardouch.GardouchServiceImpl.getVersion(sime.ServiceReferenceGardouch.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -126,7 +126,7 @@ namespace sime.ServiceReferenceGardouch {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGardouch.getAnimauxGardouchEncoursResponse sime.ServiceReferenceGardouch.GardouchServiceImpl.getAnimauxGardouchEncours(sime.ServiceReferenceGardouch.getAnimauxGardouchEncoursRequest request) {
-            return base.Channel.getAnimauxGardouchEncours(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxGardouchEncours(request));
         }
         
         public sime.ServiceReferenceGardouch.animal[] getAnimauxGardouchEncours() {
@@ -137,7 +137,7 @@ namespace sime.ServiceReferenceGardouch {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGardouch.getAnimauxGardouchByDateResponse sime.ServiceReferenceGardouch.GardouchServiceImpl.getAnimauxGardouchByDate(sime.ServiceReferenceGardouch.getAnimauxGardouchByDateRequest request) {
-            return base.Channel.getAnimauxGardouchByDate(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxGardouchByDate(request));
         }
         
         public sime.ServiceReferenceGardouch.animal[] getAnimauxGardouchByDate(System.DateTime date) {

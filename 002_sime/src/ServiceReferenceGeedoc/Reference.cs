@@ -408,7 +408,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getVersionResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getVersion(sime.ServiceReferenceGeedoc.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -419,7 +419,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getAnimauxByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getAnimauxByElevage(sime.ServiceReferenceGeedoc.getAnimauxByElevageRequest request) {
-            return base.Channel.getAnimauxByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.animal[] getAnimauxByElevage(string elvProd, string prod, string espece) {
@@ -433,7 +433,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getAnimauxAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getAnimauxAtDateByElevage(sime.ServiceReferenceGeedoc.getAnimauxAtDateByElevageRequest request) {
-            return base.Channel.getAnimauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.animal[] getAnimauxAtDateByElevage(string elvProd, string prod, string espece, System.DateTime datePresence) {
@@ -448,7 +448,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getProtocolesAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getProtocolesAtDateByElevage(sime.ServiceReferenceGeedoc.getProtocolesAtDateByElevageRequest request) {
-            return base.Channel.getProtocolesAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getProtocolesAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.definitionExpe[] getProtocolesAtDateByElevage(string elvProd, string prod, string espece, System.DateTime datePresence) {
@@ -463,7 +463,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getLotsExperimentauxAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getLotsExperimentauxAtDateByElevage(sime.ServiceReferenceGeedoc.getLotsExperimentauxAtDateByElevageRequest request) {
-            return base.Channel.getLotsExperimentauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsExperimentauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.lotExpe[] getLotsExperimentauxAtDateByElevage(string elvProd, string prod, string espece, string codeProtocole, System.DateTime datePresence) {
@@ -479,7 +479,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getCampagneNaisAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getCampagneNaisAtDateByElevage(sime.ServiceReferenceGeedoc.getCampagneNaisAtDateByElevageRequest request) {
-            return base.Channel.getCampagneNaisAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getCampagneNaisAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.campagne[] getCampagneNaisAtDateByElevage(string elvProd, string prod, string espece, System.DateTime datePresence) {
@@ -494,7 +494,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getCampagneReproAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getCampagneReproAtDateByElevage(sime.ServiceReferenceGeedoc.getCampagneReproAtDateByElevageRequest request) {
-            return base.Channel.getCampagneReproAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getCampagneReproAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.campagne[] getCampagneReproAtDateByElevage(string elvProd, string prod, string espece, System.DateTime datePresence) {
@@ -509,7 +509,7 @@ namespace sime.ServiceReferenceGeedoc {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeedoc.getLotsPhysiquesAtDateByElevageResponse sime.ServiceReferenceGeedoc.GeedocServiceImpl.getLotsPhysiquesAtDateByElevage(sime.ServiceReferenceGeedoc.getLotsPhysiquesAtDateByElevageRequest request) {
-            return base.Channel.getLotsPhysiquesAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsPhysiquesAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceGeedoc.lotPhysique[] getLotsPhysiquesAtDateByElevage(string elvProd, string prod, string espece, System.DateTime datePresence) {

@@ -128,7 +128,7 @@ namespace sime.ServiceReferenceGeel {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeel.getVersionResponse sime.ServiceReferenceGeel.GeelServiceImpl.getVersion(sime.ServiceReferenceGeel.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -139,7 +139,7 @@ namespace sime.ServiceReferenceGeel {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeel.getAnimauxByElevageResponse sime.ServiceReferenceGeel.GeelServiceImpl.getAnimauxByElevage(sime.ServiceReferenceGeel.getAnimauxByElevageRequest request) {
-            return base.Channel.getAnimauxByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevage(request));
         }
         
         public sime.ServiceReferenceGeel.animal[] getAnimauxByElevage(string idEleveur) {
@@ -151,7 +151,7 @@ namespace sime.ServiceReferenceGeel {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceGeel.getAnimauxByElevageAtDateResponse sime.ServiceReferenceGeel.GeelServiceImpl.getAnimauxByElevageAtDate(sime.ServiceReferenceGeel.getAnimauxByElevageAtDateRequest request) {
-            return base.Channel.getAnimauxByElevageAtDate(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevageAtDate(request));
         }
         
         public sime.ServiceReferenceGeel.animal[] getAnimauxByElevageAtDate(string idEleveur, System.DateTime date) {

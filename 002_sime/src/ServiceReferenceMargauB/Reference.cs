@@ -294,7 +294,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getVersionResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getVersion(sime.ServiceReferenceMargauB.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -305,7 +305,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getAnimauxByElevageResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getAnimauxByElevage(sime.ServiceReferenceMargauB.getAnimauxByElevageRequest request) {
-            return base.Channel.getAnimauxByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevage(request));
         }
         
         public sime.ServiceReferenceMargauB.animal[] getAnimauxByElevage(string codeAnimalerie) {
@@ -317,7 +317,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getAnimauxAtDateByElevageResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getAnimauxAtDateByElevage(sime.ServiceReferenceMargauB.getAnimauxAtDateByElevageRequest request) {
-            return base.Channel.getAnimauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceMargauB.animal[] getAnimauxAtDateByElevage(string codeAnimalerie, System.DateTime date) {
@@ -330,7 +330,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getLocalisationsAtDateByElevageResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getLocalisationsAtDateByElevage(sime.ServiceReferenceMargauB.getLocalisationsAtDateByElevageRequest request) {
-            return base.Channel.getLocalisationsAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLocalisationsAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceMargauB.localisation[] getLocalisationsAtDateByElevage(string codeAnimalerie, System.DateTime date) {
@@ -343,7 +343,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getLotsExperimentauxAtDateByElevageResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getLotsExperimentauxAtDateByElevage(sime.ServiceReferenceMargauB.getLotsExperimentauxAtDateByElevageRequest request) {
-            return base.Channel.getLotsExperimentauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsExperimentauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceMargauB.lotExperimental[] getLotsExperimentauxAtDateByElevage(string codeAnimalerie, System.DateTime date) {
@@ -356,7 +356,7 @@ namespace sime.ServiceReferenceMargauB {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauB.getLotsVirtuelsAtDateByElevageResponse sime.ServiceReferenceMargauB.MargauBServiceImpl.getLotsVirtuelsAtDateByElevage(sime.ServiceReferenceMargauB.getLotsVirtuelsAtDateByElevageRequest request) {
-            return base.Channel.getLotsVirtuelsAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsVirtuelsAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceMargauB.lotVirtuel[] getLotsVirtuelsAtDateByElevage(string codeAnimalerie, System.DateTime date) {

@@ -251,7 +251,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getVersionResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getVersion(sime.ServiceReferenceMargauP.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -262,7 +262,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getAnimauxByElevageResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getAnimauxByElevage(sime.ServiceReferenceMargauP.getAnimauxByElevageRequest request) {
-            return base.Channel.getAnimauxByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevage(request));
         }
         
         public sime.ServiceReferenceMargauP.animal[] getAnimauxByElevage(string elevage) {
@@ -274,7 +274,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getAnimauxAtDateByElevageResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getAnimauxAtDateByElevage(sime.ServiceReferenceMargauP.getAnimauxAtDateByElevageRequest request) {
-            return base.Channel.getAnimauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceMargauP.animal[] getAnimauxAtDateByElevage(string elevage, System.DateTime date) {
@@ -287,7 +287,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getLotsExperimentauxByElevageProtocoleResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getLotsExperimentauxByElevageProtocole(sime.ServiceReferenceMargauP.getLotsExperimentauxByElevageProtocoleRequest request) {
-            return base.Channel.getLotsExperimentauxByElevageProtocole(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsExperimentauxByElevageProtocole(request));
         }
         
         public sime.ServiceReferenceMargauP.lotExperimental[] getLotsExperimentauxByElevageProtocole(string elevage, string codeProtocole) {
@@ -300,7 +300,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getProtocolesByElevageResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getProtocolesByElevage(sime.ServiceReferenceMargauP.getProtocolesByElevageRequest request) {
-            return base.Channel.getProtocolesByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getProtocolesByElevage(request));
         }
         
         public sime.ServiceReferenceMargauP.protocole[] getProtocolesByElevage(string elevage) {
@@ -312,7 +312,7 @@ namespace sime.ServiceReferenceMargauP {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceMargauP.getLastPeseesByAnimalAtDateResponse sime.ServiceReferenceMargauP.MargauPServiceImpl.getLastPeseesByAnimalAtDate(sime.ServiceReferenceMargauP.getLastPeseesByAnimalAtDateRequest request) {
-            return base.Channel.getLastPeseesByAnimalAtDate(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLastPeseesByAnimalAtDate(request));
         }
         
         public sime.ServiceReferenceMargauP.pesee[] getLastPeseesByAnimalAtDate(string elevage, string[] numerosNation, System.DateTime date) {

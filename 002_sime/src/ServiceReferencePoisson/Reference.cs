@@ -323,7 +323,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getVersionResponse sime.ServiceReferencePoisson.SipServiceImpl.getVersion(sime.ServiceReferencePoisson.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -334,7 +334,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getAnimauxByUniteResponse sime.ServiceReferencePoisson.SipServiceImpl.getAnimauxByUnite(sime.ServiceReferencePoisson.getAnimauxByUniteRequest request) {
-            return base.Channel.getAnimauxByUnite(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByUnite(request));
         }
         
         public sime.ServiceReferencePoisson.animal[] getAnimauxByUnite(int idUnite) {
@@ -346,7 +346,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getAnimauxByUniteByDateResponse sime.ServiceReferencePoisson.SipServiceImpl.getAnimauxByUniteByDate(sime.ServiceReferencePoisson.getAnimauxByUniteByDateRequest request) {
-            return base.Channel.getAnimauxByUniteByDate(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByUniteByDate(request));
         }
         
         public sime.ServiceReferencePoisson.animal[] getAnimauxByUniteByDate(int idUnite, System.DateTime date) {
@@ -359,7 +359,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getLotsByDateAtElevageResponse sime.ServiceReferencePoisson.SipServiceImpl.getLotsByDateAtElevage(sime.ServiceReferencePoisson.getLotsByDateAtElevageRequest request) {
-            return base.Channel.getLotsByDateAtElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getLotsByDateAtElevage(request));
         }
         
         public sime.ServiceReferencePoisson.lot[] getLotsByDateAtElevage(int idElevage, System.DateTime date) {
@@ -372,7 +372,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getTestsByDateAtElevageResponse sime.ServiceReferencePoisson.SipServiceImpl.getTestsByDateAtElevage(sime.ServiceReferencePoisson.getTestsByDateAtElevageRequest request) {
-            return base.Channel.getTestsByDateAtElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getTestsByDateAtElevage(request));
         }
         
         public sime.ServiceReferencePoisson.test[] getTestsByDateAtElevage(int idElevage, System.DateTime date) {
@@ -385,7 +385,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getExpesByDateAtElevageResponse sime.ServiceReferencePoisson.SipServiceImpl.getExpesByDateAtElevage(sime.ServiceReferencePoisson.getExpesByDateAtElevageRequest request) {
-            return base.Channel.getExpesByDateAtElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getExpesByDateAtElevage(request));
         }
         
         public sime.ServiceReferencePoisson.experimentation[] getExpesByDateAtElevage(int idElevage, System.DateTime date) {
@@ -398,7 +398,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getZonesAtElevageResponse sime.ServiceReferencePoisson.SipServiceImpl.getZonesAtElevage(sime.ServiceReferencePoisson.getZonesAtElevageRequest request) {
-            return base.Channel.getZonesAtElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getZonesAtElevage(request));
         }
         
         public sime.ServiceReferencePoisson.zone[] getZonesAtElevage(int idElevage) {
@@ -410,7 +410,7 @@ namespace sime.ServiceReferencePoisson {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferencePoisson.getBassinsAtElevageResponse sime.ServiceReferencePoisson.SipServiceImpl.getBassinsAtElevage(sime.ServiceReferencePoisson.getBassinsAtElevageRequest request) {
-            return base.Channel.getBassinsAtElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getBassinsAtElevage(request));
         }
         
         public sime.ServiceReferencePoisson.bassin[] getBassinsAtElevage(int idElevage) {

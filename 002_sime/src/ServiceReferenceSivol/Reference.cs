@@ -138,7 +138,7 @@ namespace sime.ServiceReferenceSivol {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceSivol.getVersionResponse sime.ServiceReferenceSivol.SivolServiceImpl.getVersion(sime.ServiceReferenceSivol.getVersionRequest request) {
-            return base.Channel.getVersion(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getVersion(request));
         }
         
         public string getVersion() {
@@ -149,7 +149,7 @@ namespace sime.ServiceReferenceSivol {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceSivol.getAnimauxByElevageResponse sime.ServiceReferenceSivol.SivolServiceImpl.getAnimauxByElevage(sime.ServiceReferenceSivol.getAnimauxByElevageRequest request) {
-            return base.Channel.getAnimauxByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxByElevage(request));
         }
         
         public sime.ServiceReferenceSivol.animal[] getAnimauxByElevage(string producteur, string espece) {
@@ -162,7 +162,7 @@ namespace sime.ServiceReferenceSivol {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         sime.ServiceReferenceSivol.getAnimauxAtDateByElevageResponse sime.ServiceReferenceSivol.SivolServiceImpl.getAnimauxAtDateByElevage(sime.ServiceReferenceSivol.getAnimauxAtDateByElevageRequest request) {
-            return base.Channel.getAnimauxAtDateByElevage(request);
+            return sime.commun.helper.AppelServiceWeb.Appeler(() => this.Channel.getAnimauxAtDateByElevage(request));
         }
         
         public sime.ServiceReferenceSivol.animal[] getAnimauxAtDateByElevage(string producteur, string espece, System.DateTime date) {
