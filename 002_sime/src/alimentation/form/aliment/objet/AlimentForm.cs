@@ -267,6 +267,18 @@ namespace sime.alimentation.form.aliment.objet
             }
         }
 
+        /// <summary>
+        /// Historique des valeurs d'une caractéristique de l'aliment enregistré (double clic sur son nom).
+        /// </summary>
+        private void OuvrirHistoriqueCaracteristique(int ligne, int colonne)
+        {
+            ValeurCaracteristiqueAliment valeur = ligne >= 0 && colonne == 0 ? dataGridViewCaracteristiques.Rows[ligne].Tag as ValeurCaracteristiqueAliment : null;
+            if (valeur != null && Aliment.Id != 0)
+            {
+                new sime.alimentation.form.caracteristique.HistoriqueCaracteristiqueForm(Aliment, valeur.Caracteristique).ShowDialog(this);
+            }
+        }
+
         private void AfficherNumeros()
         {
             dataGridViewNumeros.Rows.Clear();
@@ -401,6 +413,7 @@ namespace sime.alimentation.form.aliment.objet
             this.dataGridViewCaracteristiques.Columns.Add(new DataGridViewTextBoxColumn { Name = "colonneValeur", HeaderText = "Valeur", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             this.dataGridViewCaracteristiques.Columns.Add(new DataGridViewTextBoxColumn { Name = "colonneUnite", HeaderText = "Unité", Width = 70 });
             this.dataGridViewCaracteristiques.CellEndEdit += (sender, e) => ChangerValeurCaracteristique(e.RowIndex);
+            this.dataGridViewCaracteristiques.CellDoubleClick += (sender, e) => OuvrirHistoriqueCaracteristique(e.RowIndex, e.ColumnIndex);
             // 
             // dataGridViewNumeros
             // 
