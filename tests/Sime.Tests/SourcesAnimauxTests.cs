@@ -73,6 +73,7 @@ namespace Sime.Tests
             {
                 // The dairy site's node, as the health follow-up module builds it under its unit.
                 module.load();
+                module.Show();
                 System.Windows.Forms.TreeNode uea = ((System.Windows.Forms.TreeView)module.Controls.Find("treeViewDraverex", true).Single()).Nodes
                     .Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "UEA");
                 uea.Expand();
@@ -100,6 +101,8 @@ namespace Sime.Tests
                 Assert.Equal(new[] { "250001000000095", "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
                 Assert.Equal(new[] { "250001000000095" }, Numeros(noeud.Animaux.Where(a => a.Mort)));
                 Assert.Equal(DEBUT_ANNEE, module.DatePresenceDemandee);
+                // Closed as the user closes it: the module's list views leave the framework's links.
+                module.Close();
             }
         }
 
