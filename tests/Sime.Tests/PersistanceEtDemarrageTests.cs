@@ -58,7 +58,7 @@ namespace Sime.Tests
         [Theory]
         [InlineData("admin", true, 3)]
         [InlineData("eleveur", true, 1)]
-        [InlineData("animalier", false, 0)]
+        [InlineData("animalier", true, 0)]
         public void Demarrage_construit_le_menu_selon_les_roles(string login, bool alimentation, int entreesAdministration)
         {
             Gestionnaire.SetUtilisateur(login);

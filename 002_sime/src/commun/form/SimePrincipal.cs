@@ -64,9 +64,11 @@ namespace sime.commun.form
             AfficherMenuSanitaire();
 
             bool gestionnaireAlimentation = Gestionnaire.IsSuper || Gestionnaire.SitesGestionnaireAlimentation.Count > 0;
+            // Le module des distributions donne aussi sa saisie aux animaliers du site de travail.
+            bool distributions = gestionnaireAlimentation || Gestionnaire.IsAnimalierSiteTravail();
 
             menuAlimentation.DropDownItems.Clear();
-            menuAlimentation.Visible = Gestionnaire.IsAlimentationActivee() && gestionnaireAlimentation;
+            menuAlimentation.Visible = Gestionnaire.IsAlimentationActivee() && distributions;
             AjouterModule(menuAlimentation, "Aliments", typeof(AlimentsParCategoriesSitesUtilisateurTvlv));
             AjouterModule(menuAlimentation, "Tous les aliments (multi-sites)", typeof(AlimentsParCategoriesTousSitesTvlv));
             AjouterModule(menuAlimentation, "Aliments par sites", typeof(AlimentsParSitesUtilisateurTvlv));
@@ -83,6 +85,12 @@ namespace sime.commun.form
             AjouterAdministration(menuAlimentation, "Unités de mesure", () => new AdminUnitesMesures());
             AjouterAdministration(menuAlimentation, "Types de distribution", () => new AdminTypesDistribution());
             AjouterAdministration(menuAlimentation, "Types de numéros", () => new AdminTypesNumeros());
+            if (!gestionnaireAlimentation)
+            {
+                // Un animalier n'a que le module des distributions.
+                menuAlimentation.DropDownItems.Clear();
+                AjouterModule(menuAlimentation, "Distributions", typeof(AnimauxParLotsAlimentationTvlv));
+            }
 
             menuAdministration.DropDownItems.Clear();
             menuAdministration.Visible = Gestionnaire.IsResponsableElevage(utilisateur.Sites);
