@@ -125,7 +125,7 @@ namespace sime.alimentation.form.distribution.offertRefus
         private void boutonValider_Click(object sender, EventArgs e)
         {
             LireParametres();
-            if (Periode.SessionsOffertsPrevisionnels.Count == 0)
+            if (Periode.SessionsOffertsPrevisionnels.Count == 0 && Periode.Aliment != null)
             {
                 Vue.RafraichirSessions(true, false);
                 AfficherSessions();
