@@ -237,7 +237,7 @@ INSERT INTO regime (id, site_id, nom, date_debut, date_fin, commentaire) VALUES
  (1, 1, 'Régime lactation', '2024-03-01 00:00:00', '2024-12-31 00:00:00', 'Vaches en lactation');
 INSERT INTO aliment_regime (id, regime_id, aliment_id) VALUES (1, 1, 1), (2, 1, 4);
 -- Lots are soft keys into the herd source: type 5 = TypeEntiteAnimal.LOT_PHYSIQUE.
-INSERT INTO lien_regime_lot (id, regime_id, entite_bd, entite_type_id, entite_id) VALUES (1, 1, 'GEEDOC', 5, 'E1;LOT-VL');
+INSERT INTO lien_regime_lot (id, regime_id, entite_bd, entite_type_id, entite_id) VALUES (1, 1, 'GEEDOC', 5, 'BOVL;LP1');
 INSERT INTO periode_regime (id, lien_regime_lot_id, date_debut, date_fin) VALUES (1, 1, '2024-03-01 00:00:00', '2024-12-31 00:00:00');
 INSERT INTO aliment_periode_regime (id, periode_regime_id, aliment_regime_id, quantite_offert_previsionnel, participe_au_refus, ordre) VALUES
  (1, 1, 1, 8, 1, 1), (2, 1, 2, 6, 1, 2);
@@ -250,42 +250,42 @@ INSERT INTO ration (id, type_ration, site_id, aliment_id, commentaire, date_fabr
 INSERT INTO ingredient_ration (id, ration_id, aliment_id, pourcentage) VALUES (1, 3, 2, 60), (2, 3, 3, 40);
 
 -- Animals are soft keys too: type 1 = TypeEntiteAnimal.ANIMAL.
-INSERT INTO session_offerts_lot (id, entite_bd, entite_type_id, entite_id) VALUES (1, 'GEEDOC', 5, 'E1;LOT-VL');
+INSERT INTO session_offerts_lot (id, entite_bd, entite_type_id, entite_id) VALUES (1, 'GEEDOC', 5, 'BOVL;LP1');
 INSERT INTO session_offerts (id, site_id, date, ration_id, non_suivi, type_distribution_id, session_offerts_lot_id) VALUES
  (1, 1, '2024-03-04 08:00:00', 1, 0, 2, NULL),
  (2, 1, '2024-03-04 08:30:00', 3, 0, 2, 1);
 INSERT INTO offert (id, session_offerts_id, entite_bd, entite_type_id, entite_id, quantite, refus_id) VALUES
- (1, 1, 'GEEDOC', 1, 'FR6300000001', 12, NULL),
- (2, 1, 'GEEDOC', 1, 'FR6300000002', 11.5, NULL),
- (3, 2, 'GEEDOC', 5, 'E1;LOT-VL', 120, NULL);
+ (1, 1, 'GEEDOC', 1, 'FR6300101;E1;3', 12, NULL),
+ (2, 1, 'GEEDOC', 1, 'FR6300102;E1;3', 11.5, NULL),
+ (3, 2, 'GEEDOC', 5, 'BOVL;LP1', 120, NULL);
 INSERT INTO session_offerts_lieu_consommation (session_offerts_id, lieu_consommation_id) VALUES (1, 3), (2, 3);
 INSERT INTO offert_lieu_consommation (offert_id, lieu_consommation_id) VALUES (1, 3), (2, 3);
 INSERT INTO session_refus (id, site_id, date, ration_id, non_suivi) VALUES (1, 1, '2024-03-05 07:00:00', 1, 0);
 INSERT INTO session_offerts_session_refus (session_offerts_id, session_refus_id) VALUES (1, 1);
 INSERT INTO refus (id, session_refus_id, entite_bd, entite_type_id, entite_id, quantite) VALUES
- (1, 1, 'GEEDOC', 1, 'FR6300000001', 1.5),
- (2, 1, 'GEEDOC', 1, 'FR6300000002', 0.8);
+ (1, 1, 'GEEDOC', 1, 'FR6300101;E1;3', 1.5),
+ (2, 1, 'GEEDOC', 1, 'FR6300102;E1;3', 0.8);
 UPDATE offert SET refus_id = 1 WHERE id = 1;
 UPDATE offert SET refus_id = 2 WHERE id = 2;
 
 INSERT INTO consommation (id, ration_id, lieu_consommation_id, entite_bd, entite_type_id, entite_id, jour, date_debut, date_fin, duree, quantite) VALUES
- (1, 2, 1, 'GEEDOC', 1, 'FR6300000001', '2024-03-04 00:00:00', '2024-03-04 06:12:00', '2024-03-04 06:20:00', 480, 2.4),
- (2, 2, 2, 'GEEDOC', 1, 'FR6300000002', '2024-03-04 00:00:00', '2024-03-04 07:02:00', '2024-03-04 07:09:00', 420, 2.1);
+ (1, 2, 1, 'GEEDOC', 1, 'FR6300101;E1;3', '2024-03-04 00:00:00', '2024-03-04 06:12:00', '2024-03-04 06:20:00', 480, 2.4),
+ (2, 2, 2, 'GEEDOC', 1, 'FR6300102;E1;3', '2024-03-04 00:00:00', '2024-03-04 07:02:00', '2024-03-04 07:09:00', 420, 2.1);
 INSERT INTO consommation_max (id, ration_id, entite_bd, entite_type_id, entite_id, quantite, illimite, date_debut, date_fin) VALUES
- (1, 2, 'GEEDOC', 1, 'FR6300000001', 4, 0, '2024-03-01 00:00:00', '2024-12-31 00:00:00');
+ (1, 2, 'GEEDOC', 1, 'FR6300101;E1;3', 4, 0, '2024-03-01 00:00:00', '2024-12-31 00:00:00');
 INSERT INTO periode_jeune (id, entite_bd, entite_type_id, entite_id, date_debut, date_fin) VALUES
- (1, 'GEEDOC', 1, 'FR6300000002', '2024-03-10 18:00:00', '2024-03-11 08:00:00');
+ (1, 'GEEDOC', 1, 'FR6300102;E1;3', '2024-03-10 18:00:00', '2024-03-11 08:00:00');
 
 INSERT INTO periode_offerts_previsionnels (id, site_id, aliment_id, is_saisie_date, date_debut, date_fin, is_frequence_nb_jours, frequence_nb_jours,
   frequence_lundi, frequence_mardi, frequence_mercredi, frequence_jeudi, frequence_vendredi, frequence_samedi, frequence_dimanche, is_regime_rationne) VALUES
  (1, 1, 1, 0, '2024-03-11 00:00:00', '2024-03-15 00:00:00', 1, 1, 0, 0, 0, 0, 0, 0, 0, 1);
 INSERT INTO lien_periode_offerts_previsionnels_entite (id, periode_offerts_previsionnels_id, entite_bd, entite_type_id, entite_id) VALUES
- (1, 1, 'GEEDOC', 1, 'FR6300000001');
+ (1, 1, 'GEEDOC', 1, 'FR6300101;E1;3');
 INSERT INTO session_offerts_previsionnels (id, site_id, date, periode_offerts_previsionnels_id, aliment_id) VALUES
  (1, 1, '2024-03-11 00:00:00', 1, 1), (2, 1, '2024-03-12 00:00:00', 1, 1);
 INSERT INTO offert_previsionnel (id, session_offerts_previsionnels_id, aliment_id, entite_bd, entite_type_id, entite_id, date_distribution, quantite) VALUES
- (1, 1, 1, 'GEEDOC', 1, 'FR6300000001', '2024-03-11 00:00:00', 12),
- (2, 2, 1, 'GEEDOC', 1, 'FR6300000001', '2024-03-12 00:00:00', 12);
+ (1, 1, 1, 'GEEDOC', 1, 'FR6300101;E1;3', '2024-03-11 00:00:00', 12),
+ (2, 2, 1, 'GEEDOC', 1, 'FR6300101;E1;3', '2024-03-12 00:00:00', 12);
 
 -- Samples and their analysed values.
 INSERT INTO echantillon (id, date, numero, quantite, session_offerts_id, session_refus_id, offert_id, refus_id, refus_ingredient_id, approvisionnement_id, ration_consommations_id) VALUES
