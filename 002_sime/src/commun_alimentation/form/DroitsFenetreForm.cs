@@ -142,6 +142,7 @@ namespace sime.commun_alimentation.form
             this.boutonEnregistrer.Name = "boutonEnregistrer";
             this.boutonEnregistrer.Size = new Size(95, 25);
             this.boutonEnregistrer.Text = "Enregistrer";
+            this.boutonEnregistrer.DialogResult = DialogResult.OK;
             this.boutonEnregistrer.UseSelectable = true;
             this.boutonEnregistrer.Click += (sender, e) => Enregistrer();
             // 
