@@ -46,22 +46,12 @@ namespace sime.commun_alimentation.form
             AjouterLienPropertyControl(ParametrageTable.CHAMP_COMMENTAIRE, textBoxCommentaire);
             AjouterLienPropertyControl(ParametrageTable.CHAMP_VALEURS, dataGridViewValeurs);
 
-            BindingList<ParametrageValeur> valeurs = new BindingList<ParametrageValeur>(Vue.Table.Valeurs.OrderBy(v => v.Cle).ToList());
-            valeurs.AddingNew += (sender, e) =>
+            // Tableau sans liaison de données (Mono ne gère pas la ligne d'ajout d'un tableau lié) :
+            // chaque ligne garde sa valeur ; les lignes sont reportées dans la table à l'enregistrement.
+            foreach (ParametrageValeur valeur in Vue.Table.Valeurs.OrderBy(v => v.Cle))
             {
-                ParametrageValeur valeur = new ParametrageValeur { Table = Vue.Table };
-                Vue.Table.Valeurs.Add(valeur);
-                e.NewObject = valeur;
-            };
-            dataGridViewValeurs.UserDeletingRow += (sender, e) =>
-            {
-                ParametrageValeur valeur = e.Row.DataBoundItem as ParametrageValeur;
-                if (valeur != null)
-                {
-                    Vue.Table.Valeurs.Remove(valeur);
-                }
-            };
-            dataGridViewValeurs.DataSource = valeurs;
+                dataGridViewValeurs.Rows[dataGridViewValeurs.Rows.Add(valeur.Cle, valeur.Valeur)].Tag = valeur;
+            }
 
             GererAffichage();
         }
@@ -82,6 +72,29 @@ namespace sime.commun_alimentation.form
         }
 
         #endregion Méthodes protégées
+
+        #region Méthodes privées
+
+        /// <summary>
+        /// Les valeurs de la table deviennent celles des lignes du tableau : une nouvelle ligne ajoute une valeur,
+        /// une ligne supprimée retire la sienne (l'ensemble est refait : une valeur enregistrée depuis son ajout a
+        /// changé d'identifiant, donc de code de hachage).
+        /// </summary>
+        private void LireValeurs()
+        {
+            dataGridViewValeurs.EndEdit();
+            Vue.Table.Valeurs.Clear();
+            foreach (DataGridViewRow ligne in dataGridViewValeurs.Rows.Cast<DataGridViewRow>().Where(l => !l.IsNewRow))
+            {
+                ParametrageValeur valeur = (ParametrageValeur)ligne.Tag ?? new ParametrageValeur { Table = Vue.Table };
+                ligne.Tag = valeur;
+                valeur.Cle = ligne.GetValue(0);
+                valeur.Valeur = ligne.GetValue(1);
+                Vue.Table.Valeurs.Add(valeur);
+            }
+        }
+
+        #endregion Méthodes privées
 
         #region Composants
 
@@ -129,7 +142,7 @@ namespace sime.commun_alimentation.form
             this.panelBoutons.Controls.Add(this.boutonAnnuler);
             this.panelBoutons.Controls.Add(this.boutonEnregistrer);
             this.boutonAnnuler.Click += (sender, e) => Annuler();
-            this.boutonEnregistrer.Click += (sender, e) => { dataGridViewValeurs.EndEdit(); Enregistrer(); };
+            this.boutonEnregistrer.Click += (sender, e) => { LireValeurs(); Enregistrer(); };
             // 
             // ParametrageTableForm
             // 
