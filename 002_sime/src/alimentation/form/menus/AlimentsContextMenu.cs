@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using sime.alimentation.business.aliment;
+using sime.alimentation.enums;
 using sime.alimentation.form.aliment.objet;
+using sime.alimentation.services;
 using sime.alimentation.vues.aliment.objet;
 using sime.commun_alimentation.business;
 
@@ -45,10 +47,10 @@ namespace sime.alimentation.form.menus
             bool unAlimentSelectionne = getAlimentsSelectionnes().Count == 1;
             if (categorie != null)
             {
-                MenuItems.Add("Nouvel aliment", (sender, e) => Ouvrir(new AlimentVue("S", categorie, site)));
+                MenuItems.Add("Nouvel aliment", (sender, e) => Ouvrir(new AlimentVue(categorie.Equals(ServicesAlimentation.GetCategorieAlimentService().GetCategorieAliment("Mélanges")) ? "M" : "S", categorie, site)));
             }
             MenuItems.Add("Ouvrir l'aliment", (sender, e) => Ouvrir(new AlimentVue(getAlimentsSelectionnes()[0]))).Enabled = unAlimentSelectionne;
-            MenuItems.Add("Dupliquer l'aliment", (sender, e) => Ouvrir(new AlimentVue(getAlimentsSelectionnes()[0], true))).Enabled = unAlimentSelectionne;
+            MenuItems.Add("Dupliquer l'aliment", (sender, e) => Ouvrir(new AlimentVue(getAlimentsSelectionnes()[0], true, EnumModeAffichage.duplication))).Enabled = unAlimentSelectionne;
         }
 
         #endregion

@@ -8,6 +8,7 @@ using MetroFramework.Controls;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.numerotation;
+using sime.alimentation.form.aliment.selection;
 using sime.alimentation.vues.aliment.objet;
 using sime.commun.helper;
 using sime.commun_alimentation.business;
@@ -19,7 +20,8 @@ namespace sime.alimentation.form.aliment.objet
 {
     /// <summary>
     /// Aliment : famille, nom, nom abrégé, date, matière première (aliment simple), unité, sites et
-    /// site principal, commentaire, valeurs des caractéristiques de la famille et numéros. Un
+    /// site principal, commentaire, valeurs des caractéristiques de la famille, ingrédients (mélange)
+    /// et numéros. Un
     /// aliment enregistré s'ouvre en visualisation, d'où il peut être modifié ou dupliqué. Le
     /// contrôle est celui de la vue.
     /// </summary>
@@ -40,6 +42,9 @@ namespace sime.alimentation.form.aliment.objet
         private MetroComboBox comboBoxSitePrincipal;
         private MetroTextBox textBoxCommentaire;
         private DataGridView dataGridViewCaracteristiques;
+        private MetroLabel labelIngredients;
+        private DataGridView dataGridViewIngredients;
+        private MetroButton boutonIngredients;
         private DataGridView dataGridViewNumeros;
         private FlowLayoutPanel panelNumeros;
         private MetroButton boutonAjouterNumero;
@@ -100,6 +105,7 @@ namespace sime.alimentation.form.aliment.objet
             AjouterLienPropertyControl(Aliment.CHAMP_SITE_PRINCIPAL, comboBoxSitePrincipal);
             AjouterLienPropertyControl("Commentaire", textBoxCommentaire);
             AjouterLienPropertyControl(Aliment.CHAMP_NUMEROS, dataGridViewNumeros);
+            AjouterLienPropertyControl(Aliment.CHAMP_INGREDIENTS, dataGridViewIngredients);
 
             GererAffichage();
         }
@@ -130,6 +136,9 @@ namespace sime.alimentation.form.aliment.objet
             dataGridViewCaracteristiques.Columns[0].ReadOnly = true;
             dataGridViewCaracteristiques.Columns[2].ReadOnly = true;
             panelNumeros.Enabled = modification;
+            labelIngredients.Visible = Aliment.IsMelange;
+            dataGridViewIngredients.Visible = Aliment.IsMelange;
+            boutonIngredients.Visible = modification && Aliment.IsMelange;
 
             boutonModifier.Visible = !modification;
             boutonDupliquer.Visible = !modification && Aliment.Id != 0;
@@ -152,7 +161,7 @@ namespace sime.alimentation.form.aliment.objet
 
         protected override AbstractDraverexBusinessBdVue GetVueDuplication()
         {
-            return new AlimentVue(Aliment, true);
+            return new AlimentVue(Aliment, true, sime.alimentation.enums.EnumModeAffichage.duplication);
         }
 
         #endregion Méthodes protégées
@@ -184,6 +193,7 @@ namespace sime.alimentation.form.aliment.objet
             AfficherMatieresPremieres();
             AfficherSitePrincipal();
             AfficherCaracteristiques();
+            AfficherIngredients();
             AfficherNumeros();
         }
 
@@ -279,6 +289,48 @@ namespace sime.alimentation.form.aliment.objet
             }
         }
 
+        /// <summary>
+        /// Ingrédients d'un mélange et leurs pourcentages.
+        /// </summary>
+        private void AfficherIngredients()
+        {
+            dataGridViewIngredients.Rows.Clear();
+            foreach (IngredientAliment ingredient in Aliment.Ingredients.OrderBy(i => i.AlimentIngredient.ToString()))
+            {
+                dataGridViewIngredients.Rows.Add(ingredient.AlimentIngredient.ToString(), ingredient.Pourcentage.ToString("N2"));
+            }
+        }
+
+        /// <summary>
+        /// Choix des ingrédients du mélange et de leurs pourcentages, parmi les aliments du site
+        /// principal ou, sans site principal, parmi ceux des familles.
+        /// </summary>
+        private void ModifierIngredients()
+        {
+            if (Aliment.SitePrincipal == null)
+            {
+                SelectionIngredientsForm<Aliment> selection = new SelectionIngredientsForm<Aliment>(Gestionnaire.DateTravailDefaut, Aliment, Aliment.Ingredients);
+                if (FormHelper.OuvrirFenetreModale(this, selection) == DialogResult.OK)
+                {
+                    ChangerIngredients(selection.IngredientsSelectionnes);
+                }
+            }
+            else
+            {
+                SelectionIngredientsParSitesForm<Aliment> selection = new SelectionIngredientsParSitesForm<Aliment>(Gestionnaire.DateTravailDefaut, Aliment.SitePrincipal, Aliment, Aliment.Ingredients);
+                if (FormHelper.OuvrirFenetreModale(this, selection) == DialogResult.OK)
+                {
+                    ChangerIngredients(selection.IngredientsSelectionnes);
+                }
+            }
+        }
+
+        private void ChangerIngredients(IEnumerable<Ingredient<Aliment>> ingredients)
+        {
+            IngredientAliment.Merge(Aliment.Ingredients, ingredients.ToList());
+            AfficherIngredients();
+        }
+
         private void AfficherNumeros()
         {
             dataGridViewNumeros.Rows.Clear();
@@ -346,6 +398,9 @@ namespace sime.alimentation.form.aliment.objet
             this.comboBoxSitePrincipal = new MetroComboBox { Name = "comboBoxSitePrincipal", TabIndex = 8, Dock = DockStyle.Fill, UseSelectable = true };
             this.textBoxCommentaire = FormHelper.GetMetroTextBox("textBoxCommentaire", 9);
             this.dataGridViewCaracteristiques = new DataGridView { Name = "dataGridViewCaracteristiques", TabIndex = 10, Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
+            this.labelIngredients = FormHelper.GetMetroLabel("labelIngredients", "Ingrédients :", AnchorStyles.Left | AnchorStyles.Top);
+            this.dataGridViewIngredients = new DataGridView { Name = "dataGridViewIngredients", Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, ReadOnly = true };
+            this.boutonIngredients = new MetroButton { Name = "boutonIngredients", Size = new Size(150, 25), Text = "Modifier les ingrédients", UseSelectable = true };
             this.dataGridViewNumeros = new DataGridView { Name = "dataGridViewNumeros", TabIndex = 11, Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
             this.panelNumeros = new FlowLayoutPanel { Name = "panelNumeros", AutoSize = true, Dock = DockStyle.Fill, Margin = new Padding(0) };
             this.boutonAjouterNumero = new MetroButton { Name = "boutonAjouterNumero", TabIndex = 12, Size = new Size(95, 25), Text = "Ajouter", UseSelectable = true };
@@ -378,6 +433,8 @@ namespace sime.alimentation.form.aliment.objet
                 FormHelper.GetMetroLabel("labelSitePrincipal", "Site principal :"), this.comboBoxSitePrincipal,
                 FormHelper.GetMetroLabel("labelCommentaire", "Commentaire :"), this.textBoxCommentaire,
                 FormHelper.GetMetroLabel("labelCaracteristiques", "Caractéristiques :", AnchorStyles.Left | AnchorStyles.Top), this.dataGridViewCaracteristiques,
+                this.labelIngredients, this.dataGridViewIngredients,
+                null, this.boutonIngredients,
                 FormHelper.GetMetroLabel("labelNumeros", "Numéros :", AnchorStyles.Left | AnchorStyles.Top), this.dataGridViewNumeros,
                 null, this.panelNumeros,
             };
@@ -414,6 +471,12 @@ namespace sime.alimentation.form.aliment.objet
             this.dataGridViewCaracteristiques.Columns.Add(new DataGridViewTextBoxColumn { Name = "colonneUnite", HeaderText = "Unité", Width = 70 });
             this.dataGridViewCaracteristiques.CellEndEdit += (sender, e) => ChangerValeurCaracteristique(e.RowIndex);
             this.dataGridViewCaracteristiques.CellDoubleClick += (sender, e) => OuvrirHistoriqueCaracteristique(e.RowIndex, e.ColumnIndex);
+            // 
+            // dataGridViewIngredients
+            // 
+            this.dataGridViewIngredients.Columns.Add(new DataGridViewTextBoxColumn { Name = "colonneIngredient", HeaderText = "Ingrédient", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            this.dataGridViewIngredients.Columns.Add(new DataGridViewTextBoxColumn { Name = "colonnePourcentage", HeaderText = "Pourcentage", Width = 100 });
+            this.boutonIngredients.Click += (sender, e) => ModifierIngredients();
             // 
             // dataGridViewNumeros
             // 

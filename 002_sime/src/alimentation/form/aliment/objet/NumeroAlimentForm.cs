@@ -46,8 +46,8 @@ namespace sime.alimentation.form.aliment.objet
         {
             InitializeComponent();
 
-            FormHelper.InitComboBox(comboBoxTypeNumero, Vue.TypesNumero.ToArray<object>(), true, numeroAliment.TypeNumero);
             AjouterLienPropertyControl(NumeroAliment.CHAMP_TYPE_NUMERO, comboBoxTypeNumero);
+            FormHelper.InitComboBox(comboBoxTypeNumero, Vue.TypesNumero.ToArray<object>(), true, numeroAliment.TypeNumero);
             AjouterLienPropertyControl(NumeroAliment.CHAMP_VALEUR, textBoxValeur);
 
             GererAffichage();

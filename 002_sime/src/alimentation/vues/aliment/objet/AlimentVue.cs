@@ -157,7 +157,12 @@ namespace sime.alimentation.vues.aliment.objet
                             {
                                 valeursParCaracteristiques.Add(caracteristique, new ValeurCaracteristiqueAliment(Aliment, caracteristique));
                             }
-                            Aliment.ValeursCaracteristiques.Add(valeursParCaracteristiques[caracteristique]);
+                            // A feed reloaded after its saving already holds its value of the
+                            // characteristic: the cached one is not added beside it.
+                            if (!Aliment.ValeursCaracteristiques.Any(v => caracteristique.Equals(v.Caracteristique)))
+                            {
+                                Aliment.ValeursCaracteristiques.Add(valeursParCaracteristiques[caracteristique]);
+                            }
                         }
                     }
                 }
