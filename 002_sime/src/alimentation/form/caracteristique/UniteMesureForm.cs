@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,7 +6,9 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 
 using sime.alimentation.business.caracteristique;
+using sime.alimentation.form.forms.caracteristique;
 using sime.alimentation.vues.caracteristique;
+using sime.commun.helper;
 using sime.commun_alimentation.form;
 
 namespace sime.alimentation.form.caracteristique
@@ -13,7 +16,8 @@ namespace sime.alimentation.form.caracteristique
     /// <summary>
     /// Unité de mesure : nom long, nom court et usages (aliments, caractéristiques). Les
     /// conversions chargées avec l'unité (celles qui partent de l'unité puis celles qui y mènent)
-    /// sont seulement affichées. Le contrôle (noms obligatoires et uniques) est celui de la vue.
+    /// sont affichées ; celles qui partent de l'unité se choisissent, avec leurs taux, par le
+    /// bouton "Conversions". Le contrôle (noms obligatoires et uniques) est celui de la vue.
     /// </summary>
     public class UniteMesureForm : DraverexBusinessBdForm
     {
@@ -32,6 +36,7 @@ namespace sime.alimentation.form.caracteristique
         private ListBox listBoxConversions;
         private FlowLayoutPanel panelBoutons;
         private MetroButton boutonModifier;
+        private MetroButton boutonConversions;
         private MetroButton boutonEnregistrer;
         private MetroButton boutonAnnuler;
 
@@ -71,6 +76,7 @@ namespace sime.alimentation.form.caracteristique
             boutonModifier.Visible = !modification;
             boutonEnregistrer.Visible = modification;
             boutonAnnuler.Visible = modification;
+            boutonConversions.Visible = modification;
             AfficherConversions();
         }
 
@@ -94,6 +100,22 @@ namespace sime.alimentation.form.caracteristique
             listBoxConversions.EndUpdate();
         }
 
+        /// <summary>
+        /// Choix des unités vers lesquelles l'unité se convertit, avec leurs taux : les conversions
+        /// retirées partent avec l'unité à son enregistrement.
+        /// </summary>
+        private void ModifierConversions()
+        {
+            SelectionConversionsUnitesMesureForm selection = new SelectionConversionsUnitesMesureForm(Vue.UniteMesure);
+            if (FormHelper.OuvrirFenetreModale(this, selection) == DialogResult.OK)
+            {
+                List<ConversionUniteMesure> conversions = selection.ConversionsSelectionnees.ToList();
+                Vue.UniteMesure.Conversions.IntersectWith(conversions);
+                Vue.UniteMesure.Conversions.UnionWith(conversions);
+                AfficherConversions();
+            }
+        }
+
         #endregion Méthodes privées
 
         #region Composants
@@ -113,6 +135,8 @@ namespace sime.alimentation.form.caracteristique
             this.listBoxConversions = new ListBox();
             this.panelBoutons = new FlowLayoutPanel();
             this.boutonModifier = new MetroButton();
+            this.boutonConversions = new MetroButton { Name = "boutonConversions", Size = new Size(95, 25), TabIndex = 8, Text = "Conversions", UseSelectable = true };
+            this.boutonConversions.Click += (sender, e) => ModifierConversions();
             this.boutonEnregistrer = new MetroButton();
             this.boutonAnnuler = new MetroButton();
             this.panelPrincipal.SuspendLayout();
@@ -227,6 +251,7 @@ namespace sime.alimentation.form.caracteristique
             this.panelBoutons.Controls.Add(this.boutonAnnuler);
             this.panelBoutons.Controls.Add(this.boutonEnregistrer);
             this.panelBoutons.Controls.Add(this.boutonModifier);
+            this.panelBoutons.Controls.Add(this.boutonConversions);
             this.panelBoutons.Dock = DockStyle.Fill;
             this.panelBoutons.FlowDirection = FlowDirection.RightToLeft;
             this.panelBoutons.Margin = new Padding(0);

@@ -49,6 +49,10 @@ namespace sime.alimentation.vues.imports
 
         private int numAugeMax = 0;
 
+        // parametrage enregistre : rendu au lien quand les modifications de la fenetre sont oubliees
+        private IList<LienSiteTypeDistributionAnimal> animauxEnregistres;
+        private IList<LienSiteTypeDistributionAliment> alimentsEnregistres;
+
         // donnees BD
         private IBioControlGestionnaireDonnees gestionnaireDonnees;
 
@@ -154,6 +158,7 @@ namespace sime.alimentation.vues.imports
             : base(GetLienSiteTypeDistribution(lienSiteTypeDistribution), false, EnumModeAffichage.visualisation)
         {
             RechercherLieuxConsommations();
+            MemoriserParametrage();
         }
 
         #endregion
@@ -165,10 +170,36 @@ namespace sime.alimentation.vues.imports
             bool changement = LienSiteTypeDistribution == null || !object.Equals(LienSiteTypeDistribution.Site, site);
             if (changement)
             {
+                OublierModifications();
                 ChargerObjet(Gestionnaire.GetDonneesBioControl(site));
                 RechercherLieuxConsommations();
+                MemoriserParametrage();
             }
             return changement;
+        }
+
+        /// <summary>
+        /// Rend au lien les animaux et aliments enregistrés : ce qui a été ajouté ou retiré sans être
+        /// enregistré est oublié (le lien reste celui de la session).
+        /// </summary>
+        public void OublierModifications()
+        {
+            if (IsModificationAnimaux || IsModificationAliments)
+            {
+                LienSiteTypeDistribution.LiensSiteTypeDistributionAnimal.Clear();
+                LienSiteTypeDistribution.LiensSiteTypeDistributionAnimal.UnionWith(animauxEnregistres);
+                LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.Clear();
+                LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.UnionWith(alimentsEnregistres);
+            }
+            IsModificationAnimaux = false;
+            IsModificationAliments = false;
+            AnimauxAjoutes = null;
+        }
+
+        private void MemoriserParametrage()
+        {
+            animauxEnregistres = LienSiteTypeDistribution == null ? new List<LienSiteTypeDistributionAnimal>() : LienSiteTypeDistribution.LiensSiteTypeDistributionAnimal.ToList();
+            alimentsEnregistres = LienSiteTypeDistribution == null ? new List<LienSiteTypeDistributionAliment>() : LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.ToList();
         }
 
         #region Recherche donnees semaine
@@ -300,7 +331,9 @@ namespace sime.alimentation.vues.imports
 
         public override bool Enregistrer()
         {
-            return importService.SaveIsNew(LienSiteTypeDistribution);
+            bool isNew = importService.SaveIsNew(LienSiteTypeDistribution);
+            MemoriserParametrage();
+            return isNew;
         }
 
         protected override DRAVEREXBusinessBD GetObjetCharge()

@@ -552,8 +552,8 @@ namespace sime.alimentation.form.distribution.distributionsForm
             this.boutonRechercher = new MetroFramework.Controls.MetroButton();
             this.labelAfficherPar = new MetroFramework.Controls.MetroLabel();
             this.rbJourRationHeure = new MetroFramework.Controls.MetroRadioButton();
-            this.dateDebut = new System.Windows.Forms.DateTimePicker();
-            this.dateFin = new System.Windows.Forms.DateTimePicker();
+            this.dateDebut = new MetroFramework.Controls.MetroDateTime();
+            this.dateFin = new MetroFramework.Controls.MetroDateTime();
             this.rbJourHeureRation = new MetroFramework.Controls.MetroRadioButton();
             this.panelEnteteLigne2 = new System.Windows.Forms.TableLayoutPanel();
             this.boutonSaisirRefus = new MetroFramework.Controls.MetroButton();
@@ -954,8 +954,8 @@ namespace sime.alimentation.form.distribution.distributionsForm
         private System.Windows.Forms.CheckedListBox listeTypesDistribution;
         private System.Windows.Forms.CheckedListBox listeAliments;
         private commun_alimentation.draverex.DRAVEREXObjectListView olvDistributions;
-        private System.Windows.Forms.DateTimePicker dateDebut;
-        private System.Windows.Forms.DateTimePicker dateFin;
+        private MetroFramework.Controls.MetroDateTime dateDebut;
+        private MetroFramework.Controls.MetroDateTime dateFin;
         private System.Windows.Forms.TableLayoutPanel panelEnteteLigne2;
         private MetroFramework.Controls.MetroButton boutonSaisirEchantillon;
         private MetroFramework.Controls.MetroButton boutonModifierDonnees;

@@ -41,6 +41,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
         private Label labelMessage;
         private DataGridView dataGridViewImport;
         private MetroButton boutonNumerosAnimaux;
+        private MetroButton boutonAliments;
         private MetroButton boutonEnregistrerParametrage;
         private MetroButton boutonEnregistrerSemaine;
         private MetroButton boutonFermer;
@@ -114,7 +115,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
             PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, elements, "Animaux", false);
             if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
             {
-                foreach (var numero in periodeForm.Numeros)
+                foreach (var numero in periodeForm.Numeros.Where(n => !string.IsNullOrWhiteSpace(n.Value)))
                 {
                     LienSiteTypeDistributionAnimal lien = (LienSiteTypeDistributionAnimal)numero.Key;
                     if (periodeForm.IsDateFinInconnue)
@@ -127,6 +128,43 @@ namespace sime.alimentation.form.imports.importBioControlForm
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Aliments du site suivis par BioControl : les aliments ajoutés reçoivent leur numéro
+        /// BioControl sur une période.
+        /// </summary>
+        private void boutonAliments_Click(object sender, EventArgs e)
+        {
+            SelectionAlimentsLienSiteTypeDistributionForm selection = new SelectionAlimentsLienSiteTypeDistributionForm(Vue.LienSiteTypeDistribution, Vue.DateTravail, Vue.UtiliserDateTravail,
+                Vue.LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.ToList(), new List<LienSiteTypeDistributionAliment>());
+            if (FormHelper.OuvrirFenetreModale(this, selection) != DialogResult.OK)
+            {
+                return;
+            }
+            int nombreAliments = Vue.LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.Count;
+            ISet<LienSiteTypeDistributionAliment> ajouts = Vue.LienSiteTypeDistribution.Merge(selection.AlimentsSelectionnes.ToList(), new List<LienSiteTypeDistributionAliment>());
+            Vue.IsModificationAliments |= ajouts.Count > 0 || Vue.LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.Count != nombreAliments;
+            if (ajouts.Count > 0)
+            {
+                PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, ajouts.ToDictionary(l => (object)l, l => ""), "Aliments", false);
+                if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
+                {
+                    foreach (var numero in periodeForm.Numeros.Where(n => !string.IsNullOrWhiteSpace(n.Value)))
+                    {
+                        LienSiteTypeDistributionAliment lien = (LienSiteTypeDistributionAliment)numero.Key;
+                        if (periodeForm.IsDateFinInconnue)
+                        {
+                            lien.AjouterPeriode(periodeForm.DateDebut, numero.Value);
+                        }
+                        else
+                        {
+                            lien.AjouterPeriode(periodeForm.DateDebut, periodeForm.DateFin, numero.Value);
+                        }
+                    }
+                }
+            }
+            AfficherSemaine();
         }
 
         private void boutonEnregistrerParametrage_Click(object sender, EventArgs e)
@@ -213,6 +251,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
             }
 
             boutonNumerosAnimaux.Enabled = Vue.AnimauxAjoutes != null && Vue.AnimauxAjoutes.Count > 0;
+            boutonAliments.Enabled = IsModificationAutorisee() && Vue.LienSiteTypeDistribution.Site != null;
             boutonEnregistrerParametrage.Enabled = IsModificationAutorisee() && (Vue.IsModificationAnimaux || Vue.IsModificationAliments);
             boutonEnregistrerSemaine.Enabled = !Vue.IsErreur && Vue.IsSemaineEnregistrable;
         }
@@ -302,6 +341,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
             labelMessage = new Label();
             dataGridViewImport = new DataGridView();
             boutonNumerosAnimaux = new MetroButton();
+            boutonAliments = new MetroButton();
             boutonEnregistrerParametrage = new MetroButton();
             boutonEnregistrerSemaine = new MetroButton();
             boutonFermer = new MetroButton();
@@ -354,6 +394,12 @@ namespace sime.alimentation.form.imports.importBioControlForm
             boutonNumerosAnimaux.Size = new Size(200, 25);
             boutonNumerosAnimaux.UseSelectable = true;
             boutonNumerosAnimaux.Click += boutonNumerosAnimaux_Click;
+            boutonAliments.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            boutonAliments.Text = "Aliments BioControl";
+            boutonAliments.Location = new Point(433, 537);
+            boutonAliments.Size = new Size(150, 25);
+            boutonAliments.UseSelectable = true;
+            boutonAliments.Click += boutonAliments_Click;
             boutonEnregistrerParametrage.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             boutonEnregistrerParametrage.Text = "Enregistrer le paramétrage";
             boutonEnregistrerParametrage.Location = new Point(233, 537);
@@ -383,10 +429,13 @@ namespace sime.alimentation.form.imports.importBioControlForm
             Controls.Add(labelMessage);
             Controls.Add(dataGridViewImport);
             Controls.Add(boutonNumerosAnimaux);
+            Controls.Add(boutonAliments);
             Controls.Add(boutonEnregistrerParametrage);
             Controls.Add(boutonEnregistrerSemaine);
             Controls.Add(boutonFermer);
             Name = "ImportBioControlForm";
+            // Ce qui n'a pas été enregistré est oublié à la fermeture.
+            FormClosed += (sender, e) => Vue.OublierModifications();
             ((System.ComponentModel.ISupportInitialize)dataGridViewImport).EndInit();
             ResumeLayout(false);
         }
