@@ -285,7 +285,7 @@ namespace sime.alimentation.form.aliment.objet
             ValeurCaracteristiqueAliment valeur = ligne >= 0 && colonne == 0 ? dataGridViewCaracteristiques.Rows[ligne].Tag as ValeurCaracteristiqueAliment : null;
             if (valeur != null && Aliment.Id != 0)
             {
-                new sime.alimentation.form.caracteristique.HistoriqueCaracteristiqueForm(Aliment, valeur.Caracteristique).ShowDialog(this);
+                FormHelper.OuvrirFenetreModale(this, new sime.alimentation.form.caracteristique.HistoriqueCaracteristiqueForm(Aliment, valeur.Caracteristique));
             }
         }
 
