@@ -10,7 +10,7 @@ namespace Spring.Data.NHibernate.Generic
     /// Data access helper over the current session of one session factory
     /// (<c>SessionFactory.GetCurrentSession()</c>: one session per thread per factory, kept open,
     /// see <see cref="Spring.Data.NHibernate.ThreadBoundSessionContext"/>).
-    /// Reads run on that session as is. Each write runs in a transaction that is committed at once,
+    /// Reads run on that session as is, except <see cref="Get{T}"/>. Each write runs in a transaction that is committed at once,
     /// so it reaches the database; when the caller already has a transaction open on that session,
     /// the write joins it and the caller commits. A failed write rolls back and clears the session
     /// (except on NonUniqueObjectException, raised before anything changed), so the failed change is
@@ -41,10 +41,17 @@ namespace Spring.Data.NHibernate.Generic
             }
         }
 
-        /// <summary>The persistent instance with this id, or null when there is no such row.</summary>
+        /// <summary>
+        /// The stored row with this id, or null when there is no such row. As Spring's template with
+        /// no session of its own bound, it reads in a session opened for the call and closed after:
+        /// the instance is detached and shows the row as stored, not the current session's changes.
+        /// </summary>
         public T Get<T>(object id)
         {
-            return CurrentSession.Get<T>(id);
+            using (ISession session = SessionFactory.OpenSession())
+            {
+                return session.Get<T>(id);
+            }
         }
 
         /// <summary>Every persistent instance of T (each root entity once).</summary>

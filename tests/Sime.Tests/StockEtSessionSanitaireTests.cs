@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using sime.commun.business;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
+using sime.sanitaire.form;
+using Xunit;
+using static Sime.Tests.SanitaireEvenementsTraitementsTests;
+
+namespace Sime.Tests
+{
+    /// <summary>
+    /// Stock des pharmacies déplacé par la validation d'un traitement ; objets chargés avant un
+    /// enregistrement qui vide la session, repris après lui.
+    /// </summary>
+    public class StockEtSessionSanitaireTests
+    {
+        private static void menu(draverex.DRAVEREXTreeNode noeud, string entree)
+        {
+            TreeView arbre = new TreeView();
+            arbre.Nodes.Add(noeud);
+            typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(noeud.ContextMenu, arbre);
+            noeud.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Name == entree).PerformClick();
+        }
+
+        private static Evenement nouvelEvenementEnregistre(string numero, string type, string produit)
+        {
+            Animal vache = animal(site("GEEDOC"), numero + DateTime.Now.Ticks % 100000);
+            using (EvenementForm form = nouvelEvenement(new List<Animal> { vache }))
+            {
+                saisirEvenement(form, "Boiterie", type);
+                if (produit != null)
+                    saisirTraitement(form, produit, "10");
+                SanitaireHopitalTests.repondre(() => form.GetType().GetMethod("btnEnregistrer_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }), DialogResult.No);
+            }
+            EvenementDAO dao = new EvenementDAO();
+            dao.flushAndClear();
+            return dao.getEvenementByAnimal(vache).Single();
+        }
+
+        [Fact]
+        public void Traitement_valide_par_son_noeud_sort_sa_quantite_du_stock()
+        {
+            Evenement evenement = nouvelEvenementEnregistre("FR63S10", "TRAIT", "Amoxicilline 15 %");
+            TraitementDAO dao = new TraitementDAO();
+            Traitement traitement = dao.getTraitementByEvenement(evenement).Single();
+            float? stock = traitement.Produit.Quantite;
+
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = traitement }, "VALID"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            dao.flushAndClear();
+            Assert.Equal(stock - 10, dao.getTraitementByEvenement(evenement).Single().Produit.Quantite);
+        }
+
+        [Fact]
+        public void Produit_a_transferer_et_evenement_a_valider_charges_avant_un_enregistrement()
+        {
+            Evenement evenement = nouvelEvenementEnregistre("FR63S20", "OBS", null);
+            Pharmacie pharmacie = new PharmacieDAO().getPharmacieBySite(evenement.getSiteCrea()).First(p => p.Nom == "Pharmacie bovins");
+            // ProduitForm.OnEnregistrer et EvenementForm.btnEnregistrer_Click vident la session :
+            // la liste relue après un enregistrement l'est sans sa pharmacie, puis sert après un autre.
+            ProduitDAO dao = new ProduitDAO();
+            dao.flushAndClear();
+            Produit produit = dao.getProduitsByPharmacie(pharmacie).First();
+            dao.flushAndClear();
+
+            using (TransfertProduitForm form = new TransfertProduitForm())
+            {
+                form.load(produit);
+                Assert.Equal("Pharmacie bovins", ((TextBox)form.GetType().GetField("textBoxPharmacie1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text);
+            }
+            SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "VALIDE"),
+                SanitaireHopitalTests.message(DialogResult.Yes));
+            Assert.Equal(1, evenement.Valide);
+        }
+    }
+}
