@@ -109,7 +109,8 @@ namespace sime.commun.form
             Utilisateur.Prenom = textBoxPrenom.Text.Trim();
             Utilisateur.Mel = textBoxMel.Text.Trim();
             Utilisateur.Ldap = textBoxLdap.Text.Trim() == "" ? null : textBoxLdap.Text.Trim();
-            DraverexController.ObjetPere = null;
+            // Un nouvel utilisateur est annoncé aux vues de son site (la liste du site l'ajoute).
+            DraverexController.ObjetPere = nouveau ? SitePere : null;
             new UtilisateurDAO().save(Utilisateur);
             if (nouveau)
             {

@@ -31,6 +31,8 @@ namespace sime.sanitaire.form
             {
                 CategListeTreeNode noeud = new CategListeTreeNode();
                 noeud.ObjetLie = categListe;
+                // Ni la création ni la suppression d'une catégorie ne sont signalées aux vues : les racines sont relues.
+                noeud.ContextMenu.MenuItems["DELETE"].Click += delegate { load(); };
                 noeud.Nodes.Add("");
                 treeViewDraverex.Nodes.Add(noeud);
             }

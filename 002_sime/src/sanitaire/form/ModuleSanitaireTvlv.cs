@@ -46,6 +46,9 @@ namespace sime.sanitaire.form
             Cursor.Current = Cursors.WaitCursor;
             e.Node.Nodes.Clear();
             chargerFils(e.Node);
+            // Un noeud dont la liste montre les fils se rafraîchit : ses lignes reprennent le texte des nouveaux fils.
+            if (Equals(draverexOlv.CreateurListe, objetDe(e.Node)))
+                draverexOlv.SetObjects(draverexOlv.Objects);
             Cursor.Current = Cursors.Default;
         }
 
@@ -60,14 +63,14 @@ namespace sime.sanitaire.form
         }
 
         /// <summary>
-        /// Montre dans la liste les objets des fils du noeud (sous le texte de leur noeud), avec le menu contextuel du premier
+        /// Montre dans la liste les objets des fils du noeud (sous le texte de leur noeud, lu parmi
+        /// les fils du moment : une ligne créée après prend celui de son nouveau noeud), avec le menu contextuel du premier
         /// fils ; le créateur de la liste est l'objet du noeud, pour que les créations et
         /// suppressions sous cet objet y soient reportées.
         /// </summary>
         protected virtual void afficherFils(TreeNode noeud)
         {
             List<object> objets = new List<object>();
-            Dictionary<object, string> libelles = new Dictionary<object, string>();
             ContextMenu menu = null;
             foreach (TreeNode fils in noeud.Nodes)
             {
@@ -75,14 +78,13 @@ namespace sime.sanitaire.form
                 if (objet != null)
                 {
                     objets.Add(objet);
-                    libelles[objet] = fils.Text;
                     if (menu == null) menu = fils.ContextMenu;
                 }
             }
             draverexOlv.AllColumns.Clear();
             OLVColumn colonne = new OLVColumn();
             colonne.Text = "Nom";
-            colonne.AspectGetter = delegate (object ligne) { string libelle; return libelles.TryGetValue(ligne, out libelle) ? libelle : ligne.ToString(); };
+            colonne.AspectGetter = delegate (object ligne) { TreeNode fils = noeud.Nodes.Cast<TreeNode>().FirstOrDefault(f => ligne.Equals(objetDe(f))); return fils != null ? fils.Text : ligne.ToString(); };
             colonne.ImageAspectName = "Icon";
             colonne.Width = 400;
             colonne.MinimumWidth = 400;

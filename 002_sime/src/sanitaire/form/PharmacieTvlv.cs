@@ -47,6 +47,8 @@ namespace sime.sanitaire.form
                     noeudPharmacie.ObjetLie = pharmacie;
                     noeudPharmacie.ListView = draverexOlv;
                     noeudPharmacie.InfosLabel = infosLabel;
+                    // Un produit créé dans la pharmacie y devient un fils (la liste l'ajoute elle-même).
+                    noeudPharmacie.TypeFils = typeof(ProduitTreeNode);
                     noeudPharmacie.Nodes.Add("");
                     noeud.Nodes.Add(noeudPharmacie);
                 }
