@@ -718,6 +718,15 @@ namespace BrightIdeasSoftware
             int columnIndex;
             HitCell(e.Location, out item, out columnIndex);
             base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && item != null && columnIndex == 0 && CheckBoxes && IsHandleCreated)
+            {
+                // Some ListView implementations hit-test their check box elsewhere in a tall row (Mono: at its
+                // bottom): a click on the drawn box ticks it when the ListView itself did not.
+                Rectangle b = GetCellBounds(item, 0);
+                bool avant = item.Checked;
+                if (e.X >= b.X + 2 && e.X < b.X + 15 && Math.Abs(e.Y - (b.Y + b.Height / 2)) <= 7)
+                    BeginInvoke((MethodInvoker)(() => { if (item.ListView == this && item.Checked == avant) item.Checked = !avant; }));
+            }
             if (e.Button == MouseButtons.Left && item != null && columnIndex == 0 && HitTreeGlyph(item, e.X)) return;
             if (e.Button == MouseButtons.Right)
             {
