@@ -71,6 +71,10 @@ namespace aldaren.form
         public TraitementOpForm()
         {
             this.InitializeComponent();
+            // A new treatment gets its date from its operation in load, after it is bound: Windows
+            // ignores the failed setting of the picker to the unset date, Mono throws; the picker
+            // keeps its value until load sets it.
+            this.dateTimePickerDateTrait.DataBindings["Value"].Format += (sender, e) => { if ((DateTime)e.Value < this.dateTimePickerDateTrait.MinDate) e.Value = this.dateTimePickerDateTrait.Value; };
         }
 
         public void load()

@@ -12,9 +12,9 @@ using sime.sanitaire.treenode;
 namespace sime.sanitaire.form
 {
     /// <summary>
-    /// Hôpital : unités, sites, animaux du site (AnimalTreeNode, qui n'offre ici que "Nouvelle
-    /// intervention") avec leurs interventions chirurgicales, élevages associés au site
-    /// (ElevageAssocieTreeNode) avec leurs animaux, et interventions du site par année
+    /// Hôpital : unités, sites, animaux du site avec leurs interventions chirurgicales, élevages
+    /// associés au site (ElevageAssocieTreeNode) avec leurs animaux (AnimalTreeNode, qui n'offre ici
+    /// que "Nouvelle intervention"), et interventions du site par année
     /// (AnneeInterventionTreeNode). Sous une intervention, ses traitements (TraitementOpTreeNode).
     /// </summary>
     public class HopitalTvlv : ModuleSanitaireTvlv
@@ -48,6 +48,9 @@ namespace sime.sanitaire.form
                 SiteTreeNode noeudSite = (SiteTreeNode)noeud;
                 noeudSite.AnimauxWithFilter(false);
                 noeudSite.reCaculNodes();
+                // Les animaux du site ne sont sous aucun élevage associé, que "Nouvelle intervention" demande.
+                foreach (AnimalTreeNode noeudAnimal in noeud.Nodes)
+                    noeudAnimal.ContextMenu.MenuItems["NV_INTERV_CHIR"].Visible = false;
                 foreach (ElevageAssocie elevageAssocie in new ElevageAssocieDAO().getElevagesAssociesByHopital(noeudSite.Site))
                 {
                     ElevageAssocieTreeNode noeudElevage = new ElevageAssocieTreeNode();
