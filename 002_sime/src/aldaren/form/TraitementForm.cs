@@ -220,6 +220,12 @@ namespace aldaren.form
                 comboBoxOperateur.SelectedItem = traitement.getOperateur();
             }
 
+            // A new treatment takes the fields of the product its list shows first: Windows raises
+            // TextChanged for it once the window is created, after the fields above; Mono raised it
+            // while the list was filled, before them.
+            if (traitement.Id == 0)
+                comboBoxProduit_TextChanged(comboBoxProduit, EventArgs.Empty);
+
             checkBoxValideTrait.Checked = (traitement.Valide == 1);
 
             // A validated treatment is read-only: every tab control and the save button are
