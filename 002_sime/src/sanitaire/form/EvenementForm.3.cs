@@ -385,7 +385,8 @@ namespace sime.sanitaire.form
                 }
                 else
                 {
-                    dgvTrayons.Rows.Remove(row);
+                    // retiré de la liste liée (Mono ne la modifie pas par Rows.Remove)
+                    trayons.Remove(trayon);
                 }
             }
         }
@@ -424,6 +425,18 @@ namespace sime.sanitaire.form
         // pour éviter les valeurs en double sur la colonne trayons
         private void dgvTrayons_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono's combo cell writes back the label shown, not the code: the code takes its place
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+            {
+                foreach (TrayonCode trayonCode in ((DataGridViewComboBoxColumn)dgvTrayons.Columns[0]).Items)
+                {
+                    if (trayonCode.Libelle.Equals(dgvTrayons.Rows[e.RowIndex].Cells[0].Value))
+                    {
+                        dgvTrayons.Rows[e.RowIndex].Cells[0].Value = trayonCode.Code;
+                        return;
+                    }
+                }
+            }
             // je ne gère que la première colonne
             if (e.ColumnIndex == 0 && e.RowIndex >= 1)
             {
