@@ -25,11 +25,15 @@ namespace sime.sanitaire.form
         public ProduitRefForm()
         {
             InitializeComponent();
-            // A stored milk or meat code ("", INTERDIT, NON_CONCERNE) is no Boolean: Windows ignores
-            // the failed formatting of these bindings, Mono throws; the radio buttons keep their
-            // state, which initialiseOngletGeneral sets from the codes.
+            // A milk or meat code (none yet, "", INTERDIT, NON_CONCERNE) is no Boolean: Windows ignores
+            // the failed formatting and parsing of these bindings, Mono throws or writes "True"/"False"
+            // into the code; the radio buttons keep their state, which initialiseOngletGeneral sets
+            // from the codes, and miseAJourProduit writes the codes.
             foreach (Binding binding in new[] { codeLaitRadioButton.DataBindings["Checked"], codeViandeRadioButton.DataBindings["Checked"] })
-                binding.Format += (sender, e) => { if (e.Value is string) e.Value = ((RadioButton)((Binding)sender).Control).Checked; };
+            {
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                binding.Format += (sender, e) => { if (!(e.Value is bool)) e.Value = ((RadioButton)((Binding)sender).Control).Checked; };
+            }
         }
 
         private void btnAnnuler_Click(object sender, EventArgs e)
