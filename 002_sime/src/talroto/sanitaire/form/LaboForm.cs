@@ -51,7 +51,12 @@ namespace sime.sanitaire.form
         public LaboForm()
         {
             InitializeComponent();
-
+            // The civility code (MME, ...) is no item of the combo: Windows ignores the failed
+            // formatting and parsing of this binding, Mono empties the combo or writes the shown text
+            // into the code; initialiseOngletGeneral selects the item, btnEnregistrer_Click writes the code.
+            Binding civilite = metroComboBoxContactCivilite.DataBindings["SelectedItem"];
+            civilite.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            civilite.Format += (sender, e) => e.Value = metroComboBoxContactCivilite.SelectedItem;
         }
 
         private void btnAnnuler_Click(object sender, EventArgs e)
