@@ -24,9 +24,9 @@ namespace sime.commun.form
         private Label labelRole;
         private ComboBox comboBoxRole;
         private Label labelDateDebut;
-        private DateTimePicker dateTimePickerDebut;
+        private MetroFramework.Controls.MetroDateTime dateTimePickerDebut;
         private CheckBox checkBoxDateFin;
-        private DateTimePicker dateTimePickerFin;
+        private MetroFramework.Controls.MetroDateTime dateTimePickerFin;
         private CheckBox checkBoxActif;
         private Button btnEnregistrer;
         private Button btnAnnuler;
@@ -125,9 +125,9 @@ namespace sime.commun.form
             this.labelRole = new Label();
             this.comboBoxRole = new ComboBox();
             this.labelDateDebut = new Label();
-            this.dateTimePickerDebut = new DateTimePicker();
+            this.dateTimePickerDebut = new MetroFramework.Controls.MetroDateTime();
             this.checkBoxDateFin = new CheckBox();
-            this.dateTimePickerFin = new DateTimePicker();
+            this.dateTimePickerFin = new MetroFramework.Controls.MetroDateTime();
             this.checkBoxActif = new CheckBox();
             this.btnEnregistrer = new Button();
             this.btnAnnuler = new Button();
