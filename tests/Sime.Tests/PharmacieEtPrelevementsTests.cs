@@ -119,7 +119,7 @@ namespace Sime.Tests
             {
                 Site = porcin, Nom = "Enrofloxacine de test", Quantite = 100,
                 FamilleProd = modele.FamilleProd, UniteProd = modele.UniteProd, VoieAdm = modele.VoieAdm,
-                DelaisPeremption = 28, DelaisViande = 10
+                DelaisPeremption = 28, DelaisViande = 10, DelaisLait = 0
             };
             using (ProduitRefForm form = new ProduitRefForm())
             {
