@@ -100,7 +100,9 @@ namespace Sime.Tests
             // The list's vue reads its rights only in the running program.
             PropertyInfo isRunning = typeof(sime.Program).GetProperty("IsRunning");
             isRunning.SetValue(null, true);
-            using (Form fenetre = new Form())
+            // The window stays undisposed: nothing takes the list's links out of the framework, and a
+            // later save of a right refreshes the list.
+            Form fenetre = new Form();
             {
                 AdminDroitsFenetres table = new AdminDroitsFenetres { Dock = DockStyle.Fill };
                 fenetre.Controls.Add(table);
@@ -120,6 +122,7 @@ namespace Sime.Tests
                 DroitsFenetre nouveau = table.ObjectListView.Objects.Cast<DroitsFenetre>().SingleOrDefault(d => d.Role.Code == "SUPER");
                 Assert.NotNull(nouveau);
                 ServicesCommun.GetDroitsFenetreService().Supprimer(nouveau);
+                fenetre.Hide();
             }
             isRunning.SetValue(null, false);
         }
