@@ -95,10 +95,22 @@ namespace Spring.Data.NHibernate.Generic
         }
 
         /// <summary>Saves a new instance or updates a detached one, then commits: the id is assigned
-        /// and the row written when this returns.</summary>
+        /// and the row written when this returns. As Spring's template with no session of its own
+        /// bound, a detached instance whose row the current session holds as another instance
+        /// (loaded again after a clear) is written all the same: its state is merged onto that one.</summary>
         public void SaveOrUpdate(object entity)
         {
-            Write(session => session.SaveOrUpdate(entity));
+            Write(session =>
+            {
+                try
+                {
+                    session.SaveOrUpdate(entity);
+                }
+                catch (NonUniqueObjectException)
+                {
+                    session.Merge(entity);
+                }
+            });
         }
 
         /// <summary>Deletes the instance's row and commits.</summary>
