@@ -5,8 +5,9 @@
 // A MetroButton's DialogResult closes a modal window as on Windows: only once the button's Click
 // handlers have run, and not when they set DialogResult back to None (Mono's Form closes as soon as
 // the button sets it, before the handlers run). A modal window closes without validating its
-// controls, as on Windows.
+// controls, as on Windows. A window larger than the screen is brought within it, as Windows does.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace MetroFramework.Forms
@@ -69,6 +70,19 @@ namespace MetroFramework.Forms
                     base.DialogResult = resultatFinal;
                 }
             }
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            // Windows keeps a window within the screen's size; Mono lets it grow past the screen
+            // (its default font scales the windows up by a sixth).
+            Rectangle ecran = Screen.FromControl(this).WorkingArea;
+            if (MdiParent == null && (Width > ecran.Width || Height > ecran.Height))
+            {
+                Size = new Size(Math.Min(Width, ecran.Width), Math.Min(Height, ecran.Height));
+                Location = new Point(Math.Max(ecran.Left, Math.Min(Left, ecran.Right - Width)), Math.Max(ecran.Top, Math.Min(Top, ecran.Bottom - Height)));
+            }
+            base.OnShown(e);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -1020,7 +1020,7 @@ namespace sime.alimentation.form.distribution
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             BorderStyle = MetroFormBorderStyle.FixedSingle;
-            ClientSize = new Size(1260, 760);
+            ClientSize = new Size(1400, 761);
             Controls.Add(panelPrincipal);
             Name = "ConsommationsSemaineForm";
             Padding = new Padding(20, 60, 20, 10);
