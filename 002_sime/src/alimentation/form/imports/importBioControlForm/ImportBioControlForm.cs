@@ -111,23 +111,8 @@ namespace sime.alimentation.form.imports.importBioControlForm
         /// </summary>
         private void boutonNumerosAnimaux_Click(object sender, EventArgs e)
         {
-            IDictionary<object, string> elements = Vue.AnimauxAjoutes.ToDictionary(l => (object)l, l => "");
-            PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, elements, "Animaux", false);
-            if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
-            {
-                foreach (var numero in periodeForm.Numeros.Where(n => !string.IsNullOrWhiteSpace(n.Value)))
-                {
-                    LienSiteTypeDistributionAnimal lien = (LienSiteTypeDistributionAnimal)numero.Key;
-                    if (periodeForm.IsDateFinInconnue)
-                    {
-                        lien.AjouterPeriode(periodeForm.DateDebut, numero.Value);
-                    }
-                    else
-                    {
-                        lien.AjouterPeriode(periodeForm.DateDebut, periodeForm.DateFin, numero.Value);
-                    }
-                }
-            }
+            SaisirNumeros(Vue.AnimauxAjoutes, "Animaux", (lien, debut, numero) => lien.AjouterPeriode(debut, numero),
+                (lien, debut, fin, numero) => lien.AjouterPeriode(debut, fin, numero));
         }
 
         /// <summary>
@@ -147,24 +132,34 @@ namespace sime.alimentation.form.imports.importBioControlForm
             Vue.IsModificationAliments |= ajouts.Count > 0 || Vue.LienSiteTypeDistribution.LiensSiteTypeDistributionAliment.Count != nombreAliments;
             if (ajouts.Count > 0)
             {
-                PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, ajouts.ToDictionary(l => (object)l, l => ""), "Aliments", false);
-                if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
+                SaisirNumeros(ajouts, "Aliments", (lien, debut, numero) => lien.AjouterPeriode(debut, numero),
+                    (lien, debut, fin, numero) => lien.AjouterPeriode(debut, fin, numero));
+            }
+            AfficherSemaine();
+        }
+
+        /// <summary>
+        /// Saisie des numéros BioControl des liens sur une période : un lien sans numéro ne reçoit
+        /// pas de période.
+        /// </summary>
+        private void SaisirNumeros<TypeLien>(IEnumerable<TypeLien> liens, string titre, Action<TypeLien, DateTime, string> ajouterPeriodeSansFin,
+            Action<TypeLien, DateTime, DateTime, string> ajouterPeriode)
+        {
+            PeriodeForm periodeForm = new PeriodeForm(Vue.DateTravail, liens.ToDictionary(l => (object)l, l => ""), titre, false);
+            if (FormHelper.OuvrirFenetreModale(this, periodeForm) == DialogResult.OK)
+            {
+                foreach (var numero in periodeForm.Numeros.Where(n => !string.IsNullOrWhiteSpace(n.Value)))
                 {
-                    foreach (var numero in periodeForm.Numeros.Where(n => !string.IsNullOrWhiteSpace(n.Value)))
+                    if (periodeForm.IsDateFinInconnue)
                     {
-                        LienSiteTypeDistributionAliment lien = (LienSiteTypeDistributionAliment)numero.Key;
-                        if (periodeForm.IsDateFinInconnue)
-                        {
-                            lien.AjouterPeriode(periodeForm.DateDebut, numero.Value);
-                        }
-                        else
-                        {
-                            lien.AjouterPeriode(periodeForm.DateDebut, periodeForm.DateFin, numero.Value);
-                        }
+                        ajouterPeriodeSansFin((TypeLien)numero.Key, periodeForm.DateDebut, numero.Value);
+                    }
+                    else
+                    {
+                        ajouterPeriode((TypeLien)numero.Key, periodeForm.DateDebut, periodeForm.DateFin, numero.Value);
                     }
                 }
             }
-            AfficherSemaine();
         }
 
         private void boutonEnregistrerParametrage_Click(object sender, EventArgs e)
