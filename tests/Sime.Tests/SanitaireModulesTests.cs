@@ -96,6 +96,28 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Historique_double_clic_sur_un_site_de_la_liste_d_une_unite_repliee_ouvre_le_site()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(HistoEvenementsTvLv));
+            try
+            {
+                module.Show();
+                TreeView arbre = Arbre(module);
+                arbre.SelectedNode = Noeud(arbre.Nodes, "UEA");
+                arbre.SelectedNode.Collapse();
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                liste.SelectedObject = liste.Objects.Cast<Site>().Single(s => s.Nom == "Élevage ovin");
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(liste, new object[] { EventArgs.Empty });
+                Assert.Equal(@"UEA\Élevage ovin", arbre.SelectedNode.FullPath);
+            }
+            finally
+            {
+                module.Close();
+            }
+        }
+
+        [Fact]
         public void Laboratoire_sans_nom_refuse_avec_le_message_de_la_fenetre()
         {
             Gestionnaire.SetUtilisateur("admin");

@@ -43,6 +43,9 @@ namespace sime.sanitaire.form
 
         protected override void beforeExpand(object sender, TreeViewCancelEventArgs e)
         {
+            // Mono déplie le parent replié d'un noeud qu'on sélectionne : ses fils, dont ce noeud, restent.
+            if (treeViewDraverex.SelectedNode != null && treeViewDraverex.SelectedNode.Parent == e.Node)
+                return;
             Cursor.Current = Cursors.WaitCursor;
             e.Node.Nodes.Clear();
             chargerFils(e.Node);
