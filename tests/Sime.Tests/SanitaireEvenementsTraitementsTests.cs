@@ -259,6 +259,52 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Repetition_d_un_evenement_choisi_dans_l_arbre_liste_une_fois_le_nouvel_evenement_de_l_animal()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            draverex.DRAVEREXTvlv module = draverex.DraverexGestionnaire.GET_MODULE(typeof(SuiviSanitaireTvlv));
+            Animal vache = null;
+            List<Evenement> avant = null;
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                draverex.DRAVEREXObectListView liste = (draverex.DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.AnimalTreeNode>().Single(n => n.Text.EndsWith("250001000000101"));
+                vache = ((sime.commun.treeNode.AnimalTreeNode)arbre.SelectedNode).Animal;
+                avant = evenements(vache);
+                using (EvenementForm form = nouvelEvenement(new List<Animal> { vache }))
+                {
+                    saisirEvenement(form, "Boiterie", "OBS");
+                    SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
+                }
+                Evenement tete = evenements(vache).Single(e => !avant.Contains(e));
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => tete.Equals(((draverex.DRAVEREXTreeNode)n).ObjetLie));
+
+                using (EvenementRepeteForm repete = new EvenementRepeteForm())
+                {
+                    repete.EventsLie = new List<Evenement> { tete };
+                    repete.load();
+                    choisir(champ<ComboBox>(repete, "comboBoxFrequence"), f => ((Frequence)f).Code == "1JOUR");
+                    champ<TextBox>(repete, "textBoxRepet").Text = "2";
+                    clic(repete, "btnGenerer_Click");
+                    clic(repete, "btnEnregistrer_Click");
+                }
+                Evenement repete1 = evenements(vache).Single(e => !avant.Contains(e) && !e.Equals(tete));
+                Assert.Equal(1, liste.Objects.Cast<object>().Count(o => o.Equals(repete1)));
+            }
+            finally
+            {
+                module.Close();
+                if (avant != null)
+                    foreach (Evenement evenement in evenements(vache).Where(e => !avant.Contains(e)))
+                        new EvenementDAO().delete(evenement);
+            }
+        }
+
+        [Fact]
         public void Repetition_d_un_evenement_cree_les_evenements_lies_a_la_tete()
         {
             Animal vache = animal(site("GEEDOC"), "FR63T30" + DateTime.Now.Ticks % 100000);

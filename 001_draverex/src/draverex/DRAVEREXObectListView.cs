@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 
@@ -121,12 +122,14 @@ namespace draverex
         public void refreshNew(DRAVEREXBusiness objet)
         {
             // A new object is added only when this list was created by the controller's current
-            // parent object and already holds objects of exactly that type.
+            // parent object, already holds objects of exactly that type and does not list it yet
+            // (the parent's tree node, refreshed first, may have listed its children again).
             if (
                  CreateurListe != null
                 && CreateurListe.Equals(DraverexController.ObjetPere)
                 && typeObjets != null
-                && typeObjets.Equals(objet.GetType()))
+                && typeObjets.Equals(objet.GetType())
+                && !Objects.Cast<object>().Contains(objet))
             {
                 AddObject(objet);
             }
