@@ -181,6 +181,52 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Nouvelle_pharmacie_d_un_site_sans_pharmacie_et_ses_deux_premiers_produits_paraissent_dans_l_arbre_et_la_liste()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(PharmacieTvlv));
+            Pharmacie pharmacie = new Pharmacie();
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Clapier");
+                pharmacie.Site = ((sime.commun.treeNode.SiteTreeNode)arbre.SelectedNode).Site;
+                DraverexController.ObjetPere = pharmacie.Site;
+                using (PharmacieForm form = new PharmacieForm())
+                {
+                    form.pharmacieBindingSource.DataSource = pharmacie;
+                    form.load();
+                    Champ<ComboBox>(form, "metroComboBoxType").SelectedIndex = 1;
+                    Champ<Control>(form, "metroTextBoxNom").Text = "Pharmacie du clapier";
+                    Clic(form, "btnEnregistrer_Click");
+                }
+                Assert.Equal(new object[] { pharmacie }, liste.Objects.Cast<object>());
+                TreeNode noeudPharmacie = arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Pharmacie du clapier");
+                foreach (string nom in new[] { "Lapinex", "Cunivac" })
+                {
+                    DraverexController.ObjetPere = pharmacie;
+                    new ProduitDAO().save(new Produit { Pharmacie = pharmacie, Nom = nom, CodeSortie = "EN_STOCK" });
+                }
+                Assert.Equal(2, noeudPharmacie.Nodes.Count);
+                Assert.Equal(new[] { "Cunivac", "Lapinex" }, liste.Objects.Cast<Produit>().Select(p => p.Nom).OrderBy(n => n));
+                arbre.SelectedNode = noeudPharmacie.Parent;
+                arbre.SelectedNode = noeudPharmacie;
+                Assert.Equal(2, liste.Objects.Cast<Produit>().Count());
+            }
+            finally
+            {
+                module.Close();
+                DraverexController.ObjetPere = null;
+                foreach (Produit produit in aldarenDao.getProduitsByPharmacie(pharmacie))
+                    communDao.delete(produit);
+                if (pharmacie.Id != 0) communDao.delete(pharmacie);
+            }
+        }
+
+        [Fact]
         public void Noeud_sans_objet_est_egal_a_lui_meme_seulement()
         {
             DRAVEREXTreeNode annee = new AnneeTreeNode();

@@ -49,9 +49,9 @@ namespace sime.sanitaire.form
             Cursor.Current = Cursors.WaitCursor;
             e.Node.Nodes.Clear();
             chargerFils(e.Node);
-            // Un noeud dont la liste montre les fils se rafraîchit : ses lignes reprennent le texte des nouveaux fils.
+            // Un noeud dont la liste montre les fils se rafraîchit : la liste montre ses nouveaux fils (un fils créé y paraît).
             if (Equals(draverexOlv.CreateurListe, objetDe(e.Node)))
-                draverexOlv.SetObjects(draverexOlv.Objects);
+                afficherFils(e.Node);
             Cursor.Current = Cursors.Default;
         }
 

@@ -47,8 +47,6 @@ namespace sime.sanitaire.form
                     noeudPharmacie.ObjetLie = pharmacie;
                     noeudPharmacie.ListView = draverexOlv;
                     noeudPharmacie.InfosLabel = infosLabel;
-                    // Un produit créé dans la pharmacie y devient un fils (la liste l'ajoute elle-même).
-                    noeudPharmacie.TypeFils = typeof(ProduitTreeNode);
                     noeudPharmacie.Nodes.Add("");
                     noeud.Nodes.Add(noeudPharmacie);
                 }
