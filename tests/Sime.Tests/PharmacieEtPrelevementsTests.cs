@@ -233,6 +233,33 @@ namespace Sime.Tests
                 RefsFiltrees(noeud, Filtre("RefInterne", "COMMENCE", "PH1-00"), Filtre("Quantite", "SUPERIEUR", "61")));
         }
 
+        private static void Saisir(DataGridView grille, int colonne, Func<Control, object> saisie)
+        {
+            grille.CurrentCell = grille[colonne, 0];
+            grille.BeginEdit(true);
+            saisie(grille.EditingControl);
+            Assert.True(grille.EndEdit());
+        }
+
+        [Fact]
+        public void Filtre_de_la_pharmacie_prend_un_critere_choisi_et_sa_valeur_saisie_dans_sa_fenetre()
+        {
+            PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
+            noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
+            using (FiltrerProduitForm form = new FiltrerProduitForm())
+            {
+                form.FiltresProduits = new System.ComponentModel.BindingList<Filtre>(noeud.FiltresProduits);
+                form.initialiseComposants();
+                form.Show();
+                Application.DoEvents();
+                DataGridView grille = Champ<DataGridView>(form, "dgvFiltresProduits");
+                Saisir(grille, 0, c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Critere>().Single(x => x.Code == "Nom"));
+                Saisir(grille, 1, c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Operateur>().Single(x => x.Code == "CONTIENT"));
+                Saisir(grille, 2, c => c.Text = "Amox");
+                Assert.Equal(new[] { "PH1-000", "PH1-001", "PH1-004" }, RefsFiltrees(noeud, form.FiltresProduits.ToArray()));
+            }
+        }
+
         [Fact]
         public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
         {

@@ -80,6 +80,7 @@ namespace sime.sanitaire.form
             dgvFiltresProduits.DataSource = filtresProduits;
 
             DataGridViewComboBoxColumn cbColonne = new DataGridViewComboBoxColumn();
+            cbColonne.CellTemplate = new CelluleCombo();
 
             Produit produit = new Produit();
             List<Critere> criteres = produit.getCriteres();
@@ -95,6 +96,7 @@ namespace sime.sanitaire.form
             cbColonne.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 
             DataGridViewComboBoxColumn cbOperation = new DataGridViewComboBoxColumn();
+            cbOperation.CellTemplate = new CelluleCombo();
 
             OperateurDAO operateurDAO = new OperateurDAO();
             
@@ -341,6 +343,29 @@ namespace sime.sanitaire.form
                     DataGridViewTextBoxCell txtValeur = new DataGridViewTextBoxCell();
                     dgvFiltresProduits[2, selectedIndex] = txtValeur;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Criterion and operator cell. Mono's combo cell gives back the label its list shows, which
+        /// the grid cannot write into the filter's Critere or Operateur (the cell then kept the
+        /// focus), and opens its list on no item: the label is read as its item, and the list opens
+        /// on the cell's item.
+        /// </summary>
+        private class CelluleCombo : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                foreach (object item in Items)
+                    if (item.ToString().Equals(formattedValue))
+                        return item;
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedItem = Value;
             }
         }
 
