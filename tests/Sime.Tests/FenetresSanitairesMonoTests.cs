@@ -124,6 +124,28 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Traitement_operatoire_montre_le_lot_la_voie_l_unite_et_les_delais_du_produit_choisi()
+        {
+            InterventionChirurgicale intervention = new InterventionChirurgicaleDAO().getInterventionsBySite(new NHibernateHelper<Site>().getInstance(3, "simecommundao")).First();
+            using (aldaren.form.TraitementOpForm form = new aldaren.form.TraitementOpForm())
+            {
+                form.traitementOpBindingSource.DataSource = new TraitementOp { InterventionChirurgicale = intervention };
+                form.load();
+                form.Show();
+                ComboBox produits = champ<ComboBox>(form, "comboBoxProduit");
+                produits.Focus();
+                Application.DoEvents();
+                Produit produit = produits.Items.Cast<Produit>().Single(p => p.Nom.StartsWith("Méloxicam"));
+                produits.SelectedItem = produit;
+                Assert.Equal(produit.NumLotFabric, champ<Control>(form, "textBoxNumLotFabric").Text);
+                Assert.Equal(produit.VoieAdm, champ<ComboBox>(form, "comboBoxVoieAdm").SelectedItem);
+                Assert.Equal(produit.UniteProd, champ<ComboBox>(form, "comboBoxUnite").SelectedItem);
+                Assert.Equal("15", champ<Control>(form, "textBoxViande").Text);
+                Assert.Equal("5", champ<Control>(form, "textBoxLait").Text);
+            }
+        }
+
+        [Fact]
         public void Nouveau_traitement_prend_les_champs_du_premier_produit_de_sa_liste()
         {
             Animal vache = SanitaireEvenementsTraitementsTests.animal(SanitaireEvenementsTraitementsTests.site("GEEDOC"), "FR63N" + DateTime.Now.Ticks % 100000);

@@ -458,14 +458,15 @@ namespace aldaren.form
         }
 
         /// <summary>
-        /// Only reacts while the combo has focus, so selection changes from binding or code do not
-        /// overwrite the treatment with the product defaults.
+        /// Only reacts while the focus is in the combo (under Mono, in its text box, not the combo
+        /// itself), so selection changes from binding or code do not overwrite the treatment with the
+        /// product defaults.
         /// </summary>
         private void comboBoxProduit_TextChanged(object sender, EventArgs e)
         {
             
             Produit prod = (Produit)comboBoxProduit.SelectedItem;
-            if (prod != null && comboBoxProduit.Focused)
+            if (prod != null && comboBoxProduit.ContainsFocus)
             {
                 this.initInfosProduit(prod);
                 this.draverexComboBoxTypeOp.Focus();
@@ -474,7 +475,8 @@ namespace aldaren.form
 
         /// <summary>
         /// Copies the product's lot, references, withdrawal periods and codes, route and unit into
-        /// the treatment, replacing what was entered.
+        /// the treatment and its fields on screen, replacing what was entered (the bound fields do not
+        /// show what is written into the treatment).
         /// </summary>
         private void initInfosProduit(Produit produit)
         {
@@ -484,6 +486,11 @@ namespace aldaren.form
             this.traitementOp.RefOrdonnance = produit.RefOrdonnance;
             this.traitementOp.DelaisViande = produit.DelaisViande;
             this.traitementOp.DelaisLait = produit.DelaisLait;
+            this.textBoxNumLotFabric.Text = produit.NumLotFabric;
+            this.textBoxProtocole.Text = produit.RefProtocole;
+            this.textBoxOrdonnance.Text = produit.RefOrdonnance;
+            this.textBoxViande.Text = "" + produit.DelaisViande;
+            this.textBoxLait.Text = "" + produit.DelaisLait;
             
             if (produit.CodeLait == null || produit.CodeLait.Trim().Equals(""))
                 {
@@ -514,6 +521,8 @@ namespace aldaren.form
 
                 this.traitementOp.VoieAdm = produit.VoieAdm;
                 this.traitementOp.UniteProd = produit.UniteProd;
+                this.comboBoxVoieAdm.SelectedItem = produit.VoieAdm;
+                this.comboBoxUnite.SelectedItem = produit.UniteProd;
 
                 // The lot number comes from the product and cannot be edited afterwards.
                 this.textBoxNumLotFabric.Enabled = false;
