@@ -819,6 +819,8 @@ namespace BrightIdeasSoftware
             editColumn = column;
             editType = type;
             editor.KeyDown += EditorKeyDown;
+            // Return and Escape go to the editor (and its inner text box), not to the form's accept or cancel button.
+            foreach (Control part in new[] { editor }.Concat(editor.Controls.Cast<Control>())) part.PreviewKeyDown += EditorPreviewKeyDown;
             editor.Leave += EditorLeave;
             host.Controls.Add(editor);
             editor.BringToFront();
@@ -831,6 +833,8 @@ namespace BrightIdeasSoftware
             e.Handled = e.SuppressKeyPress = true;
             FinishCellEdit(e.KeyCode == Keys.Enter);
         }
+
+        private static void EditorPreviewKeyDown(object sender, PreviewKeyDownEventArgs e) { if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) e.IsInputKey = true; }
 
         private void EditorLeave(object sender, EventArgs e)
         {

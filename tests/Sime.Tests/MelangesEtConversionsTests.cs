@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.imports;
+using sime.alimentation.form.forms.caracteristique;
 using sime.alimentation.services;
 using sime.alimentation.vues.aliment.objet;
 using sime.alimentation.vues.aliment.selection;
@@ -102,6 +106,43 @@ namespace Sime.Tests
                 vue.Enregistrer();
                 Assert.Equal(taux, new UniteMesureVue(gramme).UniteMesure.Conversions.Single().Taux);
             }
+        }
+
+        /// <summary>Un clic de la souris comme Mono le reçoit : le pointeur sur le point, l'appui sur la zone des lignes de la liste.</summary>
+        internal static void Cliquer(ListView liste, Point point)
+        {
+            Cursor.Position = liste.PointToScreen(point);
+            Control lignes = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(liste);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lignes, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X - lignes.Left, point.Y - lignes.Top, 0) });
+        }
+
+        [Fact]
+        public void Taux_saisi_dans_la_liste_des_conversions_et_termine_par_Entree_est_celui_que_Valider_controle()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            UniteMesure kg = ServicesAlimentation.GetUniteMesureService().GetUnitesMesure().Single(u => u.NomCourt == "kg");
+            UniteMesure litre = new UniteMesure { NomLong = "Litre " + Suffixe, NomCourt = "L" + Suffixe };
+            litre.Conversions.Add(new ConversionUniteMesure(litre, kg));
+            decimal? tauxAuValider = null;
+            using (SelectionConversionsUnitesMesureForm form = new SelectionConversionsUnitesMesureForm(litre))
+            {
+                ListView liste = (ListView)form.Controls.Find("olvSelection", true).Single();
+                // Entrée arrive au champ qui a le focus par la boucle de la fenêtre modale, comme une touche du clavier.
+                MethodInfo poster = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.NonPublic | BindingFlags.Static)
+                    .Single(m => m.Name == "PostMessage" && m.GetParameters().Length == 4 && m.GetParameters()[1].ParameterType.IsEnum);
+                SanitaireHopitalTests.dialogues(() => form.ShowDialog(),
+                    f => { Cliquer(liste, liste.Items[0].SubItems[1].Bounds.Location + new Size(5, 5)); return true; },
+                    f =>
+                    {
+                        NumericUpDown taux = f.Controls.OfType<NumericUpDown>().Single();
+                        taux.Value = 0.92m;
+                        poster.Invoke(null, new object[] { taux.Controls.OfType<TextBox>().Single().Handle, Enum.ToObject(poster.GetParameters()[1].ParameterType, 0x100), (IntPtr)Keys.Enter, IntPtr.Zero });
+                        return true;
+                    },
+                    f => { tauxAuValider = litre.Conversions.Single().Taux; f.AcceptButton.PerformClick(); return true; });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(0.92m, tauxAuValider);
         }
 
         [Fact]
