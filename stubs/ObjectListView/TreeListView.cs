@@ -26,6 +26,10 @@ namespace BrightIdeasSoftware
         /// <summary>Children already asked for, per node instance, until RebuildAll or Roots.</summary>
         private readonly Dictionary<object, ArrayList> childrenCache = new Dictionary<object, ArrayList>(new ReferenceComparer());
 
+        // Mono selects a row only under the width of its text from the cell's left, while the text of a child is drawn
+        // indented: a click anywhere on the row selects it, as a click in the first column does on Windows.
+        public TreeListView() { FullRowSelect = true; }
+
         /// <summary>Does this node have children (asked when its row is built).</summary>
         public virtual CanExpandGetterDelegate CanExpandGetter { get; set; }
 

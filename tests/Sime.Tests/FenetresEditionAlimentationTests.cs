@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
 using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.distribution;
 using sime.alimentation.business.numerotation;
+using sime.alimentation.form.administration.business;
 using sime.alimentation.services;
 using sime.alimentation.vues.aliment.objet;
 using sime.alimentation.vues.caracteristique;
@@ -144,6 +148,28 @@ namespace Sime.Tests
             modification.Table.Valeurs.Last().Cle = "B";
             Enregistrer(modification);
             Assert.Equal("2", ServicesCommun.GetParametrageService().GetValeur("Essai " + Suffixe, "B"));
+        }
+
+        [Fact]
+        public void Matiere_premiere_d_une_famille_depliee_choisie_d_un_clic_a_Modifier_actif()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            // L'arbre ne lit ses familles que dans le programme en marche ; la fenêtre reste non libérée, comme celle des droits.
+            typeof(sime.Program).GetProperty("IsRunning").SetValue(null, true);
+            Form fenetre = new Form();
+            AdminMatieresPremieres table = new AdminMatieresPremieres { Dock = DockStyle.Fill };
+            fenetre.Controls.Add(table);
+            table.Init();
+            fenetre.Show();
+            TreeListView arbre = table.TreeListView;
+            arbre.Expand(arbre.Roots.Cast<CategorieAliment>().Single(c => c.Nom == "Concentrés"));
+            OLVListItem ligne = arbre.Items.Cast<OLVListItem>().First(i => i.RowObject is MatierePremiere);
+            // au milieu de la première colonne, que Windows prend pour la ligne
+            MelangesEtConversionsTests.Cliquer(arbre, new Point(arbre.Columns[0].Width / 2, ligne.Bounds.Y + ligne.Bounds.Height / 2));
+            Assert.Same(ligne.RowObject, arbre.SelectedObject);
+            Assert.True(table.Controls.Find("boutonModifier", true).Single().Enabled);
+            fenetre.Hide();
+            typeof(sime.Program).GetProperty("IsRunning").SetValue(null, false);
         }
 
         [Fact]
