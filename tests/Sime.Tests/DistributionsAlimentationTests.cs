@@ -171,6 +171,45 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Quantite_proposee_a_la_saisie_suit_la_date_de_l_offert()
+        {
+            Site_Alimentation site = SiteBovin();
+            IList<Animal> animaux = Animaux(site, "FR6300000008");
+            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
+            periode.IsRegimeRationne = true;
+            periode.IsSaisieDate = false;
+            periode.DateDebut = new DateTime(2025, 12, 16);
+            periode.DateFin = new DateTime(2025, 12, 18);
+            periode.IsFrequenceNbJours = true;
+            periode.FrequenceNbJours = 2;
+            periode.Aliment = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
+            vue.RafraichirSessions(true, false);
+            foreach (SessionOffertsPrevisionnels session in periode.SessionsOffertsPrevisionnels)
+            {
+                session.OffertsPrevisionnels.Add(new OffertPrevisionnel(session, animaux[0]) { Quantite = session.Date.Day == 16 ? 8.5m : 9m });
+            }
+            vue.Enregistrer();
+
+            // The planned quantity of the 16th, then none on the 17th, then that of the 18th.
+            using (SessionOffertsForm form = new SessionOffertsForm(site, animaux))
+            {
+                form.Show();
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                System.Windows.Forms.DateTimePicker date = (System.Windows.Forms.DateTimePicker)typeof(SessionOffertsForm).GetField("dateTimePickerOffert", flags).GetValue(form);
+                System.Windows.Forms.ComboBox aliments = (System.Windows.Forms.ComboBox)typeof(SessionOffertsForm).GetField("comboBoxAliment", flags).GetValue(form);
+                System.Windows.Forms.DataGridView grille = (System.Windows.Forms.DataGridView)typeof(SessionOffertsForm).GetField("dataGridViewOffertsRefus", flags).GetValue(form);
+                date.Value = new DateTime(2025, 12, 16, 10, 0, 0);
+                aliments.SelectedItem = periode.Aliment;
+                Assert.Equal(8.5m.ToString("0.###"), grille.Rows[0].Cells[1].Value);
+                date.Value = new DateTime(2025, 12, 17, 10, 0, 0);
+                Assert.Equal("", grille.Rows[0].Cells[1].Value);
+                date.Value = new DateTime(2025, 12, 18, 10, 0, 0);
+                Assert.Equal(9m.ToString("0.###"), grille.Rows[0].Cells[1].Value);
+            }
+        }
+
+        [Fact]
         public void Historique_trie_les_sessions_par_jour_heure_et_ration()
         {
             Site_Alimentation site = SiteBovin();

@@ -17,6 +17,7 @@ using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.business.lot;
 using sime.commun_alimentation.form;
+using sime.commun_alimentation.services;
 
 namespace sime.alimentation.form.distribution.offertRefus
 {
@@ -120,18 +121,20 @@ namespace sime.alimentation.form.distribution.offertRefus
 
         /// <summary>
         /// Une ligne par entité de la saisie, avec les quantités de la session (ou les offerts prévisionnels).
+        /// Un animal lu dans la base (sa seule clé) est nommé par son numéro, celui des animaux du site à la date de l'offert.
         /// </summary>
         private void AfficherEntites()
         {
             SessionOfferts session = Vue.SessionOfferts;
             SessionRefus sessionRefus = session.IsUneSeuleSessionRefus ? session.SessionsRefus.First() : null;
+            List<Animal> animauxSite = ServicesCommun.GetAnimalService().GetAnimauxBySiteAndDate(session.Site, session.Date.Date);
 
             dataGridViewOffertsRefus.Rows.Clear();
             foreach (AbstractEntiteAnimal entite in Vue.EntitesTableauOffertsRefus)
             {
                 Offert offert = session.Offerts.FirstOrDefault(o => entite.Equals(o.Entite));
                 Refus refus = sessionRefus == null ? null : sessionRefus.GetRefus(entite);
-                int indice = dataGridViewOffertsRefus.Rows.Add(entite.ToString(),
+                int indice = dataGridViewOffertsRefus.Rows.Add((animauxSite.FirstOrDefault(a => a.Equals(entite)) ?? entite).ToString(),
                     offert == null ? "" : offert.Quantite.ToString("0.###"),
                     refus == null ? "" : refus.Quantite.ToString("0.###"));
                 dataGridViewOffertsRefus.Rows[indice].Tag = entite;
@@ -140,7 +143,8 @@ namespace sime.alimentation.form.distribution.offertRefus
         }
 
         /// <summary>
-        /// Les offerts prévisionnels de l'aliment à la date de l'offert remplissent les quantités non saisies.
+        /// Les offerts prévisionnels de l'aliment à la date de l'offert remplissent les quantités non saisies
+        /// ou encore proposées (la proposition précédente est gardée dans le Tag de la cellule).
         /// </summary>
         private void AfficherOffertsPrevisionnels()
         {
@@ -148,9 +152,10 @@ namespace sime.alimentation.form.distribution.offertRefus
             foreach (DataGridViewRow ligne in dataGridViewOffertsRefus.Rows)
             {
                 OffertPrevisionnel prevision = Vue.OffertsPrevisionnels.FirstOrDefault(o => ((AbstractEntiteAnimal)ligne.Tag).Equals(o.Entite));
-                if (prevision != null && string.IsNullOrWhiteSpace(FormHelper.GetValue(ligne, COLONNE_OFFERT)))
+                string texteOffert = FormHelper.GetValue(ligne, COLONNE_OFFERT);
+                if (string.IsNullOrWhiteSpace(texteOffert) || texteOffert == (string)ligne.Cells[COLONNE_OFFERT].Tag)
                 {
-                    ligne.Cells[COLONNE_OFFERT].Value = prevision.Quantite.ToString("0.###");
+                    ligne.Cells[COLONNE_OFFERT].Value = ligne.Cells[COLONNE_OFFERT].Tag = prevision == null ? "" : prevision.Quantite.ToString("0.###");
                 }
             }
         }
@@ -167,6 +172,10 @@ namespace sime.alimentation.form.distribution.offertRefus
                 if (Vue.MiseAJourAnimaux())
                 {
                     AfficherEntites();
+                }
+                else
+                {
+                    AfficherOffertsPrevisionnels();
                 }
                 ProposerSessionsExistantes();
             }
