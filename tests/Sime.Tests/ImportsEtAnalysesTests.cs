@@ -310,6 +310,7 @@ namespace Sime.Tests
                     + " DELETE FROM refus WHERE session_refus_id IN (SELECT id FROM sessions_refus_14);"
                     + " DELETE FROM session_refus WHERE id IN (SELECT id FROM sessions_refus_14);"
                     + " DELETE FROM session_offerts_lieu_consommation WHERE session_offerts_id IN (SELECT id FROM session_offerts WHERE type_distribution_id = 1);"
+                    + " DELETE FROM offert_lieu_consommation WHERE offert_id IN (SELECT o.id FROM offert o JOIN session_offerts so ON so.id = o.session_offerts_id WHERE so.type_distribution_id = 1);"
                     + " DELETE FROM offert WHERE session_offerts_id IN (SELECT id FROM session_offerts WHERE type_distribution_id = 1);"
                     + " DELETE FROM session_offerts WHERE type_distribution_id = 1;";
                 suppression.ExecuteNonQuery();

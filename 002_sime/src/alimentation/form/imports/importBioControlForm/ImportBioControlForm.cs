@@ -18,6 +18,7 @@ using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.form;
+using sime.commun_alimentation.services;
 
 namespace sime.alimentation.form.imports.importBioControlForm
 {
@@ -113,6 +114,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
         {
             SaisirNumeros(Vue.AnimauxAjoutes, "Animaux", (lien, debut, numero) => lien.AjouterPeriode(debut, numero),
                 (lien, debut, fin, numero) => lien.AjouterPeriode(debut, fin, numero));
+            Rechercher(true);
         }
 
         /// <summary>
@@ -236,11 +238,16 @@ namespace sime.alimentation.form.imports.importBioControlForm
 
             if (!Vue.IsErreur && Vue.AnimauxAlimentsSemaine != null)
             {
-                foreach (IList<BioControlLigneImportSemaine> lignes in Vue.GetLignesImportsSemaine().Values)
+                // Les animaux du paramétrage et des semaines enregistrées n'ont que leur clé : ils sont nommés par
+                // leur numéro, celui des animaux du site au lundi de la semaine ou à ce jour.
+                List<Animal> animauxSite = ServicesCommun.GetAnimalService().GetAnimauxBySiteAndDate(Vue.LienSiteTypeDistribution.Site, Vue.LundiDebut)
+                    .Concat(ServicesCommun.GetAnimalService().GetAnimauxBySiteAndDate(Vue.LienSiteTypeDistribution.Site, DateTime.Today)).ToList();
+                foreach (KeyValuePair<Animal, IList<BioControlLigneImportSemaine>> lignes in Vue.GetLignesImportsSemaine())
                 {
-                    foreach (BioControlLigneImportSemaine ligne in lignes)
+                    foreach (BioControlLigneImportSemaine ligne in lignes.Value)
                     {
-                        dataGridViewImport.Rows.Add(ligne.ValeursColonnes.Select(v => (object)v.Valeur).ToArray());
+                        int indice = dataGridViewImport.Rows.Add(ligne.ValeursColonnes.Select(v => (object)v.Valeur).ToArray());
+                        dataGridViewImport.Rows[indice].Cells[0].Value = (animauxSite.FirstOrDefault(a => a.Equals(lignes.Key)) ?? lignes.Key).ToString();
                     }
                 }
             }
@@ -314,6 +321,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
                             sessionsAuges[auges] = session;
                         }
                         Offert offert = session.SetOffert(offertRefusAnimal.Key, offertRefusAliment.PoidsOffert / 1000m);
+                        offert.LieuxConsommation.UnionWith(session.LieuxConsommation);
                         session.SessionsRefus.First().SetRefus(offert, poidsRefus / 1000m);
                     }
                 }
