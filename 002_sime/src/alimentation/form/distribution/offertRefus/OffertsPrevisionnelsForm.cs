@@ -30,9 +30,9 @@ namespace sime.alimentation.form.distribution.offertRefus
         private RadioButton radioUneDate;
         private RadioButton radioPeriode;
         private Label labelDateDebut;
-        private DateTimePicker dateTimePickerDebut;
+        private MetroDateTime dateTimePickerDebut;
         private Label labelDateFin;
-        private DateTimePicker dateTimePickerFin;
+        private MetroDateTime dateTimePickerFin;
         private RadioButton radioFrequenceNbJours;
         private NumericUpDown numericNbJours;
         private RadioButton radioJoursSemaine;
@@ -270,9 +270,9 @@ namespace sime.alimentation.form.distribution.offertRefus
             radioUneDate = new RadioButton();
             radioPeriode = new RadioButton();
             labelDateDebut = new Label();
-            dateTimePickerDebut = new DateTimePicker();
+            dateTimePickerDebut = new MetroDateTime();
             labelDateFin = new Label();
-            dateTimePickerFin = new DateTimePicker();
+            dateTimePickerFin = new MetroDateTime();
             radioFrequenceNbJours = new RadioButton();
             numericNbJours = new NumericUpDown();
             radioJoursSemaine = new RadioButton();

@@ -36,7 +36,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
         private Label labelSite;
         private ComboBox comboBoxSite;
         private MetroButton boutonSemainePrecedente;
-        private DateTimePicker dateTimePickerSemaine;
+        private MetroDateTime dateTimePickerSemaine;
         private MetroButton boutonSemaineSuivante;
         private MetroButton boutonRafraichir;
         private Label labelMessage;
@@ -338,7 +338,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
             labelSite = new Label();
             comboBoxSite = new ComboBox();
             boutonSemainePrecedente = new MetroButton();
-            dateTimePickerSemaine = new DateTimePicker();
+            dateTimePickerSemaine = new MetroDateTime();
             boutonSemaineSuivante = new MetroButton();
             boutonRafraichir = new MetroButton();
             labelMessage = new Label();
