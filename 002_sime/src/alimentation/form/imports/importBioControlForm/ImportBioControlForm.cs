@@ -137,7 +137,7 @@ namespace sime.alimentation.form.imports.importBioControlForm
                 SaisirNumeros(ajouts, "Aliments", (lien, debut, numero) => lien.AjouterPeriode(debut, numero),
                     (lien, debut, fin, numero) => lien.AjouterPeriode(debut, fin, numero));
             }
-            AfficherSemaine();
+            Rechercher(true);
         }
 
         /// <summary>
