@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using draverex;
 using sime.commun.business;
+using sime.commun.helper;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
@@ -14,7 +16,7 @@ namespace Sime.Tests
 {
     /// <summary>
     /// Stock des pharmacies déplacé par la validation d'un traitement ; objets chargés avant un
-    /// enregistrement qui vide la session, repris après lui.
+    /// enregistrement qui vide la session, repris ou supprimés après lui.
     /// </summary>
     public class StockEtSessionSanitaireTests
     {
@@ -75,6 +77,33 @@ namespace Sime.Tests
             SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "VALIDE"),
                 SanitaireHopitalTests.message(DialogResult.Yes));
             Assert.Equal(1, evenement.Valide);
+        }
+
+        [Fact]
+        public void Deux_elements_selectionnes_dans_la_liste_supprimes_ensemble_apres_une_session_videe()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            ListeDAO dao = new ListeDAO();
+            Liste liste = dao.getListeByCode(ListeDAO.CLASSE_PRE);
+            DraverexController.ObjetPere = liste;
+            dao.save(new Element { Liste = liste, Code = "SUP1", Libelle = "Supprimé 1" });
+            dao.save(new Element { Liste = liste, Code = "SUP2", Libelle = "Supprimé 2" });
+            using (ListesTvlv module = new ListesTvlv())
+            {
+                module.load();
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                TreeNode categorie = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "Prélèvements");
+                categorie.Expand();
+                arbre.SelectedNode = categorie.Nodes.Cast<TreeNode>().Single(n => n.Text == "Classe de prélèvement");
+                // Une écriture en échec vide la session : les éléments de la liste en sont détachés.
+                dao.flushAndClear();
+                DRAVEREXObectListView olv = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                olv.SelectedObjects = olv.Objects.Cast<Element>().Where(e => e.Code.StartsWith("SUP")).ToList();
+                typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(olv.ContextMenu, olv);
+                SanitaireHopitalTests.dialogues(() => olv.ContextMenu.MenuItems["DELETE"].PerformClick(), SanitaireHopitalTests.message(DialogResult.Yes));
+            }
+            Assert.DoesNotContain(dao.getElementsByListe(liste), e => e.Code.StartsWith("SUP"));
         }
     }
 }

@@ -113,10 +113,22 @@ namespace Spring.Data.NHibernate.Generic
             });
         }
 
-        /// <summary>Deletes the instance's row and commits.</summary>
+        /// <summary>Deletes the instance's row and commits. As <see cref="SaveOrUpdate"/>, a detached
+        /// instance whose row the current session holds as another instance is deleted all the same:
+        /// through that one, which its state is merged onto.</summary>
         public void Delete(object entity)
         {
-            Write(session => session.Delete(entity));
+            Write(session =>
+            {
+                try
+                {
+                    session.Delete(entity);
+                }
+                catch (NonUniqueObjectException)
+                {
+                    session.Delete(session.Merge(entity));
+                }
+            });
         }
 
         private void Write(Action<ISession> work)
