@@ -2,7 +2,11 @@
 // WinForms ComboBox, open to subclassing (DraverexComboBox overrides its key and focus handlers).
 // The Metro settings are kept as set. Choosing an item raises TextChanged when the shown text
 // changes, as on Windows (Mono's drop-down lists do not), since the program's bindings listen to it.
+// A binding writes null back when nothing is chosen, as on Windows: Mono writes DBNull, which the
+// entity's typed property refuses, so the combo's validation failed and it kept the focus for good
+// (e.g. an empty list opened in the sample window).
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MetroFramework.Controls
@@ -14,6 +18,17 @@ namespace MetroFramework.Controls
         public bool UseSelectable { get; set; }
         public MetroComboBoxSize FontSize { get; set; }
         public MetroComboBoxWeight FontWeight { get; set; }
+
+        public MetroComboBox()
+        {
+            DataBindings.CollectionChanged += (sender, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add)
+                {
+                    ((Binding)e.Element).DataSourceNullValue = null;
+                }
+            };
+        }
 
         protected override void OnTextChanged(EventArgs e)
         {
