@@ -9,4 +9,4 @@ bash stubs/Troupeaux/demarrer.sh
 if [ -n "${DISPLAY:-}" ]; then
   exec mono 002_sime/bin/Debug/sime.exe
 fi
-exec xvfb-run -a -s "-screen 0 1280x800x24" mono 002_sime/bin/Debug/sime.exe
+exec xvfb-run -a -s "-screen 0 1920x1080x24" mono 002_sime/bin/Debug/sime.exe

@@ -5,7 +5,7 @@
 // A MetroButton's DialogResult closes a modal window as on Windows: only once the button's Click
 // handlers have run, and not when they set DialogResult back to None (Mono's Form closes as soon as
 // the button sets it, before the handlers run). A modal window closes without validating its
-// controls, as on Windows. A window larger than the screen is brought within it, as Windows does.
+// controls, as on Windows. A window that goes past the screen is brought within it, as Windows does.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -74,10 +74,11 @@ namespace MetroFramework.Forms
 
         protected override void OnShown(EventArgs e)
         {
-            // Windows keeps a window within the screen's size; Mono lets it grow past the screen
-            // (its default font scales the windows up by a sixth).
+            // Windows keeps a window within the screen; Mono lets it grow past the screen (its
+            // default font scales the windows up by a sixth) and opens each window 22 px lower and
+            // further right than the last, sixteen times over, whatever the screen's size.
             Rectangle ecran = Screen.FromControl(this).WorkingArea;
-            if (MdiParent == null && (Width > ecran.Width || Height > ecran.Height))
+            if (MdiParent == null && !ecran.Contains(Bounds))
             {
                 Size = new Size(Math.Min(Width, ecran.Width), Math.Min(Height, ecran.Height));
                 Location = new Point(Math.Max(ecran.Left, Math.Min(Left, ecran.Right - Width)), Math.Max(ecran.Top, Math.Min(Top, ecran.Bottom - Height)));
