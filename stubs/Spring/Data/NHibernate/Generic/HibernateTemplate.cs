@@ -100,17 +100,7 @@ namespace Spring.Data.NHibernate.Generic
         /// (loaded again after a clear) is written all the same: its state is merged onto that one.</summary>
         public void SaveOrUpdate(object entity)
         {
-            Write(session =>
-            {
-                try
-                {
-                    session.SaveOrUpdate(entity);
-                }
-                catch (NonUniqueObjectException)
-                {
-                    session.Merge(entity);
-                }
-            });
+            Write(session => SurInstanceDeLaSession(session, entity, session.SaveOrUpdate));
         }
 
         /// <summary>Deletes the instance's row and commits. As <see cref="SaveOrUpdate"/>, a detached
@@ -118,17 +108,21 @@ namespace Spring.Data.NHibernate.Generic
         /// through that one, which its state is merged onto.</summary>
         public void Delete(object entity)
         {
-            Write(session =>
+            Write(session => SurInstanceDeLaSession(session, entity, session.Delete));
+        }
+
+        /// <summary>Does the work on the instance or, when the session holds its row as another
+        /// instance, on that one once the instance's state is merged onto it.</summary>
+        private static void SurInstanceDeLaSession(ISession session, object entity, Action<object> work)
+        {
+            try
             {
-                try
-                {
-                    session.Delete(entity);
-                }
-                catch (NonUniqueObjectException)
-                {
-                    session.Delete(session.Merge(entity));
-                }
-            });
+                work(entity);
+            }
+            catch (NonUniqueObjectException)
+            {
+                work(session.Merge(entity));
+            }
         }
 
         private void Write(Action<ISession> work)
