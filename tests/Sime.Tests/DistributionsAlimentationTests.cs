@@ -38,6 +38,29 @@ namespace Sime.Tests
             return Gestionnaire.UtilisateurConnecteAlimentation.Sites.Single(s => s.Code == "BOVL");
         }
 
+        /// <summary>
+        /// Période rationnée de trois jours de BOVL-2024-001 pour le premier animal, une session tous les
+        /// nbJours, chacune avec la quantité de son jour (non enregistrée).
+        /// </summary>
+        private static PeriodeOffertsPrevisionnelsVue PeriodeOffertsPrevisionnels(Site_Alimentation site, IList<Animal> animaux, DateTime debut, int nbJours, Func<DateTime, decimal> quantite)
+        {
+            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
+            periode.IsRegimeRationne = true;
+            periode.IsSaisieDate = false;
+            periode.DateDebut = debut;
+            periode.DateFin = debut.AddDays(2);
+            periode.IsFrequenceNbJours = true;
+            periode.FrequenceNbJours = nbJours;
+            periode.Aliment = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
+            vue.RafraichirSessions(true, false);
+            foreach (SessionOffertsPrevisionnels session in periode.SessionsOffertsPrevisionnels)
+            {
+                session.OffertsPrevisionnels.Add(new OffertPrevisionnel(session, animaux[0]) { Quantite = quantite(session.Date) });
+            }
+            return vue;
+        }
+
         private static IList<Animal> Animaux(Site_Alimentation site, params string[] ids)
         {
             return ids.Select(id => (Animal)new AnimalGeedoc(site, id)).ToList();
@@ -144,21 +167,9 @@ namespace Sime.Tests
         {
             Site_Alimentation site = SiteBovin();
             IList<Animal> animaux = Animaux(site, "FR6300000004");
-            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnelsVue vue = PeriodeOffertsPrevisionnels(site, animaux, new DateTime(2025, 6, 16), 1, jour => 7m);
             PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
-            periode.IsRegimeRationne = true;
-            periode.IsSaisieDate = false;
-            periode.DateDebut = new DateTime(2025, 6, 16);
-            periode.DateFin = new DateTime(2025, 6, 18);
-            periode.IsFrequenceNbJours = true;
-            periode.FrequenceNbJours = 1;
-            periode.Aliment = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
-            vue.RafraichirSessions(true, false);
             Assert.Equal(3, periode.SessionsOffertsPrevisionnels.Count);
-            foreach (SessionOffertsPrevisionnels session in periode.SessionsOffertsPrevisionnels)
-            {
-                session.OffertsPrevisionnels.Add(new OffertPrevisionnel(session, animaux[0]) { Quantite = 7m });
-            }
             IDictionary<string, string> erreurs, warnings;
             Assert.True(vue.IsDraverexBusinessBdOK(out erreurs, out warnings));
             vue.Enregistrer();
@@ -175,20 +186,8 @@ namespace Sime.Tests
         {
             Site_Alimentation site = SiteBovin();
             IList<Animal> animaux = Animaux(site, "FR6300000008");
-            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, animaux.Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnelsVue vue = PeriodeOffertsPrevisionnels(site, animaux, new DateTime(2025, 12, 16), 2, jour => jour.Day == 16 ? 8.5m : 9m);
             PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
-            periode.IsRegimeRationne = true;
-            periode.IsSaisieDate = false;
-            periode.DateDebut = new DateTime(2025, 12, 16);
-            periode.DateFin = new DateTime(2025, 12, 18);
-            periode.IsFrequenceNbJours = true;
-            periode.FrequenceNbJours = 2;
-            periode.Aliment = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
-            vue.RafraichirSessions(true, false);
-            foreach (SessionOffertsPrevisionnels session in periode.SessionsOffertsPrevisionnels)
-            {
-                session.OffertsPrevisionnels.Add(new OffertPrevisionnel(session, animaux[0]) { Quantite = session.Date.Day == 16 ? 8.5m : 9m });
-            }
             vue.Enregistrer();
 
             // The planned quantity of the 16th, then none on the 17th, then that of the 18th.

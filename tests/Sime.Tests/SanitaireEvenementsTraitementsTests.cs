@@ -34,6 +34,20 @@ namespace Sime.Tests
             combo.SelectedItem = combo.Items.Cast<object>().First(critere);
         }
 
+        /// <summary>Répète l'évènement tête, nombre fois à la fréquence donnée, par sa fenêtre.</summary>
+        private static void repeter(Evenement tete, string frequence, string nombre)
+        {
+            using (EvenementRepeteForm repete = new EvenementRepeteForm())
+            {
+                repete.EventsLie = new List<Evenement> { tete };
+                repete.load();
+                choisir(champ<ComboBox>(repete, "comboBoxFrequence"), f => ((Frequence)f).Code == frequence);
+                champ<TextBox>(repete, "textBoxRepet").Text = nombre;
+                clic(repete, "btnGenerer_Click");
+                clic(repete, "btnEnregistrer_Click");
+            }
+        }
+
         internal static Animal animal(Site site, string id)
         {
             Animal animal = new AnimalTest { Id = id, Numero = id, Site = site, Espece = site.Espece.Code, DateNaissance = new DateTime(2023, 1, 1) };
@@ -283,15 +297,7 @@ namespace Sime.Tests
                 Evenement tete = evenements(vache).Single(e => !avant.Contains(e));
                 arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => tete.Equals(((draverex.DRAVEREXTreeNode)n).ObjetLie));
 
-                using (EvenementRepeteForm repete = new EvenementRepeteForm())
-                {
-                    repete.EventsLie = new List<Evenement> { tete };
-                    repete.load();
-                    choisir(champ<ComboBox>(repete, "comboBoxFrequence"), f => ((Frequence)f).Code == "1JOUR");
-                    champ<TextBox>(repete, "textBoxRepet").Text = "2";
-                    clic(repete, "btnGenerer_Click");
-                    clic(repete, "btnEnregistrer_Click");
-                }
+                repeter(tete, "1JOUR", "2");
                 Evenement repete1 = evenements(vache).Single(e => !avant.Contains(e) && !e.Equals(tete));
                 Assert.Equal(1, liste.Objects.Cast<object>().Count(o => o.Equals(repete1)));
             }
@@ -315,15 +321,7 @@ namespace Sime.Tests
             }
             Evenement tete = evenements(vache).Single();
 
-            using (EvenementRepeteForm repete = new EvenementRepeteForm())
-            {
-                repete.EventsLie = new List<Evenement> { tete };
-                repete.load();
-                choisir(champ<ComboBox>(repete, "comboBoxFrequence"), f => ((Frequence)f).Code == "1SEME");
-                champ<TextBox>(repete, "textBoxRepet").Text = "3";
-                clic(repete, "btnGenerer_Click");
-                clic(repete, "btnEnregistrer_Click");
-            }
+            repeter(tete, "1SEME", "3");
 
             List<Evenement> serie = evenements(vache).OrderBy(e => e.Date).ToList();
             Assert.Equal(3, serie.Count);
