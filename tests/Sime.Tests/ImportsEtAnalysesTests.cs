@@ -234,7 +234,8 @@ namespace Sime.Tests
             Echantillon echantillon = null;
             try
             {
-                using (HistoriqueCaracteristiqueForm historique = new HistoriqueCaracteristiqueForm(session.Ration.Aliment, tms))
+                // The window stays undisposed, as the program leaves its dialog: its list keeps its links in the framework.
+                HistoriqueCaracteristiqueForm historique = new HistoriqueCaracteristiqueForm(session.Ration.Aliment, tms);
                 {
                     var valeurs = ((BrightIdeasSoftware.ObjectListView)historique.Controls.Find("olvHistorique", true).Single()).Objects.Cast<IValeurCaracteristique>().ToList();
                     Assert.Contains(valeurs, v => v.Valeur == "86.5");

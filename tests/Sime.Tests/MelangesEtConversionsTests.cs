@@ -124,7 +124,8 @@ namespace Sime.Tests
             UniteMesure litre = new UniteMesure { NomLong = "Litre " + Suffixe, NomCourt = "L" + Suffixe };
             litre.Conversions.Add(new ConversionUniteMesure(litre, kg));
             decimal? tauxAuValider = null;
-            using (SelectionConversionsUnitesMesureForm form = new SelectionConversionsUnitesMesureForm(litre))
+            // The dialog stays undisposed, as the program leaves it: its list keeps its links in the framework.
+            SelectionConversionsUnitesMesureForm form = new SelectionConversionsUnitesMesureForm(litre);
             {
                 ListView liste = (ListView)form.Controls.Find("olvSelection", true).Single();
                 // Entrée arrive au champ qui a le focus par la boucle de la fenêtre modale, comme une touche du clavier.

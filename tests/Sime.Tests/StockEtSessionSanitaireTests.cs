@@ -88,7 +88,9 @@ namespace Sime.Tests
             DraverexController.ObjetPere = liste;
             dao.save(new Element { Liste = liste, Code = "SUP1", Libelle = "Supprimé 1" });
             dao.save(new Element { Liste = liste, Code = "SUP2", Libelle = "Supprimé 2" });
-            using (ListesTvlv module = new ListesTvlv())
+            // Le module est fermé comme le fait l'utilisateur : ses vues quittent les liens du contrôleur.
+            ListesTvlv module = new ListesTvlv();
+            try
             {
                 module.load();
                 module.Show();
@@ -102,6 +104,10 @@ namespace Sime.Tests
                 olv.SelectedObjects = olv.Objects.Cast<Element>().Where(e => e.Code.StartsWith("SUP")).ToList();
                 typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(olv.ContextMenu, olv);
                 SanitaireHopitalTests.dialogues(() => olv.ContextMenu.MenuItems["DELETE"].PerformClick(), SanitaireHopitalTests.message(DialogResult.Yes));
+            }
+            finally
+            {
+                module.Close();
             }
             Assert.DoesNotContain(dao.getElementsByListe(liste), e => e.Code.StartsWith("SUP"));
         }
