@@ -257,6 +257,20 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Entetes_sur_deux_lignes_de_la_saisie_des_echantillons_montrent_leurs_deux_lignes()
+        {
+            SessionOfferts session = ServicesAlimentation.GetOffertRefusService()
+                .GetSessionsOfferts(Site("BOVL"), new DateTime(2024, 3, 4), new DateTime(2024, 3, 5), ServicesAlimentation.GetCaracteristiqueService().GetCaracteristique("TMS")).First();
+            using (SaisieEchantillonsForm form = new SaisieEchantillonsForm(session, session.Offerts.Select(o => o.Entite).ToList()))
+            {
+                form.Show();
+                DataGridView grille = form.Controls.Find("dataGridViewValeursAnalyses", true).OfType<DataGridView>().Single();
+                Assert.Contains(Environment.NewLine, grille.Columns[1].HeaderText);
+                Assert.True(grille.ColumnHeadersHeight >= 2 * grille.ColumnHeadersDefaultCellStyle.Font.Height, "en-têtes hauts de " + grille.ColumnHeadersHeight + " px");
+            }
+        }
+
+        [Fact]
         public void Matiere_seche_saisie_pour_un_refus_est_enregistree_et_relue()
         {
             Site_Alimentation bovl = Site("BOVL");

@@ -6,6 +6,7 @@
 // handlers have run, and not when they set DialogResult back to None (Mono's Form closes as soon as
 // the button sets it, before the handlers run). A modal window closes without validating its
 // controls, as on Windows. A window that goes past the screen is brought within it, as Windows does.
+// The column headers of its grids asking AutoSize grow to their lines, as on Windows.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -69,6 +70,42 @@ namespace MetroFramework.Forms
                 {
                     base.DialogResult = resultatFinal;
                 }
+            }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            AgrandirEntetesGrilles(this);
+            base.OnLoad(e);
+        }
+
+        /// <summary>Windows sizes the column headers of a grid asking AutoSize to their text; Mono keeps them
+        /// one line high and never resizes them, so a two-line header (Environment.NewLine) showed its first line
+        /// only. The headers of such grids grow to each column added.</summary>
+        private static void AgrandirEntetesGrilles(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                DataGridView grille = control as DataGridView;
+                if (grille != null && grille.ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize)
+                {
+                    foreach (DataGridViewColumn colonne in grille.Columns)
+                    {
+                        AgrandirEntetes(grille, colonne);
+                    }
+                    grille.ColumnAdded += (sender, e) => AgrandirEntetes(grille, e.Column);
+                }
+                AgrandirEntetesGrilles(control);
+            }
+        }
+
+        private static void AgrandirEntetes(DataGridView grille, DataGridViewColumn colonne)
+        {
+            // Mono's preferred height is the text's alone; its one-line header is 5 px higher than that.
+            int hauteur = colonne.HeaderCell.PreferredSize.Height + 5;
+            if (hauteur > grille.ColumnHeadersHeight)
+            {
+                grille.ColumnHeadersHeight = hauteur;
             }
         }
 
