@@ -649,7 +649,9 @@ namespace BrightIdeasSoftware
             OLVColumn column = columnIndex < Columns.Count ? Columns[columnIndex] as OLVColumn : null;
             OLVListSubItem cell = columnIndex < item.Cells.Length ? item.Cells[columnIndex] : new OLVListSubItem { Text = "" };
             bool disabled = IsDisabled(item), focused = ContainsFocus;
-            bool selected = item.Selected && !disabled && (focused || !HideSelection);
+            // The selection is drawn without the focus too (HideSelection or not): under Mono the focus does not
+            // come back to the list once a window opened from it has closed, not even on a click on a row.
+            bool selected = item.Selected && !disabled;
             Color back, fore;
             if (selected)
             {
