@@ -34,6 +34,12 @@ namespace sime
                 }
             };
 
+            // Sous Mono, un clic donne le focus à tout sélecteur de date, et son calendrier dessine ses jours.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Application.AddMessageFilter(new FiltreSelecteursDate());
+            }
+
             // Le contexte Spring (objets, DAO, fabriques de sessions) précède tout accès aux services.
             ContextRegistry.GetContext();
 

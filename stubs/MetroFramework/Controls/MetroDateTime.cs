@@ -1,8 +1,6 @@
 // Stand-in for MetroFramework.Controls.MetroDateTime, as the Sime program's forms use it: an ordinary
-// WinForms DateTimePicker; the Metro size setting is kept as set. Under Mono the drop-down calendar
-// gets a monospaced font: in the default one Mono draws no day grid (its cells are too small).
-using System;
-using System.Drawing;
+// WinForms DateTimePicker; the Metro size setting is kept as set. (Under Mono the program's start gives
+// every date picker its focus on a click and a calendar font in which the days are drawn.)
 using System.Windows.Forms;
 
 namespace MetroFramework.Controls
@@ -10,13 +8,5 @@ namespace MetroFramework.Controls
     public class MetroDateTime : DateTimePicker
     {
         public MetroDateTimeSize FontSize { get; set; }
-
-        public MetroDateTime()
-        {
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                CalendarFont = new Font(FontFamily.GenericMonospace, 9f);
-            }
-        }
     }
 }
