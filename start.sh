@@ -6,6 +6,9 @@ cd "$(dirname "$0")"
 service mariadb start >/dev/null 2>&1 || service mysql start
 bash stubs/Sftp/preparer.sh
 bash stubs/Troupeaux/demarrer.sh
+# The program is written for the French culture (dates dd/MM/yyyy, decimal comma): Mono takes it from LANG.
+export LANG=fr_FR.UTF-8
+unset LC_ALL
 if [ -n "${DISPLAY:-}" ]; then
   exec mono 002_sime/bin/Debug/sime.exe
 fi

@@ -172,13 +172,14 @@ INSERT INTO lien_site_aliment (id, site_id, aliment_id, date_debut_utilisation, 
  (5, 2, 1, '2024-01-15 00:00:00', '0001-01-01 00:00:00'),
  (6, 2, 2, '2024-01-15 00:00:00', '0001-01-01 00:00:00'),
  (7, 3, 5, '2024-01-20 00:00:00', '0001-01-01 00:00:00');
+-- Characteristic values are text as the program writes them in the French culture (decimal comma).
 INSERT INTO valeur_caracteristique_aliment (id, aliment_id, caracteristique_id, valeur, date_valeur, commentaire) VALUES
- (1, 1, 1, '86.5', '2024-01-15 00:00:00', NULL),
+ (1, 1, 1, '86,5', '2024-01-15 00:00:00', NULL),
  (2, 1, 4, 'Brins longs', '2024-01-15 00:00:00', NULL),
  (3, 2, 1, '87', '2024-01-15 00:00:00', NULL),
  (4, 3, 1, '88', '2024-01-15 00:00:00', NULL),
- (5, 4, 1, '87.4', '2024-02-01 00:00:00', NULL),
- (6, 4, 3, '1.12', '2024-02-01 00:00:00', NULL),
+ (5, 4, 1, '87,4', '2024-02-01 00:00:00', NULL),
+ (6, 4, 3, '1,12', '2024-02-01 00:00:00', NULL),
  (7, 5, 1, '89', '2024-01-20 00:00:00', NULL);
 -- Next value of the feed code counter per site and year.
 INSERT INTO sequence_code_aliment (id, site_id, annee, valeur) VALUES (1, 1, 2024, 5), (2, 3, 2024, 2);
@@ -292,8 +293,8 @@ INSERT INTO echantillon (id, date, numero, quantite, session_offerts_id, session
  (1, '2024-03-04 08:00:00', 'ECH-2024-001', 0.5, 1, NULL, NULL, NULL, NULL, NULL, NULL),
  (2, '2024-02-26 10:00:00', 'ECH-2024-002', 0.5, NULL, NULL, NULL, NULL, NULL, 1, NULL);
 INSERT INTO valeur_caracteristique_echantillon (id, echantillon_id, caracteristique_id, valeur, date_valeur, commentaire) VALUES
- (1, 1, 1, '85.9', '2024-03-06 00:00:00', NULL),
- (2, 2, 1, '87.2', '2024-02-28 00:00:00', NULL);
+ (1, 1, 1, '85,9', '2024-03-06 00:00:00', NULL),
+ (2, 2, 1, '87,2', '2024-02-28 00:00:00', NULL);
 
 -- ---------------------------------------------------------------- health: reference data
 INSERT INTO famille_prod (id, code, libelle) VALUES

@@ -238,7 +238,7 @@ namespace Sime.Tests
                 HistoriqueCaracteristiqueForm historique = new HistoriqueCaracteristiqueForm(session.Ration.Aliment, tms);
                 {
                     var valeurs = ((BrightIdeasSoftware.ObjectListView)historique.Controls.Find("olvHistorique", true).Single()).Objects.Cast<IValeurCaracteristique>().ToList();
-                    Assert.Contains(valeurs, v => v.Valeur == "86.5");
+                    Assert.Contains(valeurs, v => v.Valeur == "86,5");
                     ValeurCaracteristiqueEchantillon saisie = valeurs.OfType<ValeurCaracteristiqueEchantillon>().Single(v => v.Echantillon.Numero == "ECH-ESSAI-14");
                     echantillon = saisie.Echantillon;
                     Assert.Equal("84.7", saisie.Valeur);
@@ -283,9 +283,9 @@ namespace Sime.Tests
                 vue.RechercherDonnees(true, lundi, true);
                 SessionRefus sessionRefus = vue.Sessions.OfType<SessionRefus>().Single();
                 saisie = vue.GetValeurCaracteristiqueEchantillon(sessionRefus);
-                Assert.Equal("88.5", saisie.Valeur);
+                Assert.Equal("88,5", saisie.Valeur);
                 Assert.Equal(sessionRefus.Date, saisie.Echantillon.Date);
-                Assert.Contains(new HistoriqueCaracteristiqueVue(sessionRefus.Ration.Aliment, vue.Caracteristique).GetValeursCaracteristiques(), v => v.Valeur == "88.5");
+                Assert.Contains(new HistoriqueCaracteristiqueVue(sessionRefus.Ration.Aliment, vue.Caracteristique).GetValeursCaracteristiques(), v => v.Valeur == "88,5");
             }
             finally
             {
