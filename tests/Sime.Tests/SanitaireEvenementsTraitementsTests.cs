@@ -311,6 +311,40 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Premier_evenement_d_un_animal_qui_n_en_avait_pas_parait_dans_l_arbre_et_reste_dans_sa_liste()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            draverex.DRAVEREXTvlv module = draverex.DraverexGestionnaire.GET_MODULE(typeof(SuiviSanitaireTvlv));
+            Animal veau = null;
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                draverex.DRAVEREXObectListView liste = (draverex.DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
+                TreeNode noeudVeau = arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.AnimalTreeNode>().Single(n => n.Text.EndsWith("250001000000140"));
+                veau = ((sime.commun.treeNode.AnimalTreeNode)noeudVeau).Animal;
+                using (EvenementForm form = nouvelEvenement(new List<Animal> { veau }))
+                {
+                    saisirEvenement(form, "Boiterie", "OBS");
+                    SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
+                }
+                Assert.Single(noeudVeau.Nodes);
+                arbre.SelectedNode = noeudVeau.Parent;
+                arbre.SelectedNode = noeudVeau;
+                Assert.Equal(evenements(veau).Cast<object>(), liste.Objects.Cast<object>());
+            }
+            finally
+            {
+                module.Close();
+                if (veau != null)
+                    foreach (Evenement evenement in evenements(veau))
+                        new EvenementDAO().delete(evenement);
+            }
+        }
+
+        [Fact]
         public void Repetition_d_un_evenement_cree_les_evenements_lies_a_la_tete()
         {
             Animal vache = animal(site("GEEDOC"), "FR63T30" + DateTime.Now.Ticks % 100000);
