@@ -307,6 +307,39 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Annuler_le_filtre_apres_un_filtre_sans_produit_ramene_les_produits_de_la_pharmacie()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(PharmacieTvlv));
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Élevage bovin laitier");
+                PharmacieTreeNode noeud = (PharmacieTreeNode)arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Pharmacie bovins");
+                arbre.SelectedNode = noeud;
+                using (FiltrerProduitForm form = new FiltrerProduitForm())
+                {
+                    form.TvName = module.Name;
+                    form.FiltresProduits = new System.ComponentModel.BindingList<Filtre> { Filtre("FamilleProd", "EGAL", "AUCUNE") };
+                    form.PharmacieNodeAppelant = noeud;
+                    form.initialiseComposants();
+                    Clic(form, "UeAppliquerFiltre");
+                }
+                Assert.Empty(liste.Objects.Cast<object>());
+                typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(noeud.ContextMenu, arbre);
+                noeud.ContextMenu.MenuItems["CANCEL_FILTER"].PerformClick();
+                Assert.Equal(aldarenDao.getProduitsByPharmacie((Pharmacie)noeud.ObjetLie).Count, liste.Objects.Cast<object>().Count());
+            }
+            finally
+            {
+                module.Close();
+            }
+        }
+
+        [Fact]
         public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
         {
             Site site = SiteBovin();
