@@ -200,6 +200,49 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Utilisateur_supprime_quitte_l_arbre_et_la_liste_meme_apres_l_ouverture_du_site_dans_un_autre_module()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Site site = new SiteDAO().getSitesByUser(Gestionnaire.UtilisateurConnecte).Single(s => s.NomBD == "SIVOL");
+            Utilisateur utilisateur = new Utilisateur { Nom = "Partant" + Suffixe, Prenom = "Jean" };
+            UsrDAO usrDAO = new UsrDAO();
+            DraverexController.ObjetPere = null;
+            new UtilisateurDAO().save(utilisateur);
+            usrDAO.save(new Usr { Site = site, Utilisateur = utilisateur, Role = new RoleDAO().getRoles().Single(r => r.Code == "ANIMALIER"), Actif = "O" });
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(PersonneTvlv));
+            DRAVEREXTvlv pharmacies = DraverexGestionnaire.GET_MODULE(typeof(PharmacieTvlv));
+            try
+            {
+                module.Show();
+                TreeView arbre = Arbre(module);
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = Noeud(arbre.Nodes, "UEA");
+                TreeNode noeudSite = arbre.SelectedNode = Noeud(arbre.SelectedNode.Nodes, "Élevage ovin");
+                pharmacies.Show();
+                Noeud(Arbre(pharmacies).Nodes, "UEA").Expand();
+
+                TreeNode noeudUtilisateur = Noeud(noeudSite.Nodes, "Partant" + Suffixe + " Jean");
+                typeof(ContextMenu).GetField("src_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(noeudUtilisateur.ContextMenu, arbre);
+                SanitaireHopitalTests.dialogues(() => noeudUtilisateur.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Supprimer Utilisateur").PerformClick(),
+                    SanitaireHopitalTests.message(DialogResult.Yes));
+                Assert.DoesNotContain(utilisateur, new UtilisateurDAO().getUtilisateursBySite(site));
+                Assert.DoesNotContain(noeudSite.Nodes.Cast<TreeNode>(), n => n.Text == "Partant" + Suffixe + " Jean");
+                Assert.DoesNotContain(utilisateur, liste.Objects.Cast<object>());
+            }
+            finally
+            {
+                pharmacies.Close();
+                module.Close();
+                if (new UtilisateurDAO().getUtilisateursBySite(site).Contains(utilisateur))
+                {
+                    foreach (Usr usr in usrDAO.getUsrByUtilisateurEtSite(utilisateur, site))
+                        usrDAO.delete(usr);
+                    new UtilisateurDAO().delete(utilisateur);
+                }
+            }
+        }
+
+        [Fact]
         public void Nouvel_utilisateur_d_un_site_enregistre_avec_son_role_puis_un_second_role_par_la_fenetre_des_roles()
         {
             Gestionnaire.SetUtilisateur("admin");

@@ -125,6 +125,8 @@ namespace sime.commun.treeNode {
                 // If the commit fails, the transaction is disposed without commit and the roles
                 // are not deleted. The tree is refreshed only after a successful commit.
                 session.Transaction.Commit();
+                // The site's link is held by the node that showed the site last, maybe in another module: this module's node takes it back.
+                ((SiteTreeNode)Parent).Site = site;
                 DraverexController.refreshDelete(unUtilisateur);
             }
             catch 
