@@ -307,6 +307,25 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Filtre_de_la_pharmacie_prend_la_famille_choisie_dans_la_liste_des_valeurs()
+        {
+            PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
+            noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
+            using (FiltrerProduitForm form = new FiltrerProduitForm())
+            {
+                form.FiltresProduits = new System.ComponentModel.BindingList<Filtre>(noeud.FiltresProduits);
+                form.initialiseComposants();
+                form.Show();
+                Application.DoEvents();
+                DataGridView grille = Champ<DataGridView>(form, "dgvFiltresProduits");
+                Saisir(grille, 0, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"));
+                Saisir(grille, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"));
+                Saisir(grille, 2, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique"));
+                Assert.Equal(new[] { "PH1-002" }, RefsFiltrees(noeud, form.FiltresProduits.ToArray()));
+            }
+        }
+
+        [Fact]
         public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
         {
             Site site = SiteBovin();

@@ -112,6 +112,7 @@ namespace sime.commun_alimentation.form
             // Columns are added in the order criterion, operator, value. The edit handlers and the
             // validation reach cells by the indexes 0, 1 and 2, so this order must not change.
             DataGridViewComboBoxColumn div1 = new DataGridViewComboBoxColumn();
+            div1.CellTemplate = new CelluleCombo();
             List<Critere> listeCriteres = ServiceReferenceHelper_Alimentation.GetCriteresAnimaux(this.FiltresAnimaux.Site.NomBD);
             foreach (Critere critere in listeCriteres)
             {
@@ -127,6 +128,7 @@ namespace sime.commun_alimentation.form
             div1.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 
             DataGridViewComboBoxColumn div2 = new DataGridViewComboBoxColumn();
+            div2.CellTemplate = new CelluleCombo();
 	    OperateurDAO operateurDAO = new OperateurDAO();
 	    // The column holds both operator lists, so any operator already stored in a Filtre can be
 	    // displayed. Each row is narrowed to one list later, when its operator cell is edited.
@@ -170,6 +172,7 @@ namespace sime.commun_alimentation.form
             dgvFiltresEvent.DataSource = this.filtresEvenementsSanitaires;
 
             DataGridViewComboBoxColumn div1 = new DataGridViewComboBoxColumn();
+            div1.CellTemplate = new CelluleCombo();
 	    Evenement dummy = new Evenement();
             List<Critere> criteres = dummy.getCriteres();
             foreach (Critere critere in criteres)
@@ -189,6 +192,7 @@ namespace sime.commun_alimentation.form
             div1.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 
             DataGridViewComboBoxColumn div2 = new DataGridViewComboBoxColumn();
+            div2.CellTemplate = new CelluleCombo();
 	    OperateurDAO operateurDAO = new OperateurDAO();
 	    foreach (Operateur operateur in operateurDAO.getListe())
 	    {
@@ -348,7 +352,7 @@ namespace sime.commun_alimentation.form
                         // SexeDAO.CODES, before the text cell is swapped for a combo cell.
                         if (!SexeDAO.CODES.Contains(this.dgvFiltres[2, keyboard].Value))
                             this.dgvFiltres[2, keyboard].Value = "F";
-                        DataGridViewComboBoxCell comboBoxCellContenu = new DataGridViewComboBoxCell();
+                        DataGridViewComboBoxCell comboBoxCellContenu = new CelluleCombo();
 
                         foreach (Sexe sexe in SexeDAO.SEXES())
                         {
@@ -505,7 +509,7 @@ namespace sime.commun_alimentation.form
 
 		if (maSelection.Code.Equals("Type"))
 		{
-		    DataGridViewComboBoxCell comboBoxCellContenu = new DataGridViewComboBoxCell();
+		    DataGridViewComboBoxCell comboBoxCellContenu = new CelluleCombo();
 		    IList<EventType> types = EventTypeDAO.getListe();
 		    foreach (EventType type in types)
 		    {
@@ -517,7 +521,7 @@ namespace sime.commun_alimentation.form
 		}
 		else if (maSelection.Code.Equals("Valide"))
 		{
-		    DataGridViewComboBoxCell comboBoxCellContenu = new DataGridViewComboBoxCell();
+		    DataGridViewComboBoxCell comboBoxCellContenu = new CelluleCombo();
 		    IList<ValideType> valides = ValideTypeDAO.getListe();
 		    foreach (ValideType valide in valides)
 		    {

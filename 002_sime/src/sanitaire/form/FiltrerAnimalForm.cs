@@ -82,6 +82,7 @@ namespace sime.sanitaire.form
             grille.DataSource = liste;
 
             DataGridViewComboBoxColumn cbColonne = new DataGridViewComboBoxColumn();
+            cbColonne.CellTemplate = new CelluleCombo();
             foreach (Critere c in criteres)
                 cbColonne.Items.Add(c);
             cbColonne.HeaderText = "Colonne";
@@ -93,6 +94,7 @@ namespace sime.sanitaire.form
             // The column lists every operator so that any operator already stored on a bound filter
             // can be displayed; each row is narrowed to the operators of its criterion on edit.
             DataGridViewComboBoxColumn cbOperation = new DataGridViewComboBoxColumn();
+            cbOperation.CellTemplate = new CelluleCombo();
             OperateurDAO operateurDAO = new OperateurDAO();
             foreach (Operateur operateur in operateurDAO.getListe().Concat(operateurDAO.getSupEtInf()))
                 cbOperation.Items.Add(operateur);

@@ -89,6 +89,7 @@ namespace sime.sanitaire.form
                     f.Critere = criteres.FirstOrDefault(c => c.Code == f.Critere.Code) ?? f.Critere;
 
             DataGridViewComboBoxColumn cbColonne = new DataGridViewComboBoxColumn();
+            cbColonne.CellTemplate = new CelluleCombo();
             foreach (Critere c in criteres)
                 cbColonne.Items.Add(c);
             foreach (Filtre f in filtrePrelevements)
@@ -101,6 +102,7 @@ namespace sime.sanitaire.form
             cbColonne.Width = 220;
 
             DataGridViewComboBoxColumn cbOperation = new DataGridViewComboBoxColumn();
+            cbOperation.CellTemplate = new CelluleCombo();
             List<Operateur> operateurs = new OperateurDAO().getListe().Where(o => o.Code == "EGAL" || o.Code == "CONTIENT").ToList();
             foreach (Filtre f in filtrePrelevements)
                 if (f.Operateur != null)
@@ -185,7 +187,7 @@ namespace sime.sanitaire.form
             Critere c = (Critere)dgvFiltres[0, e.RowIndex].Value;
             if (c != null && c.Code.StartsWith("CHECK_") && !(dgvFiltres[2, e.RowIndex] is DataGridViewComboBoxCell))
             {
-                DataGridViewComboBoxCell cbValeur = new DataGridViewComboBoxCell();
+                DataGridViewComboBoxCell cbValeur = new CelluleCombo();
                 cbValeur.Items.Add("True");
                 cbValeur.Items.Add("False");
                 dgvFiltres[2, e.RowIndex].Value = null;

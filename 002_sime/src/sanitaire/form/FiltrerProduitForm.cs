@@ -318,7 +318,7 @@ namespace sime.sanitaire.form
                     // The old value is cleared before the cell is swapped, because a value typed
                     // for another criterion may not be among the combo's items.
                     dgvFiltresProduits[2, selectedIndex].Value = null;
-                    DataGridViewComboBoxCell cbFamilleProd = new DataGridViewComboBoxCell();
+                    DataGridViewComboBoxCell cbFamilleProd = new CelluleCombo();
                     FamilleProdDAO familleProdDAO = new FamilleProdDAO();
                     List<FamilleProd> familleProds = familleProdDAO.getFamillesProd();
                     cbFamilleProd.DataSource = null;
@@ -330,7 +330,7 @@ namespace sime.sanitaire.form
                 else if (critere.Code.Equals("CodeSortie"))
                 {
                     dgvFiltresProduits[2, selectedIndex].Value = null;
-                    DataGridViewComboBoxCell cbProduitSortieCode = new DataGridViewComboBoxCell();
+                    DataGridViewComboBoxCell cbProduitSortieCode = new CelluleCombo();
                     List<ProduitSortieCode> produitSortieCodes = ProduitSortieCodeDAO.getListe();
                     cbProduitSortieCode.DataSource = null;
                     cbProduitSortieCode.DataSource = produitSortieCodes;   
@@ -343,29 +343,6 @@ namespace sime.sanitaire.form
                     DataGridViewTextBoxCell txtValeur = new DataGridViewTextBoxCell();
                     dgvFiltresProduits[2, selectedIndex] = txtValeur;
                 }
-            }
-        }
-
-        /// <summary>
-        /// Criterion and operator cell. Mono's combo cell gives back the label its list shows, which
-        /// the grid cannot write into the filter's Critere or Operateur (the cell then kept the
-        /// focus), and opens its list on no item: the label is read as its item, and the list opens
-        /// on the cell's item.
-        /// </summary>
-        private class CelluleCombo : DataGridViewComboBoxCell
-        {
-            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-            {
-                foreach (object item in Items)
-                    if (item.ToString().Equals(formattedValue))
-                        return item;
-                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-            }
-
-            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
-            {
-                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-                ((ComboBox)DataGridView.EditingControl).SelectedItem = Value;
             }
         }
 
