@@ -211,6 +211,7 @@ namespace sime.sanitaire.form
 
             // note de gravité
             DataGridViewComboBoxColumn noteColumn = new DataGridViewComboBoxColumn();
+            noteColumn.CellTemplate = new CelluleCombo();
             List<NoteGravite> nt = NoteGraviteDAO.getListe();
             foreach (NoteGravite l in nt)
             {
@@ -275,6 +276,9 @@ namespace sime.sanitaire.form
             dgvTrayons.Columns.Add(colgorics);
             dgvTrayons.Columns.Add(colegBlessure);
             dgvTrayons.Columns.Add(coltTemp);
+            // The boxes are turned by dgvTrayons_CellClick alone: Mono's check box cell turned them
+            // too, from a tick of its own that ignores TrueValue, and then kept the focus
+            for (int i = 2; i <= 5; i++) dgvTrayons.Columns[i].ReadOnly = true;
         }
 
         private void enregistrementMammite()
@@ -514,6 +518,16 @@ namespace sime.sanitaire.form
             }
 
             return ok;
+        }
+
+        // Mono draws a box ticked only for a bool value: the 1 of these int columns is drawn here
+        private void dgvTrayons_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 2 || e.ColumnIndex > 5) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new System.Drawing.Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                Equals(e.Value, 1) ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+            e.Handled = true;
         }
 
         private void dgvTrayons_CellClick(object sender, DataGridViewCellEventArgs e)
