@@ -32,16 +32,23 @@ namespace Sime.Tests
             objet.GetType().GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objet, new object[] { objet, EventArgs.Empty });
         }
 
+        /// <summary>Nouvelle mammite clinique de la vache, traitée à l'amoxicilline, à son premier stade.</summary>
+        private static EvenementForm nouvelleMammite(Animal vache)
+        {
+            EvenementForm form = SanitaireEvenementsTraitementsTests.nouvelEvenement(new List<Animal> { vache });
+            SanitaireEvenementsTraitementsTests.saisirEvenement(form, "Mammite clinique", "TRAIT");
+            SanitaireEvenementsTraitementsTests.saisirTraitement(form, "Amoxicilline 15 %", "20");
+            ComboBox stade = champ<ComboBox>(form, "comboBoxStade");
+            stade.SelectedItem = stade.Items[0];
+            return form;
+        }
+
         [Fact]
         public void Mammite_dont_le_trayon_est_choisi_par_son_libelle_est_enregistree_avec_son_code()
         {
             Animal vache = SanitaireEvenementsTraitementsTests.animal(SanitaireEvenementsTraitementsTests.site("GEEDOC"), "FR63M" + DateTime.Now.Ticks % 100000);
-            using (EvenementForm form = SanitaireEvenementsTraitementsTests.nouvelEvenement(new List<Animal> { vache }))
+            using (EvenementForm form = nouvelleMammite(vache))
             {
-                SanitaireEvenementsTraitementsTests.saisirEvenement(form, "Mammite clinique", "TRAIT");
-                SanitaireEvenementsTraitementsTests.saisirTraitement(form, "Amoxicilline 15 %", "20");
-                ComboBox stade = champ<ComboBox>(form, "comboBoxStade");
-                stade.SelectedItem = stade.Items[0];
                 DataGridView trayons = champ<DataGridView>(form, "dgvTrayons");
                 // le libellé affiché, comme la cellule de Mono le rend
                 trayons.Rows[0].Cells[0].Value = "Avant droit";
@@ -53,36 +60,24 @@ namespace Sime.Tests
             Assert.Equal("AVD", new MammiteDAO().getTrayonsByMammite(mammite).Single().TrayonCode);
         }
 
-        private static void saisir(DataGridView grille, int colonne, Action<Control> saisie)
-        {
-            grille.CurrentCell = grille[colonne, 0];
-            grille.BeginEdit(true);
-            saisie(grille.EditingControl);
-            Assert.True(grille.EndEdit());
-        }
-
         [Fact]
         public void Trayon_note_coche_et_temperature_saisis_dans_la_grille_sont_enregistres_tels_qu_affiches()
         {
             Animal vache = SanitaireEvenementsTraitementsTests.animal(SanitaireEvenementsTraitementsTests.site("GEEDOC"), "FR63M" + DateTime.Now.Ticks % 100000);
-            using (EvenementForm form = SanitaireEvenementsTraitementsTests.nouvelEvenement(new List<Animal> { vache }))
+            using (EvenementForm form = nouvelleMammite(vache))
             {
-                SanitaireEvenementsTraitementsTests.saisirEvenement(form, "Mammite clinique", "TRAIT");
-                SanitaireEvenementsTraitementsTests.saisirTraitement(form, "Amoxicilline 15 %", "20");
-                ComboBox stade = champ<ComboBox>(form, "comboBoxStade");
-                stade.SelectedItem = stade.Items[0];
                 champ<TabControl>(form, "tabControl1").SelectedTab = champ<TabPage>(form, "tabPageMammite");
                 form.Show();
                 Application.DoEvents();
                 DataGridView trayons = champ<DataGridView>(form, "dgvTrayons");
                 trayons.Rows[0].Cells[0].Value = "AVD";
-                saisir(trayons, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Clinique"));
+                PharmacieEtPrelevementsTests.Saisir(trayons, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Clinique"));
                 // un clic de la souris sur la case Crevasse, comme la grille le reçoit
                 Rectangle crevasse = trayons.GetCellDisplayRectangle(3, 0, false);
                 MouseEventArgs souris = new MouseEventArgs(MouseButtons.Left, 1, crevasse.X + crevasse.Width / 2, crevasse.Y + crevasse.Height / 2, 0);
                 foreach (string evenement in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
                     typeof(DataGridView).GetMethod(evenement, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(trayons, new object[] { souris });
-                saisir(trayons, 6, c => c.Text = "38" + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "5");
+                PharmacieEtPrelevementsTests.Saisir(trayons, 6, c => c.Text = "38" + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "5");
                 SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
             }
             EvenementDAO dao = new EvenementDAO();

@@ -279,7 +279,7 @@ namespace Sime.Tests
                 RefsFiltrees(noeud, Filtre("RefInterne", "COMMENCE", "PH1-00"), Filtre("Quantite", "SUPERIEUR", "61")));
         }
 
-        private static void Saisir(DataGridView grille, int colonne, Func<Control, object> saisie)
+        internal static void Saisir(DataGridView grille, int colonne, Func<Control, object> saisie)
         {
             grille.CurrentCell = grille[colonne, 0];
             grille.BeginEdit(true);
@@ -287,8 +287,8 @@ namespace Sime.Tests
             Assert.True(grille.EndEdit());
         }
 
-        [Fact]
-        public void Filtre_de_la_pharmacie_prend_un_critere_choisi_et_sa_valeur_saisie_dans_sa_fenetre()
+        /// <summary>Filtre les produits de la pharmacie bovins par sa fenêtre : critère, opérateur et valeur saisis dans la grille.</summary>
+        private static IEnumerable<string> FiltrerParLaFenetre(Func<Control, object> critere, Func<Control, object> operateur, Func<Control, object> valeur)
         {
             PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
             noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
@@ -299,11 +299,20 @@ namespace Sime.Tests
                 form.Show();
                 Application.DoEvents();
                 DataGridView grille = Champ<DataGridView>(form, "dgvFiltresProduits");
-                Saisir(grille, 0, c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Critere>().Single(x => x.Code == "Nom"));
-                Saisir(grille, 1, c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Operateur>().Single(x => x.Code == "CONTIENT"));
-                Saisir(grille, 2, c => c.Text = "Amox");
-                Assert.Equal(new[] { "PH1-000", "PH1-001", "PH1-004" }, RefsFiltrees(noeud, form.FiltresProduits.ToArray()));
+                Saisir(grille, 0, critere);
+                Saisir(grille, 1, operateur);
+                Saisir(grille, 2, valeur);
+                return RefsFiltrees(noeud, form.FiltresProduits.ToArray());
             }
+        }
+
+        [Fact]
+        public void Filtre_de_la_pharmacie_prend_un_critere_choisi_et_sa_valeur_saisie_dans_sa_fenetre()
+        {
+            Assert.Equal(new[] { "PH1-000", "PH1-001", "PH1-004" }, FiltrerParLaFenetre(
+                c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Critere>().Single(x => x.Code == "Nom"),
+                c => ((ComboBox)c).SelectedItem = ((ComboBox)c).Items.Cast<Operateur>().Single(x => x.Code == "CONTIENT"),
+                c => c.Text = "Amox"));
         }
 
         [Fact]
@@ -342,20 +351,10 @@ namespace Sime.Tests
         [Fact]
         public void Filtre_de_la_pharmacie_prend_la_famille_choisie_dans_la_liste_des_valeurs()
         {
-            PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
-            noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
-            using (FiltrerProduitForm form = new FiltrerProduitForm())
-            {
-                form.FiltresProduits = new System.ComponentModel.BindingList<Filtre>(noeud.FiltresProduits);
-                form.initialiseComposants();
-                form.Show();
-                Application.DoEvents();
-                DataGridView grille = Champ<DataGridView>(form, "dgvFiltresProduits");
-                Saisir(grille, 0, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"));
-                Saisir(grille, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"));
-                Saisir(grille, 2, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique"));
-                Assert.Equal(new[] { "PH1-002" }, RefsFiltrees(noeud, form.FiltresProduits.ToArray()));
-            }
+            Assert.Equal(new[] { "PH1-002" }, FiltrerParLaFenetre(
+                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"),
+                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"),
+                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique")));
         }
 
         [Fact]
