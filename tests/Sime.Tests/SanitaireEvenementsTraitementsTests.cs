@@ -272,6 +272,15 @@ namespace Sime.Tests
             Assert.Empty(evenements(vache));
         }
 
+        /// <summary>Choisit dans l'arbre du suivi sanitaire l'animal de ce numéro, au site GEEDOC de l'UEA.</summary>
+        private static sime.commun.treeNode.AnimalTreeNode choisirAnimal(TreeView arbre, string numero)
+        {
+            arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+            arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
+            arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.AnimalTreeNode>().Single(n => n.Text.EndsWith(numero));
+            return (sime.commun.treeNode.AnimalTreeNode)arbre.SelectedNode;
+        }
+
         [Fact]
         public void Repetition_d_un_evenement_choisi_dans_l_arbre_liste_une_fois_le_nouvel_evenement_de_l_animal()
         {
@@ -284,10 +293,7 @@ namespace Sime.Tests
                 module.Show();
                 TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
                 draverex.DRAVEREXObectListView liste = (draverex.DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
-                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
-                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
-                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.AnimalTreeNode>().Single(n => n.Text.EndsWith("250001000000101"));
-                vache = ((sime.commun.treeNode.AnimalTreeNode)arbre.SelectedNode).Animal;
+                vache = choisirAnimal(arbre, "250001000000101").Animal;
                 avant = evenements(vache);
                 using (EvenementForm form = nouvelEvenement(new List<Animal> { vache }))
                 {
@@ -321,10 +327,8 @@ namespace Sime.Tests
                 module.Show();
                 TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
                 draverex.DRAVEREXObectListView liste = (draverex.DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
-                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
-                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
-                TreeNode noeudVeau = arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<sime.commun.treeNode.AnimalTreeNode>().Single(n => n.Text.EndsWith("250001000000140"));
-                veau = ((sime.commun.treeNode.AnimalTreeNode)noeudVeau).Animal;
+                sime.commun.treeNode.AnimalTreeNode noeudVeau = choisirAnimal(arbre, "250001000000140");
+                veau = noeudVeau.Animal;
                 using (EvenementForm form = nouvelEvenement(new List<Animal> { veau }))
                 {
                     saisirEvenement(form, "Boiterie", "OBS");
