@@ -44,24 +44,7 @@ namespace Sime.Tests
         }
 
         [Fact]
-        public void Mammite_dont_le_trayon_est_choisi_par_son_libelle_est_enregistree_avec_son_code()
-        {
-            Animal vache = SanitaireEvenementsTraitementsTests.animal(SanitaireEvenementsTraitementsTests.site("GEEDOC"), "FR63M" + DateTime.Now.Ticks % 100000);
-            using (EvenementForm form = nouvelleMammite(vache))
-            {
-                DataGridView trayons = champ<DataGridView>(form, "dgvTrayons");
-                // le libellé affiché, comme la cellule de Mono le rend
-                trayons.Rows[0].Cells[0].Value = "Avant droit";
-                SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
-            }
-            EvenementDAO dao = new EvenementDAO();
-            dao.flushAndClear();
-            Mammite mammite = new MammiteDAO().getMammiteByEvenement(dao.getEvenementByAnimal(vache).Single());
-            Assert.Equal("AVD", new MammiteDAO().getTrayonsByMammite(mammite).Single().TrayonCode);
-        }
-
-        [Fact]
-        public void Trayon_note_coche_et_temperature_saisis_dans_la_grille_sont_enregistres_tels_qu_affiches()
+        public void Trayon_choisi_par_son_libelle_note_coche_et_temperature_saisis_dans_la_grille_sont_enregistres_tels_qu_affiches()
         {
             Animal vache = SanitaireEvenementsTraitementsTests.animal(SanitaireEvenementsTraitementsTests.site("GEEDOC"), "FR63M" + DateTime.Now.Ticks % 100000);
             using (EvenementForm form = nouvelleMammite(vache))
@@ -70,7 +53,7 @@ namespace Sime.Tests
                 form.Show();
                 Application.DoEvents();
                 DataGridView trayons = champ<DataGridView>(form, "dgvTrayons");
-                trayons.Rows[0].Cells[0].Value = "AVD";
+                PharmacieEtPrelevementsTests.Saisir(trayons, 0, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Avant droit"));
                 PharmacieEtPrelevementsTests.Saisir(trayons, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Clinique"));
                 // un clic de la souris sur la case Crevasse, comme la grille le reçoit
                 Rectangle crevasse = trayons.GetCellDisplayRectangle(3, 0, false);
@@ -83,7 +66,7 @@ namespace Sime.Tests
             EvenementDAO dao = new EvenementDAO();
             dao.flushAndClear();
             Trayon trayon = new MammiteDAO().getTrayonsByMammite(new MammiteDAO().getMammiteByEvenement(dao.getEvenementByAnimal(vache).Single())).Single();
-            Assert.Equal(new object[] { NoteGravite.CLINIQUE, 0, 1, 38.5f }, new object[] { trayon.NoteGravite, trayon.EtatNormal, trayon.CrevasseGercure, trayon.Temperature });
+            Assert.Equal(new object[] { "AVD", NoteGravite.CLINIQUE, 0, 1, 38.5f }, new object[] { trayon.TrayonCode, trayon.NoteGravite, trayon.EtatNormal, trayon.CrevasseGercure, trayon.Temperature });
         }
 
         [Fact]

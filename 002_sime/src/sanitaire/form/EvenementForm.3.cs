@@ -185,6 +185,7 @@ namespace sime.sanitaire.form
 
             // car trayon
             DataGridViewComboBoxColumn trayonColumn = new DataGridViewComboBoxColumn();
+            trayonColumn.CellTemplate = new CelluleCombo();
             List<TrayonCode> ltcc;
             Espece espece = Espece.getEspece(CodeEspece);
             if (espece.Code.Equals("3"))
@@ -429,18 +430,6 @@ namespace sime.sanitaire.form
         // pour éviter les valeurs en double sur la colonne trayons
         private void dgvTrayons_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Mono's combo cell writes back the label shown, not the code: the code takes its place
-            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
-            {
-                foreach (TrayonCode trayonCode in ((DataGridViewComboBoxColumn)dgvTrayons.Columns[0]).Items)
-                {
-                    if (trayonCode.Libelle.Equals(dgvTrayons.Rows[e.RowIndex].Cells[0].Value))
-                    {
-                        dgvTrayons.Rows[e.RowIndex].Cells[0].Value = trayonCode.Code;
-                        return;
-                    }
-                }
-            }
             // je ne gère que la première colonne
             if (e.ColumnIndex == 0 && e.RowIndex >= 1)
             {
