@@ -7,6 +7,7 @@ using draverex;
 using sime.commun.business;
 using sime.commun.dao;
 using sime.commun.helper;
+using sime.commun.treeNode;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
@@ -355,6 +356,37 @@ namespace Sime.Tests
                 c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"),
                 c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"),
                 c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique")));
+        }
+
+        [Fact]
+        public void Filtre_des_prelevements_qui_ne_laisse_rien_n_empeche_pas_le_suivant_de_montrer_les_bons()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(SuiviSanitaireElevageTvlv));
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                TreeNode uea = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                uea.Expand();
+                SiteTreeNode noeud = uea.Nodes.OfType<SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
+                noeud.Expand();
+                using (FiltrerPrelevementForm form = new FiltrerPrelevementForm())
+                {
+                    form.FiltrePrelevements = new System.ComponentModel.BindingList<Filtre> { Filtre("NumEchantillon", "EGAL", "E-999") };
+                    form.SiteNodeAppelant = noeud;
+                    form.initialiseComposants();
+                    Clic(form, "btnAppliquer_Click");
+                    Assert.Empty(noeud.Nodes);
+                    form.FiltrePrelevements[0].Valeur = "E-001";
+                    Clic(form, "btnAppliquer_Click");
+                }
+                Assert.Equal(new[] { "2024" }, noeud.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                module.Close();
+            }
         }
 
         [Fact]

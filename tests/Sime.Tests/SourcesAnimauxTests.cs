@@ -87,9 +87,13 @@ namespace Sime.Tests
                     filtrer.initialiseComposants();
                     filtrer.Show();
                     ((System.Windows.Forms.Button)filtrer.Controls.Find("btnAppliquer", true).Single()).PerformClick();
+                    Assert.Equal(new[] { "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
+                    Assert.Equal(2, noeud.Nodes.Count);
+                    // Applied again with the row changed, the filter reads all the site's animals, not those left.
+                    filtrer.Filtres[0].Valeur = "m";
+                    ((System.Windows.Forms.Button)filtrer.Controls.Find("btnAppliquer", true).Single()).PerformClick();
                 }
-                Assert.Equal(new[] { "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
-                Assert.Equal(2, noeud.Nodes.Count);
+                Assert.Equal(new[] { "250001000000140" }, Numeros(noeud.Animaux));
 
                 noeud.Filtres = new List<Filtre> { new Filtre { Critere = new Critere(Critere.NUM_ANIMAL, Critere.NUM_ANIMAL_LIB), Operateur = operateurs.getContains(), Valeur = "140" } };
                 noeud.AnimauxWithFilter(true);

@@ -153,7 +153,7 @@ namespace sime.sanitaire.form
                 Cursor.Current = Cursors.WaitCursor;
                 siteNodeAppelant.Filtres = filtres.ToList();
                 siteNodeAppelant.FiltresEvent = filtresEvent.ToList();
-                siteNodeAppelant.AnimauxWithFilter(false);
+                siteNodeAppelant.AnimauxWithFilter(true);
                 siteNodeAppelant.reCaculNodes();
                 siteNodeAppelant.chargementLV();
                 siteNodeAppelant.Expand();

@@ -172,6 +172,8 @@ namespace sime.sanitaire.form
             if (validation())
             {
                 siteNodeAppelant.FiltrePrelevements = filtrePrelevements.ToList();
+                // Mono neither collapses nor expands a node with no child (one left no delivery note)
+                if (siteNodeAppelant.Nodes.Count == 0) siteNodeAppelant.Nodes.Add("");
                 siteNodeAppelant.Collapse();
                 siteNodeAppelant.Expand();
             }
