@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace sime
@@ -10,21 +12,32 @@ namespace sime
     ///   d'une cellule de tableau, et les chiffres tapés ensuite étaient perdus ;
     /// - leur calendrier prend une police monospace : Mono fait ses cases de la hauteur de la police
     ///   et n'y dessine un jour que si sa ligne y tient, ce qui n'est pas le cas dans la police par
-    ///   défaut (DejaVu Sans) ; la police monospace (Nimbus Mono PS, paquet fonts-urw-base35) y tient.
+    ///   défaut (DejaVu Sans) ; la police monospace (Nimbus Mono PS, paquet fonts-urw-base35) y tient ;
+    /// - le séparateur de date de la culture (« / ») tapé passe à la partie suivante, comme la flèche
+    ///   droite et comme sous Windows : Mono l'ignore, et une date tapée d'un trait (« 21/12/2026 »)
+    ///   mettait tous ses chiffres dans le jour.
     /// </summary>
     public class FiltreSelecteursDate : IMessageFilter
     {
         private const int WM_KEYDOWN = 0x100;
+        private const int WM_CHAR = 0x102;
         private const int WM_LBUTTONDOWN = 0x201;
 
         private static readonly Font POLICE_CALENDRIER = new Font(FontFamily.GenericMonospace, 9f);
+        private static readonly MethodInfo PARTIE_SUIVANTE =
+            typeof(DateTimePicker).GetMethod("SelectNextPart", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public bool PreFilterMessage(ref Message m)
         {
-            DateTimePicker selecteur = m.Msg == WM_LBUTTONDOWN || m.Msg == WM_KEYDOWN ?
+            DateTimePicker selecteur = m.Msg == WM_LBUTTONDOWN || m.Msg == WM_KEYDOWN || m.Msg == WM_CHAR ?
                 Control.FromHandle(m.HWnd) as DateTimePicker : null;
             if (selecteur != null)
             {
+                if (m.Msg == WM_CHAR && ((char)m.WParam).ToString() == CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator)
+                {
+                    PARTIE_SUIVANTE.Invoke(selecteur, null);
+                    return true;
+                }
                 selecteur.CalendarFont = POLICE_CALENDRIER;
                 if (m.Msg == WM_LBUTTONDOWN && !selecteur.Focused)
                 {
