@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -152,6 +153,41 @@ namespace Sime.Tests
             Assert.Equal(new[] { "Enrofloxacine", "100 mg/ml", "O" }, new[] { substance.Nom, substance.Concentration, substance.Critique });
             communDao.delete(substance);
             communDao.delete(enregistre);
+        }
+
+        [Fact]
+        public void Substance_cochee_critique_dans_la_grille_est_enregistree_O_et_rend_le_produit_critique()
+        {
+            ProduitRef modele = aldarenDao.getProduitRefBySite(SiteBovin()).First();
+            ProduitRef produitRef = new ProduitRef
+            {
+                Site = SiteBovin(), Nom = "Critique coché " + DateTime.Now.Ticks % 100000, Quantite = 10,
+                FamilleProd = modele.FamilleProd, UniteProd = modele.UniteProd, VoieAdm = modele.VoieAdm, DelaisViande = 4, DelaisLait = 0
+            };
+            using (ProduitRefForm form = new ProduitRefForm())
+            {
+                form.produitRefBindingSource.DataSource = produitRef;
+                form.load();
+                Champ<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                form.Show();
+                Application.DoEvents();
+                Clic(form, "metroTextButtonAjouter_Click");
+                DataGridView grille = Champ<DataGridView>(form, "metroGridSubstances");
+                Saisir(grille, 0, c => c.Text = "Colistine");
+                // un clic de la souris sur la case Critique, comme la grille le reçoit
+                Rectangle critique = grille.GetCellDisplayRectangle(2, 0, false);
+                MouseEventArgs souris = new MouseEventArgs(MouseButtons.Left, 1, critique.X + critique.Width / 2, critique.Y + critique.Height / 2, 0);
+                foreach (string evenement in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    typeof(DataGridView).GetMethod(evenement, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grille, new object[] { souris });
+                // le bouton Enregistrer prend le focus au clic
+                Champ<Control>(form, "btnEnregistrer").Focus();
+                Application.DoEvents();
+                Clic(form, "btnEnregistrer_Click");
+            }
+            Substance substance = aldarenDao.getSubstanceByProdRef(produitRef).Single();
+            Assert.Equal(new[] { "Colistine", "O", "O" }, new[] { substance.Nom, substance.Critique, produitRef.Critique });
+            communDao.delete(substance);
+            communDao.delete(produitRef);
         }
 
         [Fact]

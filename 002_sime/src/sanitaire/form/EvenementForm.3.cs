@@ -228,6 +228,7 @@ namespace sime.sanitaire.form
 
             // etat normal
             DataGridViewCheckBoxColumn coleantNormal = new DataGridViewCheckBoxColumn();
+            coleantNormal.CellTemplate = new CelluleCoche();
             coleantNormal.Name = "Etat normal";
             coleantNormal.DataPropertyName = "EtatNormal";
             // Trayon stores these flags as ints, and dgvTrayons_CellClick compares the cell values
@@ -238,6 +239,7 @@ namespace sime.sanitaire.form
 
             // crvasse / gercure
             DataGridViewCheckBoxColumn colegerCrevasse = new DataGridViewCheckBoxColumn();
+            colegerCrevasse.CellTemplate = new CelluleCoche();
             colegerCrevasse.Name = "Crevasse/Gerçure";
             colegerCrevasse.DataPropertyName = "CrevasseGercure";
             colegerCrevasse.TrueValue = 1;
@@ -246,6 +248,7 @@ namespace sime.sanitaire.form
 
             // nodule
             DataGridViewCheckBoxColumn colgorics = new DataGridViewCheckBoxColumn();
+            colgorics.CellTemplate = new CelluleCoche();
             colgorics.Name = "Nodule/Verrue";
             colgorics.DataPropertyName = "NoduleVerrue";
             colgorics.TrueValue = 1;
@@ -254,6 +257,7 @@ namespace sime.sanitaire.form
 
             // blessure
             DataGridViewCheckBoxColumn colegBlessure = new DataGridViewCheckBoxColumn();
+            colegBlessure.CellTemplate = new CelluleCoche();
             colegBlessure.Name = "Blessure/Coupure";
             colegBlessure.DataPropertyName = "BlessureCoupure";
             colegBlessure.TrueValue = 1;
@@ -277,8 +281,8 @@ namespace sime.sanitaire.form
             dgvTrayons.Columns.Add(colgorics);
             dgvTrayons.Columns.Add(colegBlessure);
             dgvTrayons.Columns.Add(coltTemp);
-            // The boxes are turned by dgvTrayons_CellClick alone: Mono's check box cell turned them
-            // too, from a tick of its own that ignores TrueValue, and then kept the focus
+            // The boxes are turned by dgvTrayons_CellClick alone: an editable check box cell turned
+            // them too, and under Mono then kept the focus
             for (int i = 2; i <= 5; i++) dgvTrayons.Columns[i].ReadOnly = true;
         }
 
@@ -507,16 +511,6 @@ namespace sime.sanitaire.form
             }
 
             return ok;
-        }
-
-        // Mono draws a box ticked only for a bool value: the 1 of these int columns is drawn here
-        private void dgvTrayons_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
-        {
-            if (e.RowIndex < 0 || e.ColumnIndex < 2 || e.ColumnIndex > 5) return;
-            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
-            CheckBoxRenderer.DrawCheckBox(e.Graphics, new System.Drawing.Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
-                Equals(e.Value, 1) ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
-            e.Handled = true;
         }
 
         private void dgvTrayons_CellClick(object sender, DataGridViewCellEventArgs e)

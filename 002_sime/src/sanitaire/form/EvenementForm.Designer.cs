@@ -331,7 +331,6 @@ namespace sime.sanitaire.form
             this.dgvTrayons.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvTrayons_EditingControlShowing);
             this.dgvTrayons.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTrayons_CellValueChanged);
             this.dgvTrayons.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTrayons_CellClick);
-            this.dgvTrayons.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvTrayons_CellPainting);
             this.btnAjouterTrayon = new MetroFramework.Controls.MetroTextBox.MetroTextButton();
             placer(this.groupBoxTrayons, this.btnAjouterTrayon, "btnAjouterTrayon", "Ajouter", 10, 155, 100);
             this.btnAjouterTrayon.Click += new System.EventHandler(this.btnAjouterTrayon_Click);

@@ -73,6 +73,7 @@ namespace sime.sanitaire.form
             colOperateur.ReadOnly = true;
 
             DataGridViewCheckBoxColumn colValide = new DataGridViewCheckBoxColumn();
+            colValide.CellTemplate = new CelluleCoche();
             colValide.Name = "Validé";
             colValide.DataPropertyName = "Valide";
             // Valide is held as an integer, so the checkbox maps 1 and 0 rather than true and

@@ -153,6 +153,7 @@ namespace sime.sanitaire.form
             // The checkbox column maps to the strings "O" and "N", not to a bool. A substance
             // added by hand starts with Critique unset.
             DataGridViewCheckBoxColumn columnCritique = new DataGridViewCheckBoxColumn();
+            columnCritique.CellTemplate = new CelluleCoche();
             columnCritique.Name = "Critique";
             columnCritique.DataPropertyName = "Critique";
             columnCritique.TrueValue = "O";
