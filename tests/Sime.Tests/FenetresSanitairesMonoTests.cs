@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -55,11 +54,7 @@ namespace Sime.Tests
                 DataGridView trayons = champ<DataGridView>(form, "dgvTrayons");
                 PharmacieEtPrelevementsTests.Saisir(trayons, 0, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Avant droit"));
                 PharmacieEtPrelevementsTests.Saisir(trayons, 1, c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Clinique"));
-                // un clic de la souris sur la case Crevasse, comme la grille le reçoit
-                Rectangle crevasse = trayons.GetCellDisplayRectangle(3, 0, false);
-                MouseEventArgs souris = new MouseEventArgs(MouseButtons.Left, 1, crevasse.X + crevasse.Width / 2, crevasse.Y + crevasse.Height / 2, 0);
-                foreach (string evenement in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                    typeof(DataGridView).GetMethod(evenement, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(trayons, new object[] { souris });
+                PharmacieEtPrelevementsTests.Cliquer(trayons, 3);
                 PharmacieEtPrelevementsTests.Saisir(trayons, 6, c => c.Text = "38" + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "5");
                 SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
             }

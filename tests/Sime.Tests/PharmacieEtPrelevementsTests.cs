@@ -175,11 +175,7 @@ namespace Sime.Tests
                 Clic(form, "metroTextButtonAjouter_Click");
                 DataGridView grille = Champ<DataGridView>(form, "metroGridSubstances");
                 Saisir(grille, 0, c => c.Text = "Colistine");
-                // un clic de la souris sur la case Critique, comme la grille le reçoit
-                Rectangle critique = grille.GetCellDisplayRectangle(2, 0, false);
-                MouseEventArgs souris = new MouseEventArgs(MouseButtons.Left, 1, critique.X + critique.Width / 2, critique.Y + critique.Height / 2, 0);
-                foreach (string evenement in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                    typeof(DataGridView).GetMethod(evenement, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grille, new object[] { souris });
+                Cliquer(grille, 2);
                 // le bouton Enregistrer prend le focus au clic
                 Champ<Control>(form, "btnEnregistrer").Focus();
                 Application.DoEvents();
@@ -322,6 +318,15 @@ namespace Sime.Tests
             grille.BeginEdit(true);
             saisie(grille.EditingControl);
             Assert.True(grille.EndEdit());
+        }
+
+        /// <summary>Un clic de la souris sur la case de la première ligne, comme la grille le reçoit.</summary>
+        internal static void Cliquer(DataGridView grille, int colonne)
+        {
+            Rectangle cellule = grille.GetCellDisplayRectangle(colonne, 0, false);
+            MouseEventArgs souris = new MouseEventArgs(MouseButtons.Left, 1, cellule.X + cellule.Width / 2, cellule.Y + cellule.Height / 2, 0);
+            foreach (string evenement in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(evenement, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grille, new object[] { souris });
         }
 
         /// <summary>Filtre les produits de la pharmacie bovins par sa fenêtre : critère, opérateur et valeur saisis dans la grille.</summary>
