@@ -635,9 +635,14 @@ namespace BrightIdeasSoftware
             TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis | TextFormatFlags.WordBreak;
             if (lines.Length > Math.Max(1, r.Height / Font.Height) || !HeaderWordWrap)
             {
-                // The header is one line high: the lines of a multi-line title are joined.
-                text = string.Join(" ", lines.Where(l => l.Length > 0));
-                flags = (flags & ~TextFormatFlags.WordBreak) | TextFormatFlags.SingleLine;
+                // The header is one line high (Mono: the list font's height + 5, the font that also sizes the rows):
+                // a multi-line title shows as many of its first lines as fit whole, joined (Mono trims no single-line
+                // text, and clips a centred one at both ends).
+                lines = lines.Where(l => l.Length > 0).ToArray();
+                text = lines.FirstOrDefault() ?? "";
+                for (int i = 1; i < lines.Length && TextRenderer.MeasureText(text + " " + lines[i], Font, Size.Empty, TextFormatFlags.NoPadding).Width <= r.Width; i++)
+                    text += " " + lines[i];
+                flags = (flags & ~TextFormatFlags.WordBreak) | TextFormatFlags.SingleLine | (lines.Length > 1 ? TextFormatFlags.NoPadding : 0);
             }
             if (header.TextAlign == HorizontalAlignment.Center) flags |= TextFormatFlags.HorizontalCenter;
             else if (header.TextAlign == HorizontalAlignment.Right) flags |= TextFormatFlags.Right;

@@ -300,6 +300,8 @@ namespace sime.alimentation.form.distribution.distributionsForm
         private void AfficherDistributions(IEnumerable<LigneAffichageDistribution> lignes, IList<AbstractColonneAffichageDistribution> colonnesDistribution = null)
         {
             // Affiche les CheckBoxs liées aux types de distribution.
+            // Mono paints each item as it is added, before its check state is kept: paint once, at EndUpdate.
+            listeTypesDistribution.BeginUpdate();
             listeTypesDistribution.Items.Clear();
             if (vue.TypesDistributionAffiches != null && vue.TypesDistributionAffiches.Count > 0)
             {
@@ -308,8 +310,10 @@ namespace sime.alimentation.form.distribution.distributionsForm
                     listeTypesDistribution.Items.Add(GetLabel(typeDistribution), vue.SelectionTypesDistribution[typeDistribution]);
                 }
             }
+            listeTypesDistribution.EndUpdate();
 
             // Affiche les CheckBoxs liées aux aliments.
+            listeAliments.BeginUpdate();
             listeAliments.Items.Clear();
             if (vue.AlimentsAffiches != null && vue.AlimentsAffiches.Count > 0)
             {
@@ -318,6 +322,7 @@ namespace sime.alimentation.form.distribution.distributionsForm
                     listeAliments.Items.Add(aliment, vue.SelectionAliments[aliment]);
                 }
             }
+            listeAliments.EndUpdate();
 
             // Les colonnes non spécifiques aux distributions.
             List<OLVColumn> colonnes = new List<OLVColumn>() { new ColonneEntiteAnimal("Animal") };
