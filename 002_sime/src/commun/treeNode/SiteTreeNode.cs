@@ -493,6 +493,9 @@ namespace sime.commun.treeNode
             produitRef.Site = concerne;
             ProduitRefTreeNode personneTreeNode = new ProduitRefTreeNode(tvlv.Name);
             DraverexController.ObjetPere = concerne;
+            // The site's link is held by the node that showed the site last, maybe in another
+            // module, or went with that module's window: this node takes it back before the save.
+            if (typeAcces.Equals("TV")) Site = concerne;
             personneTreeNode.ouvrirProprietes(produitRef, this);
         }
 
@@ -502,6 +505,8 @@ namespace sime.commun.treeNode
             String typeAcces = null;
             Site concerne = getSiteConcerne(sender, out typeAcces);
             DraverexController.ObjetPere = concerne;
+            // As for a new reference product, this node takes the site's link back.
+            if (typeAcces.Equals("TV")) Site = concerne;
             // Both a List<ProduitRef> and a List<Produit> can be pasted as new reference products
             // of the target site. The Produit branch does not copy DelaisPeremption.
             if (GestionnaireCopie.ObjetACopier != null)

@@ -19,6 +19,13 @@ namespace sime.sanitaire.form
         public PharmacieTvlv()
             : base("PharmacieTvlv", "Pharmacies")
         {
+            // A site lists pharmacies and reference products: a right-clicked row takes its own node's menu.
+            draverexOlv.CellRightClick += delegate
+            {
+                if (treeViewDraverex.SelectedNode is SiteTreeNode)
+                    foreach (TreeNode fils in treeViewDraverex.SelectedNode.Nodes)
+                        if (draverexOlv.SelectedObjects.Contains(objetDe(fils))) draverexOlv.ContextMenu = fils.ContextMenu;
+            };
         }
 
         protected override void chargerRacines()
