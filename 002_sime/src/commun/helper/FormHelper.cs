@@ -794,5 +794,16 @@ namespace sime.commun.helper
                 }
             }
         }
+
+        /// <summary>
+        /// Replie puis déplie le noeud, ce qui recharge ses fils. Un noeud sans fils en reçoit d'abord un
+        /// vide : Mono ne replie ni ne déplie un noeud sans fils.
+        /// </summary>
+        public static void RechargerFils(TreeNode noeud)
+        {
+            if (noeud.Nodes.Count == 0) noeud.Nodes.Add("");
+            noeud.Collapse();
+            noeud.Expand();
+        }
     }
 }

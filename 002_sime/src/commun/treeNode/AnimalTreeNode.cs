@@ -800,10 +800,7 @@ namespace sime.commun.treeNode
         {
             if (this.IsExpanded)
             {
-                // An animal without events has no child left: an empty one lets it collapse and expand again.
-                if (this.Nodes.Count == 0) this.Nodes.Add("");
-                this.Collapse();
-                this.Expand();
+                FormHelper.RechargerFils(this);
             }
         }
 

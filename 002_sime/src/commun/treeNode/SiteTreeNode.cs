@@ -1222,11 +1222,7 @@ namespace sime.commun.treeNode
                 }
                 else
                 {
-                    // A node without children gets an empty child first, or it would neither
-                    // collapse nor run the expansion again.
-                    if (this.Nodes.Count == 0) this.Nodes.Add("");
-                    this.Collapse();
-                    this.Expand();
+                    FormHelper.RechargerFils(this);
                 }
             }
         }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 using sime.commun.business;
 using sime.commun.dao;
+using sime.commun.helper;
 using sime.commun.treeNode;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
@@ -172,10 +173,7 @@ namespace sime.sanitaire.form
             if (validation())
             {
                 siteNodeAppelant.FiltrePrelevements = filtrePrelevements.ToList();
-                // Mono neither collapses nor expands a node with no child (one left no delivery note)
-                if (siteNodeAppelant.Nodes.Count == 0) siteNodeAppelant.Nodes.Add("");
-                siteNodeAppelant.Collapse();
-                siteNodeAppelant.Expand();
+                FormHelper.RechargerFils(siteNodeAppelant);
             }
         }
 

@@ -228,10 +228,7 @@ namespace sime.sanitaire.treeNode
             // An empty list, not null, clears the filters. Collapse then Expand rebuilds the
             // children, so the list is reloaded without filters.
             this.filtresProduits = new List<Filtre>();
-            // A filter that left no product left no child: an empty one lets the node collapse and expand again.
-            if (Nodes.Count == 0) Nodes.Add("");
-            Collapse();
-            Expand();
+            FormHelper.RechargerFils(this);
         }
 
         /// <summary>
