@@ -34,7 +34,7 @@ namespace sime
                 }
             };
 
-            // Sous Mono, un clic donne le focus à tout sélecteur de date, et son calendrier dessine ses jours.
+            // Sous Mono, un clic donne le focus à tout sélecteur de date, le séparateur tapé passe à la partie suivante, et son calendrier dessine ses jours.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 Application.AddMessageFilter(new FiltreSelecteursDate());
