@@ -15,7 +15,10 @@ namespace sime
     ///   défaut (DejaVu Sans) ; la police monospace (Nimbus Mono PS, paquet fonts-urw-base35) y tient ;
     /// - le séparateur de date de la culture (« / ») tapé passe à la partie suivante, comme la flèche
     ///   droite et comme sous Windows : Mono l'ignore, et une date tapée d'un trait (« 21/12/2026 »)
-    ///   mettait tous ses chiffres dans le jour.
+    ///   mettait tous ses chiffres dans le jour ;
+    /// - un caractère tapé sans partie choisie (sélecteur entré au clavier, ou dont le format vient de
+    ///   changer, comme les sélecteurs vides que leur Enter passe à "dd/MM/yyyy") va au jour, comme sous
+    ///   Windows : Mono le perdait, et le séparateur suivant choisissait le jour au lieu du mois.
     /// </summary>
     public class FiltreSelecteursDate : IMessageFilter
     {
@@ -26,6 +29,8 @@ namespace sime
         private static readonly Font POLICE_CALENDRIER = new Font(FontFamily.GenericMonospace, 9f);
         private static readonly MethodInfo PARTIE_SUIVANTE =
             typeof(DateTimePicker).GetMethod("SelectNextPart", BindingFlags.Instance | BindingFlags.NonPublic);
+        private static readonly MethodInfo PARTIE_CHOISIE =
+            typeof(DateTimePicker).GetMethod("GetSelectedPartIndex", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public bool PreFilterMessage(ref Message m)
         {
@@ -33,6 +38,10 @@ namespace sime
                 Control.FromHandle(m.HWnd) as DateTimePicker : null;
             if (selecteur != null)
             {
+                if (m.Msg == WM_CHAR && (int)PARTIE_CHOISIE.Invoke(selecteur, null) < 0)
+                {
+                    PARTIE_SUIVANTE.Invoke(selecteur, null);
+                }
                 if (m.Msg == WM_CHAR && ((char)m.WParam).ToString() == CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator)
                 {
                     PARTIE_SUIVANTE.Invoke(selecteur, null);

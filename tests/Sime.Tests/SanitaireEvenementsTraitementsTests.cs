@@ -112,6 +112,29 @@ namespace Sime.Tests
             return evenements(animal).Single();
         }
 
+        /// <summary>
+        /// "23/12/2026" tapé d'un trait dans la date de fin, vide jusqu'à ce qu'on y entre : chaque caractère passe par
+        /// le filtre que le programme installe sous Mono (FiltreSelecteursDate), puis, s'il le laisse, au sélecteur.
+        /// </summary>
+        [Fact]
+        public void Date_de_fin_tapee_d_un_trait_dans_son_selecteur_vide_est_la_date_tapee()
+        {
+            using (EvenementForm form = nouvelEvenement(new List<Animal> { animal(site("GEEDOC"), "FR63T41" + DateTime.Now.Ticks % 100000) }))
+            {
+                form.Show();
+                DateTimePicker dateFin = champ<DateTimePicker>(form, "dateFin");
+                dateFin.Focus();
+                IMessageFilter filtre = new sime.FiltreSelecteursDate();
+                foreach (char caractere in "23/12/2026")
+                {
+                    Message message = Message.Create(dateFin.Handle, 0x102, (IntPtr)caractere, IntPtr.Zero);
+                    if (!filtre.PreFilterMessage(ref message))
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dateFin, new object[] { message });
+                }
+                Assert.Equal(new DateTime(2026, 12, 23), dateFin.Value.Date);
+            }
+        }
+
         [Fact]
         public void Evenement_valide_devalide_puis_supprime_par_son_noeud()
         {

@@ -118,6 +118,38 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Historique_filtre_sur_un_type_choisi_dans_sa_fenetre_garde_les_evenements_du_site_de_ce_type()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(HistoEvenementsTvLv));
+            try
+            {
+                module.Show();
+                TreeView arbre = Arbre(module);
+                TreeNode uea = Noeud(arbre.Nodes, "UEA");
+                uea.Expand();
+                arbre.SelectedNode = Noeud(uea.Nodes, "Élevage bovin laitier");
+                sime.sanitaire.treenode.SiteHistoTreeNode noeud = (sime.sanitaire.treenode.SiteHistoTreeNode)arbre.SelectedNode;
+                noeud.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Filtrer").PerformClick();
+                FiltrerEventForm form = Application.OpenForms.OfType<FiltrerEventForm>().Single();
+                ComboBox criteres = Controle<ComboBox>(form, "comboBoxCritere");
+                criteres.SelectedIndex = criteres.FindStringExact("Type");
+                ComboBox types = Controle<ComboBox>(form, "comboBoxType");
+                types.SelectedIndex = types.FindStringExact("Traitement");
+                Controle<Button>(form, "btnAjouter").PerformClick();
+                Controle<Button>(form, "btnFiltrer").PerformClick();
+
+                int[] traitements = new EvenementDAO().getEvenementsBySite((Site)noeud.ObjetLie).Where(e => e.Type == "TRAIT").Select(e => e.Id).OrderBy(id => id).ToArray();
+                Assert.NotEmpty(traitements);
+                Assert.Equal(traitements, noeud.Nodes.Cast<DRAVEREXTreeNode>().Select(n => ((Evenement)n.ObjetLie).Id).OrderBy(id => id));
+            }
+            finally
+            {
+                module.Close();
+            }
+        }
+
+        [Fact]
         public void Laboratoire_sans_nom_refuse_avec_le_message_de_la_fenetre()
         {
             Gestionnaire.SetUtilisateur("admin");

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using MetroFramework.Forms;
 using sime.commun.business;
 using sime.commun.dao;
+using sime.sanitaire.business;
+using sime.sanitaire.dao;
 using sime.sanitaire.treenode;
 
 namespace sime.sanitaire.form
@@ -39,6 +41,7 @@ namespace sime.sanitaire.form
         private ComboBox comboBoxCritere;
         private ComboBox comboBoxOperateur;
         private TextBox textBoxValeur;
+        private ComboBox comboBoxType;
         private Button btnAjouter;
         private ListBox listBoxFiltres;
         private Button btnRetirer;
@@ -64,6 +67,9 @@ namespace sime.sanitaire.form
             comboBoxCritere.Items.AddRange(CRITERES);
             comboBoxCritere.DisplayMember = "Libelle";
             comboBoxOperateur.DisplayMember = "Libelle";
+            comboBoxType.Items.Clear();
+            comboBoxType.Items.AddRange(EventTypeDAO.getListe().ToArray());
+            comboBoxType.DisplayMember = "Libelle";
             afficherFiltres();
         }
 
@@ -71,17 +77,32 @@ namespace sime.sanitaire.form
         {
             listBoxFiltres.Items.Clear();
             foreach (Filtre filtre in filtresEvent)
-                listBoxFiltres.Items.Add(filtre.Critere.Libelle + " " + filtre.Operateur.Libelle + " " + filtre.Valeur);
+                listBoxFiltres.Items.Add(filtre.Critere.Libelle + " " + filtre.Operateur.Libelle + " "
+                    + (filtre.Critere.Code == "Type" ? EventTypeDAO.getEventTypeByCode(filtre.Valeur).Libelle : filtre.Valeur));
         }
 
         /// <summary>
-        /// Opérateurs que EventsWithFilter applique au critère choisi.
+        /// Valeur du filtre : pour le type, le code du type choisi (celui que compare EventsWithFilter) ; sinon le texte saisi.
+        /// </summary>
+        private string valeurSaisie()
+        {
+            Critere critere = comboBoxCritere.SelectedItem as Critere;
+            EventType type = comboBoxType.SelectedItem as EventType;
+            if (critere != null && critere.Code == "Type")
+                return type == null ? "" : type.Code;
+            return textBoxValeur.Text.Trim();
+        }
+
+        /// <summary>
+        /// Opérateurs que EventsWithFilter applique au critère choisi ; le type se choisit parmi les types d'évènements.
         /// </summary>
         private void comboBoxCritere_SelectedIndexChanged(object sender, EventArgs e)
         {
             Critere critere = comboBoxCritere.SelectedItem as Critere;
             OperateurDAO operateurDAO = new OperateurDAO();
             List<Operateur> operateurs;
+            comboBoxType.Visible = critere != null && critere.Code == "Type";
+            textBoxValeur.Visible = !comboBoxType.Visible;
             switch (critere == null ? "" : critere.Code)
             {
                 case "NbEventsRec":
@@ -90,6 +111,7 @@ namespace sime.sanitaire.form
                 case "Date":
                     operateurs = operateurDAO.getSupEtInf();
                     break;
+                case "Type":
                 case "Valide":
                     operateurs = operateurDAO.getListe().Where(o => o.Code == Operateur.EGAL || o.Code == Operateur.DIFFERENT).ToList();
                     break;
@@ -107,7 +129,7 @@ namespace sime.sanitaire.form
             bool valide = true;
             errorProviderForm.Clear();
             Critere critere = comboBoxCritere.SelectedItem as Critere;
-            string valeur = textBoxValeur.Text.Trim();
+            string valeur = valeurSaisie();
             DateTime date;
             int nombre;
             if (critere == null)
@@ -117,7 +139,7 @@ namespace sime.sanitaire.form
             }
             else if (valeur == "")
             {
-                errorProviderForm.SetError(textBoxValeur, "La valeur est obligatoire");
+                errorProviderForm.SetError(critere.Code == "Type" ? (Control)comboBoxType : textBoxValeur, "La valeur est obligatoire");
                 valide = false;
             }
             else if (critere.Code == "Date" && !DateTime.TryParse(valeur, out date))
@@ -140,7 +162,7 @@ namespace sime.sanitaire.form
             Filtre filtre = new Filtre();
             filtre.Critere = (Critere)comboBoxCritere.SelectedItem;
             filtre.Operateur = (Operateur)comboBoxOperateur.SelectedItem;
-            filtre.Valeur = textBoxValeur.Text.Trim();
+            filtre.Valeur = valeurSaisie();
             filtresEvent.Add(filtre);
             textBoxValeur.Text = "";
             afficherFiltres();
@@ -188,6 +210,7 @@ namespace sime.sanitaire.form
             this.comboBoxCritere = new ComboBox();
             this.comboBoxOperateur = new ComboBox();
             this.textBoxValeur = new TextBox();
+            this.comboBoxType = new ComboBox();
             this.btnAjouter = new Button();
             this.listBoxFiltres = new ListBox();
             this.btnRetirer = new Button();
@@ -207,6 +230,11 @@ namespace sime.sanitaire.form
             this.textBoxValeur.Location = new Point(390, 65);
             this.textBoxValeur.Name = "textBoxValeur";
             this.textBoxValeur.Size = new Size(150, 20);
+            this.comboBoxType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxType.Location = new Point(390, 65);
+            this.comboBoxType.Name = "comboBoxType";
+            this.comboBoxType.Size = new Size(150, 21);
+            this.comboBoxType.Visible = false;
             this.btnAjouter.Location = new Point(560, 63);
             this.btnAjouter.Name = "btnAjouter";
             this.btnAjouter.Size = new Size(80, 25);
@@ -234,6 +262,7 @@ namespace sime.sanitaire.form
             this.Controls.Add(this.comboBoxCritere);
             this.Controls.Add(this.comboBoxOperateur);
             this.Controls.Add(this.textBoxValeur);
+            this.Controls.Add(this.comboBoxType);
             this.Controls.Add(this.btnAjouter);
             this.Controls.Add(this.listBoxFiltres);
             this.Controls.Add(this.btnRetirer);

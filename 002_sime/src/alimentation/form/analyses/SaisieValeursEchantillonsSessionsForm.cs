@@ -409,7 +409,8 @@ namespace sime.alimentation.form.analyses
         /// </summary>
         private void AfficherDonnees()
         {
-            // Liste des aliments
+            // Liste des aliments (Mono paints each item as it is added, before its check state is kept: paint once, at EndUpdate)
+            this.listeAliments.BeginUpdate();
             this.listeAliments.Items.Clear();
 
             // Aliments dans le tableau
@@ -423,6 +424,7 @@ namespace sime.alimentation.form.analyses
                     this.listeAliments.Items.Add(aliment, this.vue.SelectionAliments[aliment]);
                 }
             }
+            this.listeAliments.EndUpdate();
 
             // Suppression du contenu de la dataGridView
             this.dataGridView.Rows.Clear();

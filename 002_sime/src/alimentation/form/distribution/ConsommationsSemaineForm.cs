@@ -272,6 +272,8 @@ namespace sime.alimentation.form.distribution
             // The time part is dropped so the view is searched by calendar day.
             vue.RechercherDonnees(dateSemaine.Value.Date);
 
+            // Mono paints each item as it is added, before its check state is kept: paint once, at EndUpdate.
+            listeAliments.BeginUpdate();
             listeAliments.Items.Clear();
             // The food list is rebuilt for the new week. Each shown food must be a key of
             // SelectionAliments, which also keeps its checked state.
@@ -282,6 +284,7 @@ namespace sime.alimentation.form.distribution
                     listeAliments.Items.Add(aliment, vue.SelectionAliments[aliment]);
                 }
             }
+            listeAliments.EndUpdate();
 
             AfficherConsommations();
         }
