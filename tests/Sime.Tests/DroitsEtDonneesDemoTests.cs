@@ -14,6 +14,8 @@ using sime.commun.helper;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.business.lot;
+using sime.commun_alimentation.dao;
+using sime.commun_alimentation.draverex;
 using sime.commun_alimentation.form;
 using sime.commun_alimentation.services;
 using Xunit;
@@ -125,6 +127,46 @@ namespace Sime.Tests
                 fenetre.Hide();
             }
             isRunning.SetValue(null, false);
+        }
+
+        [Fact]
+        public void Nouveau_role_d_un_utilisateur_du_site_est_liste_une_fois()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            // The module's vue reads the units through its services only in the running program.
+            PropertyInfo isRunning = typeof(sime.Program).GetProperty("IsRunning");
+            isRunning.SetValue(null, true);
+            DRAVEREXTvlv module = DraverexGestionnaire.GetModule(typeof(UtilisateursTvlv));
+            Usr_Alimentation nouveau = null;
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                TreeNode noeud = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                foreach (string texte in new[] { "\u00c9levage ovin", "Durand Paul" })
+                {
+                    noeud.Expand();
+                    arbre.SelectedNode = noeud = noeud.Nodes.Cast<TreeNode>().Single(n => n.Text == texte);
+                }
+                // The menu builds its items when it pops up.
+                typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(noeud.ContextMenu, new object[] { EventArgs.Empty });
+                noeud.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Nouveau r\u00f4le").PerformClick();
+                Form form = Application.OpenForms.OfType<sime.commun_alimentation.form.UsrForm>().Single();
+                ComboBox roles = (ComboBox)form.Controls.Find("comboBoxRole", true).Single();
+                roles.SelectedItem = roles.Items.OfType<Role_Alimentation>().Single(r => r.Code == "SCIENTI");
+                ((Button)form.Controls.Find("boutonEnregistrer", true).Single()).PerformClick();
+                DRAVEREXObjectListView liste = (DRAVEREXObjectListView)module.Controls.Find("draverexOlv", true).Single();
+                nouveau = liste.Objects.Cast<Usr_Alimentation>().First(u => u.Role.Code == "SCIENTI");
+                // Refreshed after the node has listed the role, as when the node's link comes first.
+                liste.refreshNew(nouveau);
+                Assert.Single(liste.Objects.Cast<Usr_Alimentation>(), u => u.Role.Code == "SCIENTI");
+            }
+            finally
+            {
+                module.Close();
+                isRunning.SetValue(null, false);
+                if (nouveau != null) new UsrDAO().delete(nouveau);
+            }
         }
     }
 }

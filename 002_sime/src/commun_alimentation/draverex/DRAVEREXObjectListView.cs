@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace sime.commun_alimentation.draverex {
@@ -134,12 +135,13 @@ namespace sime.commun_alimentation.draverex {
 
         /// <summary>
         /// Adds the record only when the list belongs to the current parent object and the record
-        /// has the row type (none yet while SetObjects has seen no DRAVEREXBusiness row).
+        /// has the row type (none yet while SetObjects has seen no DRAVEREXBusiness row), and is not
+        /// listed yet: the creator node may have added it first (DRAVEREXTvlv.AjouterObjetListView).
         /// </summary>
         public void refreshNew(DRAVEREXBusiness objet) {
             if (this.CreateurListe != null) {
                 if (this.CreateurListe.Equals(DraverexController.ObjetPere)) {
-                    if (objet.GetType().Equals(typeObjets))
+                    if (objet.GetType().Equals(typeObjets) && (Objects == null || !Objects.Cast<object>().Contains(objet)))
                         this.AddObject(objet);
                 }
             }
