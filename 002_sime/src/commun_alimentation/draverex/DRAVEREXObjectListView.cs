@@ -134,6 +134,13 @@ namespace sime.commun_alimentation.draverex {
         }
 
         /// <summary>
+        /// True when the list already holds the object.
+        /// </summary>
+        public bool Contient(object objet) {
+            return Objects != null && Objects.Cast<object>().Contains(objet);
+        }
+
+        /// <summary>
         /// Adds the record only when the list belongs to the current parent object and the record
         /// has the row type (none yet while SetObjects has seen no DRAVEREXBusiness row), and is not
         /// listed yet: the creator node may have added it first (DRAVEREXTvlv.AjouterObjetListView).
@@ -141,7 +148,7 @@ namespace sime.commun_alimentation.draverex {
         public void refreshNew(DRAVEREXBusiness objet) {
             if (this.CreateurListe != null) {
                 if (this.CreateurListe.Equals(DraverexController.ObjetPere)) {
-                    if (objet.GetType().Equals(typeObjets) && (Objects == null || !Objects.Cast<object>().Contains(objet)))
+                    if (objet.GetType().Equals(typeObjets) && !Contient(objet))
                         this.AddObject(objet);
                 }
             }

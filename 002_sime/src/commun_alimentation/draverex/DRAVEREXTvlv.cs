@@ -190,7 +190,7 @@ namespace sime.commun_alimentation.draverex
         public void AjouterObjetListView(object objet)
         {
             // La liste suit aussi les créations de son créateur : l'objet peut y être déjà.
-            if (draverexOlv.Objects == null || !draverexOlv.Objects.Cast<object>().Contains(objet))
+            if (!draverexOlv.Contient(objet))
             {
                 draverexOlv.AddObject(objet);
             }
