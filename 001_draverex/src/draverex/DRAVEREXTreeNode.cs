@@ -207,10 +207,17 @@ namespace draverex
                     {
                         if (this.TypeFils != typeof(DRAVEREXFictifTreeNode))
                         {
-                            // The first tree node linked to the record in LIENS is used. LIENS is
-                            // a set, so with several nodes for one record, which one is returned
-                            // is not fixed.
-                            DRAVEREXTreeNode node = DraverexController.getTreeNode(objet);
+                            // The first direct child of this node bound to the record is used.
+                            DRAVEREXTreeNode node = null;
+                            foreach (TreeNode tn in this.Nodes)
+                            {
+                                DRAVEREXTreeNode candidat = tn as DRAVEREXTreeNode;
+                                if (candidat != null && candidat.ObjetLie != null && candidat.ObjetLie.Equals(objet))
+                                {
+                                    node = candidat;
+                                    break;
+                                }
+                            }
                             if (node != null)
                             {
                                 this.Nodes.Remove(node);
