@@ -431,6 +431,7 @@ namespace aldaren.form
                                 List<Evenement> ens = edao.getEvenmentsLieParLot(traitement.Evenement);
                                 // identifiant du premier traitement créé, servant d'identifiant de lot
                                 int premierId = 0;
+                                int nbTraites = 0;
 
                                 //déclarations utile pour mise a jour des stocks : 
                                 NHibernateHelper<Traitement> n = new NHibernateHelper<Traitement>();
@@ -473,6 +474,7 @@ namespace aldaren.form
                                         // save is tied to that event.
                                         DraverexController.ObjetPere = evt;
                                         dao.saveSansMajStock(t, false);
+                                        nbTraites++;
 
                                         // The first saved treatment's Id becomes the batch id. It
                                         // is only known after the first save, so that treatment is
@@ -488,7 +490,7 @@ namespace aldaren.form
                                         miseAJourLibelle(t.Evenement);
                                     }
                                 //maj du stock du produit                    
-                                float diffQuantite = traitement.Quantite * ens.Count;
+                                float diffQuantite = traitement.Quantite * nbTraites;
                                 ProduitDAO pDao = new ProduitDAO();
                                 if (plus_moins.Equals("-"))
                                 {
@@ -549,6 +551,7 @@ namespace aldaren.form
                                     }
 
                                 List<Traitement> lesTrait = dao.getTraitementsLieParLot(traitement);
+                                int nbTraites = 0;
 
 
                                 foreach (Traitement t in lesTrait)
@@ -564,13 +567,14 @@ namespace aldaren.form
                                     {
                                         t.copieInfo(this.traitement);
                                         dao.saveSansMajStock(t, true);
+                                        nbTraites++;
 
                                         //maj du libelle de l'Evt
                                         miseAJourLibelle(t.Evenement);
                                     }
                                 }
                                 //maj du stock du produit                    
-                                float diffQuantite = traitement.Quantite * lesTrait.Count;
+                                float diffQuantite = traitement.Quantite * nbTraites;
                                 ProduitDAO pDao = new ProduitDAO();
                                 if (plus_moins.Equals("-"))
                                 {
