@@ -208,7 +208,7 @@ namespace sime.alimentation.business.distribution.offertRefus {
 				} else {
 					// Days before DateDebut are never candidates in weekday mode.
 					DateTime date_ = date < dateDebut ? dateDebut : date;
-					while (!IsSessionJourDistribution(date_) || (dateExclue && date_ == date)) {
+					while (date_ <= dateFin && (!IsSessionJourDistribution(date_) || (dateExclue && date_ == date))) {
 						date_ = date_.AddDays(1);
 					}
 					result = date_;
