@@ -84,12 +84,13 @@ namespace sime.alimentation.business.distribution.offertRefus
         public override bool Equals(object obj)
         {
             RegleRegimeAVolonte regle = obj as RegleRegimeAVolonte;
-            // PourcentageOffert is not part of equality: two rules differing only by offered
-            // percentage compare equal and collide in a set.
+            // PourcentageOffert is part of equality: two rules differing only by offered
+            // percentage compare unequal.
             return !ReferenceEquals(null, regle) &&
                 Object.Equals(PeriodeOffertsPrevisionnels, regle.PeriodeOffertsPrevisionnels) && 
                 Object.Equals(IsRegleAutre, regle.IsRegleAutre) && 
-                Object.Equals(PourcentageRefus, regle.PourcentageRefus);
+                Object.Equals(PourcentageRefus, regle.PourcentageRefus) &&
+                Object.Equals(PourcentageOffert, regle.PourcentageOffert);
         }
 
         public override int GetHashCode()
