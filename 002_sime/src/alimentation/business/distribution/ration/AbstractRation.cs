@@ -123,12 +123,13 @@ namespace sime.alimentation.business.distribution.ration
 
         /// <summary>
         /// The constructor with no arguments is what NHibernate uses when it loads a ration, so the
-        /// collections start empty rather than null. EchantillonsConsommations is not set here.
+        /// collections start empty rather than null.
         /// </summary>
         public AbstractRation()
         {
             ConsommationsMax = new HashSet<ConsommationMax>();
             Consommations = new HashSet<sime.alimentation.business.distribution.consommation.Consommation>();
+            EchantillonsConsommations = new HashSet<Echantillon>();
             SessionsOfferts = new HashSet<SessionOfferts>();
 
         }
