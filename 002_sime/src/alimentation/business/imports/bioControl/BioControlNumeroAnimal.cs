@@ -28,7 +28,7 @@ namespace sime.alimentation.business.imports.bioControl
             string numero = animal.Id.Trim();
 
             //On prend les 4 derniers chiffres
-            return numero.Substring(numero.Length - 4);
+            return numero.Substring(Math.Max(0, numero.Length - 4));
         }
 
         /// <summary>
