@@ -289,6 +289,7 @@ namespace sime.alimentation.form.analyses {
                     DialogResult = DialogResult.None;
                 }
             } catch (Exception e) {
+                DialogResult = DialogResult.None;
                 AfficheurMessage.Instance.AfficherMessageErreur(e.Message, this);
             }
         }
