@@ -503,8 +503,8 @@ namespace sime.alimentation.form.distribution.regime.saisieRegimeForm {
 			}
 			// On ajoute les animaux qui n'étaient pas déjà dans la grille :
 			foreach (Animal animal in animauxDansLaGrilleQuiDoivent.Except(animauxDansLaGrille).OrderBy(a => a.ToString())) {
-				// These rows are added without a Tag, unlike those from FormHelper.AddRow.
-				this.tab2DataGridView.Rows.Add(this.GetValeursColonnesLigneAnimal(animal));
+				// These rows are added with their animal as Tag, like the initial rows.
+				FormHelper.AddRow(this.tab2DataGridView, animal, this.GetValeursColonnesLigneAnimal(animal));
 			}
 		}
 
@@ -756,6 +756,7 @@ namespace sime.alimentation.form.distribution.regime.saisieRegimeForm {
 				}
 			} catch (Exception ex) {
 				// Any exception during building or saving is shown, and the window stays open.
+				this.DialogResult = DialogResult.None;
 				AfficheurMessage.Instance.AfficherMessageErreur(ex.Message, this);
 			}
 		}
