@@ -30,24 +30,29 @@ namespace sime.alimentation.transferts.aladin.dao {
             // The paths must be set before OuvrirConnexion, which reads them.
             this.cheminFichierDonnees = cheminFichierDonnees;
             this.cheminFichierReference = cheminFichierReference;
-            // On ouvre la connexion
-            OuvrirConnexion();
-            // On teste les fichiers
-            string texte = "";
-            string separateur = "";
-            if (!IsFichierDonneesCorrect()) {
-                texte = "Fichier de données incorrect.";
-                // The separator is set only after a first message, so a reference-only failure
-                // gets no leading newline.
-                separateur = Environment.NewLine;
-            }
-            // The reference file is checked only when a path was given. Without a path, the
-            // reference connection is never opened.
-            if (!String.IsNullOrWhiteSpace(this.cheminFichierReference) && !IsFichierReferencesCorrect()) {
-                texte += separateur + "Fichier de références incorrect.";
-            }
-            if (!String.IsNullOrWhiteSpace(texte)) {
-                throw new Exception(texte);
+            try {
+                // On ouvre la connexion
+                OuvrirConnexion();
+                // On teste les fichiers
+                string texte = "";
+                string separateur = "";
+                if (!IsFichierDonneesCorrect()) {
+                    texte = "Fichier de données incorrect.";
+                    // The separator is set only after a first message, so a reference-only failure
+                    // gets no leading newline.
+                    separateur = Environment.NewLine;
+                }
+                // The reference file is checked only when a path was given. Without a path, the
+                // reference connection is never opened.
+                if (!String.IsNullOrWhiteSpace(this.cheminFichierReference) && !IsFichierReferencesCorrect()) {
+                    texte += separateur + "Fichier de références incorrect.";
+                }
+                if (!String.IsNullOrWhiteSpace(texte)) {
+                    throw new Exception(texte);
+                }
+            } catch {
+                FermerConnexion();
+                throw;
             }
         }
 
