@@ -1029,13 +1029,13 @@ namespace sime.alimentation.transferts.aladin.services
                     regime.Aliments.Add(alimentRegime);
                     // Map pour les éventuelles expérimentations du type régime pour associer à chaque période (T_EXPPRED) les aliments
                     // nécessaires à ces périodes
-                    if (!mapAlimentsRegimes.ContainsKey(regime.Id))
+                    if (!mapAlimentsRegimes.ContainsKey(val._REGIME))
                     {
-                        mapAlimentsRegimes.Add(regime.Id, new Dictionary<long, AlimentRegime>());
+                        mapAlimentsRegimes.Add(val._REGIME, new Dictionary<long, AlimentRegime>());
                     }
-                    mapAlimentsRegimes[regime.Id].Add(ing._CODALI, alimentRegime);
+                    mapAlimentsRegimes[val._REGIME].Add(ing._CODALI, alimentRegime);
                 }
-                foreach (KeyValuePair<long, IDictionary<long, IDictionary<int, IList<T_EXPPER>>>> byREGIME in mapT_EXPPER)
+                foreach (KeyValuePair<long, IDictionary<long, IDictionary<int, IList<T_EXPPER>>>> byREGIME in mapT_EXPPER.Where(r => r.Key == val._REGIME))
                 {
                     long REGIME = byREGIME.Key;
                     IDictionary<long, IDictionary<int, IList<T_EXPPER>>> byEXPE = byREGIME.Value;
