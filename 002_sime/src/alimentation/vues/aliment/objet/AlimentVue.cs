@@ -322,12 +322,13 @@ namespace sime.alimentation.vues.aliment.objet
         {
             foreach (Caracteristique caracteristique in caracteristiques)
             {
+                bool isDejaExploree = caracteristiquesAssocieesAValeursDiscretes.ContainsKey(caracteristique);
                 if(isCaracteristiquesAssocieesAValeursDiscretes)
                 {
                     caracteristiquesAssocieesAValeursDiscretes[caracteristique] = true;
                 }
                 
-                if (!caracteristiquesAssocieesAValeursDiscretes.ContainsKey(caracteristique) && caracteristique.Type == 'L')
+                if (!isDejaExploree && caracteristique.Type == 'L')
                 {
                     foreach (ValeurDiscrete valeurDiscrete in caracteristique.ValeursDiscretes)
                     {
