@@ -69,9 +69,13 @@ namespace sime.alimentation.vues.caracteristique
                     !string.IsNullOrWhiteSpace(valeurCaracteristique.Valeur))
                 {
                     // SingleOrDefault throws if two discrete values share the same text; if none
-                    // matches, the result is null and the next line fails.
+                    // matches, the value is skipped.
                     var valeurDiscrete = valeurCaracteristique.Caracteristique.ValeursDiscretes.SingleOrDefault(
                         v => v.Valeur.Equals(valeurCaracteristique.Valeur));
+                    if (valeurDiscrete == null)
+                    {
+                        continue;
+                    }
 
                     // Loads the linked characteristics when the lazy collection is not yet
                     // initialised, so reading it later does not need an open session.
