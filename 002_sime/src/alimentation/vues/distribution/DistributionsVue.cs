@@ -233,8 +233,9 @@ namespace sime.alimentation.vues.distribution
                 ration = ((TriRation)tri3).Ration;
 
             // selectionAliments holds only the feeds added by the search, so a ration whose feed
-            // was null or never added would make this indexer throw.
-            if (ration != null && selectionAliments[ration.Aliment])
+            // was null or never added is treated as not ticked.
+            bool alimentSelectionne = false;
+            if (ration != null && ration.Aliment != null && selectionAliments.TryGetValue(ration.Aliment, out alimentSelectionne) && alimentSelectionne)
             {
                 tri1.SousTris.Add(tri2);
                 tri2.SousTris.Add(tri3);
