@@ -938,10 +938,13 @@ namespace sime.alimentation.vues.imports
                     else if (jourDistributionSuivant == jourDistribution.AddDays(2))
                     {
                         JoursDistribution[jourDistribution].IsJour1DistributionSur2Jours = true;
-                        // The day after this one must be present in JoursDistribution for this to
-                        // work. With the same week's data, that day exists only if it is before
-                        // today.
-                        JoursDistribution[jourDistributionSuivant.AddDays(-1)].IsJour2DistributionSur2Jours = true;
+                        // The day after this one is flagged only when it is present in
+                        // JoursDistribution. With the same week's data, that day exists only if it
+                        // is before today.
+                        if (JoursDistribution.ContainsKey(jourDistributionSuivant.AddDays(-1)))
+                        {
+                            JoursDistribution[jourDistributionSuivant.AddDays(-1)].IsJour2DistributionSur2Jours = true;
+                        }
                     }
                     
                 }
