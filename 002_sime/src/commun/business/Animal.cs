@@ -121,8 +121,9 @@ namespace sime.commun.business
 		{
 			Animal animal = obj as Animal;
 			if (animal == null) return false;
-			// Equality uses Id only and throws if this Id is null.
-			return this.Id.Equals(animal.Id);
+			// Equality uses the site database name and the Id, as the hash does, and throws if
+			// this Id is null.
+			return this.Id.Equals(animal.Id) && this.Site?.NomBD == animal.Site?.NomBD;
 		}
 
 		public override int GetHashCode()
