@@ -87,7 +87,7 @@ namespace sime.commun.business
 
         public override int GetHashCode()
         {
-            return "ESPECE".GetHashCode() + Id;
+            return "ESPECE".GetHashCode();
         }
 
         public override string ToString()
