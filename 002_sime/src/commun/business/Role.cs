@@ -63,7 +63,7 @@ namespace sime.commun.business
         public override int GetHashCode()
         {
 
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
     }
 }
