@@ -146,6 +146,11 @@ namespace sime.commun.form
         /// <param name="e">EventArgs</param>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A task that throws is shown to the user; the caller still gets false.
+            if (e.Error != null)
+            {
+                AfficheurMessage.Instance.AfficherMessageErreur(e.Error.Message, this);
+            }
             FinTraitement();
         }
         #endregion Events
@@ -213,7 +218,7 @@ namespace sime.commun.form
                     // average so far. The int by long product is computed as a long, so large
                     // counts do not overflow. For example, 10 items done in 1000 ticks with 30
                     // left gives 30 * 1000 / 10 = 3000 ticks.
-                    long nbTicksRestants = (nbElementsRestants * Chronometre.ElapsedTicks) / nbElementsTraites;
+                    long nbTicksRestants = (nbElementsRestants * Chronometre.Elapsed.Ticks) / nbElementsTraites;
                     labelTempsRestantValeur.Text = Utilitaire.FormatTimeSpan(new TimeSpan(nbTicksRestants));
                 }
             }
