@@ -143,19 +143,34 @@ namespace sime.commun.helper
             if (champ is System.String)
             {
                 String str_champ = (String)champ;
-                retour = valeur.ToUpper().Contains(str_champ.Trim().ToUpper());
+                retour = ContientElement(valeur.ToUpper(), str_champ.Trim().ToUpper());
             }
             else if (champ is System.DateTime || champ is System.Nullable<System.DateTime>)
             {
                 DateTime dat_champ = (DateTime)champ;
-                // Dates are matched as "month/year", with no leading zero on the month, so month 3
-                // of year Y is searched as "3/Y".
+                // Dates are matched as "month/year", the month with or without a leading zero, so
+                // month 3 of year Y is searched as "3/Y" or "03/Y".
                 String str_dateInverse = dat_champ.Month + "/" + dat_champ.Year;
-                retour = valeur.Contains(str_dateInverse);
+                retour = ContientElement(valeur, str_dateInverse) || ContientElement(valeur, "0" + str_dateInverse);
             }
            
 
             return retour;
+        }
+
+        // retourne Vrai si cible apparaît dans valeur sans lettre ni chiffre collé avant ou après
+        internal static bool ContientElement(String valeur, String cible)
+        {
+            int index = valeur.IndexOf(cible, StringComparison.Ordinal);
+            while (index >= 0)
+            {
+                int fin = index + cible.Length;
+                bool debutOk = index == 0 || !Char.IsLetterOrDigit(valeur[index - 1]);
+                bool finOk = fin == valeur.Length || !Char.IsLetterOrDigit(valeur[fin]);
+                if (debutOk && finOk) return true;
+                index = valeur.IndexOf(cible, index + 1, StringComparison.Ordinal);
+            }
+            return false;
         }
 
         //retourne true si animal.valeur(code) > valeur
