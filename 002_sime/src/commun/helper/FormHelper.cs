@@ -336,8 +336,8 @@ namespace sime.commun.helper
 
         public static void AddAutoSizeRow(TableLayoutPanel tableLayoutPanel)
         {
-            // No style is passed here, so RowCount rises by 1 but no RowStyle is added.
-            AddRows(tableLayoutPanel, 1);
+            // An AutoSize style is passed here, so RowCount and RowStyles rise together.
+            AddRows(tableLayoutPanel, 1, new RowStyle(SizeType.AutoSize));
         }
 
         public static void AddAutoSizeRows(TableLayoutPanel tableLayoutPanel, int newRowsCount)
