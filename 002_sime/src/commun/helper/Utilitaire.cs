@@ -139,10 +139,10 @@ namespace sime.commun.helper
                 // "Adresse.Ville" sets Ville on the Adresse object.
                 foreach (string nomPropriete in cheminProprietes.Split('.'))
                 {
-                    typeParent = objetCourant.GetType();
-                    propriete = typeParent.GetProperty(nomPropriete);
+                    typeParent = objetCourant == null ? null : objetCourant.GetType();
+                    propriete = typeParent == null ? null : typeParent.GetProperty(nomPropriete);
                     parent = objetCourant;
-                    objetCourant = parent == null ? null : propriete.GetValue(parent, null);
+                    objetCourant = parent == null || propriete == null ? null : propriete.GetValue(parent, null);
                 }
                 if (parent != null && propriete != null)
                 {
@@ -150,7 +150,7 @@ namespace sime.commun.helper
                     {
                         // When the value's type does not fit, the property type's converter is
                         // used. For example, the string "12" becomes an int.
-                        if (!propriete.PropertyType.IsAssignableFrom(valeur.GetType()))
+                        if (valeur != null && !propriete.PropertyType.IsAssignableFrom(valeur.GetType()))
                         {
                             valeur = TypeDescriptor.GetConverter(propriete.PropertyType).ConvertFrom(valeur);
                         }
