@@ -1,4 +1,5 @@
 using System;
+using sime.commun.helper;
 using sime.commun_alimentation.business.animal;
 
 namespace sime.commun.helper_alimentation
@@ -117,15 +118,15 @@ namespace sime.commun.helper_alimentation
             if (valeurAnimal is String)
             {
                 String valAnimal = (String)valeurAnimal;
-                resultat = valeur.ToUpper().Contains(valAnimal.Trim().ToUpper());
+                resultat = FiltreHelper.ContientElement(valeur.ToUpper(), valAnimal.Trim().ToUpper());
             }
             else if (valeurAnimal is DateTime || valeurAnimal is DateTime?)
             {
                 DateTime valAnimal = (DateTime)valeurAnimal;
-                // A date matches by month and year with no leading zero, for example March 2024
-                // gives "3/2024".
+                // A date matches by month and year, the month with or without a leading zero, for
+                // example March 2024 gives "3/2024" or "03/2024".
                 String val = valAnimal.Month + "/" + valAnimal.Year;
-                resultat = valeur.Contains(val);
+                resultat = FiltreHelper.ContientElement(valeur, val) || FiltreHelper.ContientElement(valeur, "0" + val);
             }
             return resultat;
         }
