@@ -653,7 +653,7 @@ namespace sime.commun.treeNode
 
                     // The withdrawal labels are written only on the first row after sorting, so
                     // the report shows them once per sheet.
-                    if (events.Count() > 0)
+                    if (trRepLst.Count > 0)
                     {
                         trRepLst.Sort();
                         trRepLst[0].LibelleViande = "";
@@ -700,6 +700,7 @@ namespace sime.commun.treeNode
                         }
                         // Each selected animal opens its own report window, one for each pass
                         // through the loop.
+                        report = new CrystalReport3();
                         report.SetDataSource(trRepLst);
                         Form2 f = new Form2();
                         f.crystalReportViewer1.ReportSource = report;
@@ -707,7 +708,7 @@ namespace sime.commun.treeNode
                     }
                     else
                     {
-                        // An animal with no events still gets a sheet, built from a single
+                        // An animal with no printed rows still gets a sheet, built from a single
                         // placeholder row. Here the unit uses NomLong rather than the unit name
                         // and the site name.
                         List<TraitementReport> trRepLst2 = new List<TraitementReport>();
