@@ -105,8 +105,8 @@ namespace sime.commun.treeNode
         private List<Animal> animauxAujourdhui = null;
         private List<Evenement> events = null;
         /// <summary>
-        /// Cache of all samples of the site. BonLivraisonWithFilter loads it once and never reloads
-        /// it.
+        /// Cache of all samples of the site. BonLivraisonWithFilter loads it when it is null, and
+        /// creating a sample clears it.
         /// </summary>
         private List<Prelevement> tousLesPrelevs = null;
         private List<Prelevement> prelevsFiltres = null;
@@ -754,8 +754,8 @@ namespace sime.commun.treeNode
             if (liste != null)
             {
                 // Saved layout is keyed by AspectName. Two saved columns with the same name make
-                // Add throw. A built column missing from the saved layout makes the dictionary
-                // lookups below throw.
+                // Add throw. A built column missing from the saved layout keeps its current
+                // visibility and position.
                 Dictionary<String, int> ordre = new Dictionary<string, int>();
                 Dictionary<String, bool> visible = new Dictionary<string, bool>();
                 foreach (PersoColonne item in liste.Colonnes)
@@ -764,7 +764,7 @@ namespace sime.commun.treeNode
                     visible.Add(item.Nom, item.Visible);
                 }
 
-                lvLie.AllColumns.ForEach(col => col.IsVisible = visible[col.AspectName]);
+                lvLie.AllColumns.ForEach(col => col.IsVisible = visible.ContainsKey(col.AspectName) ? visible[col.AspectName] : col.IsVisible);
 
                 // If no column matches SortedBy, Find returns null and there is no primary sort
                 // column.
@@ -774,7 +774,7 @@ namespace sime.commun.treeNode
 
                 // Display order is applied after RebuildColumns, which sets the header order
                 // again.
-                lvLie.AllColumns.ForEach(col => col.DisplayIndex = ordre[col.AspectName]);
+                lvLie.AllColumns.ForEach(col => { if (ordre.ContainsKey(col.AspectName)) col.DisplayIndex = ordre[col.AspectName]; });
 
 
             }
@@ -840,10 +840,12 @@ namespace sime.commun.treeNode
                 IEnumerable<Animal> animauxFiltres2 = animaux.ToArray();
 
                 // item is declared inside the loop, so each lambda captures its own filter. The
-                // predicate variables outside the loop are not reset between filters.
+                // predicate variables are reset for each filter, and an operator the criterion
+                // does not set keeps every animal.
                 for (int i = 0; i < filtres.Count; i++)
                 {
                     Filtre item = filtres[i];
+                    valeurNumeroEgal = valeurNumeroDifferent = numeroCommence = numeroTermine = numeroContient = numeroSuperieur = numeroInferieur = numeroDansValeursSeparateesParVirgules = (Animal a) => true;
 
                     switch (item.Critere.Code)
                     {
@@ -878,12 +880,11 @@ namespace sime.commun.treeNode
                                 String num = a.Numero ?? "";
                                 return num.ToUpper().Contains(item.Valeur.ToUpper()); 
                             };
-                            // EST_DANS tests whether the entered text contains the animal number.
-                            // With "FR12,FR34", the number "FR1" also matches, and an empty number
-                            // matches any value.
+                            // EST_DANS tests whether the entered text holds the animal number as a
+                            // whole entry: with "FR12,FR34", the number "FR1" does not match.
                             numeroDansValeursSeparateesParVirgules = (Animal a) => {
                                 String num = a.Numero ?? "";
-                                return item.Valeur.ToUpper().Contains(num.ToUpper()); 
+                                return FiltreHelper.ContientElement(item.Valeur.ToUpper(), num.ToUpper()); 
                             };
                             break;
                         case "DATE_NAIS":
@@ -912,11 +913,12 @@ namespace sime.commun.treeNode
                             else
                             {
                                 // When the value is not dd/MM/yyyy, only EST_DANS works. It
-                                // matches on month/year with no leading zero, so a birth on
-                                // 14/03/2021 gives "3/2021", and "3/2021,4/2021" matches it.
+                                // matches on month/year as whole entries, so a birth on
+                                // 14/03/2021 gives "3/2021" or "03/2021", and "3/2021,4/2021" matches it.
                                 numeroDansValeursSeparateesParVirgules = (Animal a) =>
                                 {
-                                    return item.Valeur.Contains(a.DateNaissance.Month + "/" + a.DateNaissance.Year);
+                                    String moisAnnee = a.DateNaissance.Month + "/" + a.DateNaissance.Year;
+                                    return FiltreHelper.ContientElement(item.Valeur, moisAnnee) || FiltreHelper.ContientElement(item.Valeur, "0" + moisAnnee);
                                 };
 
                             }
@@ -928,7 +930,7 @@ namespace sime.commun.treeNode
                             numeroCommence = (Animal a) => { return a.Sexe.ToUpper().StartsWith(item.Valeur.ToUpper()); };
                             numeroTermine = (Animal a) => { return a.Sexe.ToUpper().EndsWith(item.Valeur.ToUpper()); };
                             numeroContient = (Animal a) => { return a.Sexe.ToUpper().Contains(item.Valeur.ToUpper()); };
-                            numeroDansValeursSeparateesParVirgules = (Animal a) => { return item.Valeur.ToUpper().Contains(a.Sexe.ToUpper()); };
+                            numeroDansValeursSeparateesParVirgules = (Animal a) => { return FiltreHelper.ContientElement(item.Valeur.ToUpper(), a.Sexe.ToUpper()); };
                             break;
                         default:
                             // Other criteria go through FiltreHelper by criterion code, and that
@@ -1010,12 +1012,13 @@ namespace sime.commun.treeNode
                 Func<Evenement, bool> typeInferieur = null;
                 Func<Evenement, bool> typeDansValeursSeparateesParVirgules = null;
                 // Same lazy AND chaining as the animal filters, and here too the predicate
-                // variables carry over between filters.
+                // variables are reset for each filter.
                 IEnumerable<Evenement> PGeventsFiltres = events.ToArray();
 
                 for (int i = 0; i < filtresEvent.Count; i++)
                 {
                     Filtre item = filtresEvent[i];
+                    type = nonType = typeCommence = typeTermine = typeContient = typeSuperieur = typeInferieur = typeDansValeursSeparateesParVirgules = (Evenement a) => true;
 
                     switch (item.Critere.Code)
                     {
@@ -1035,9 +1038,9 @@ namespace sime.commun.treeNode
                             typeCommence = (Evenement a) => { return a.Type.StartsWith(item.Valeur); };
                             typeTermine = (Evenement a) => { return a.Type.EndsWith(item.Valeur); };
                             typeContient = (Evenement a) => { return a.Type.Contains(item.Valeur); };
-                            // EST_DANS is a substring test on the entered text and is
+                            // EST_DANS looks for whole entries of the entered text and is
                             // case-sensitive for Type, unlike Libelle and EventRef.
-                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return item.Valeur.Contains(a.Type); };
+                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return FiltreHelper.ContientElement(item.Valeur, a.Type); };
                             break;
                         case "Libelle":
                             type = (Evenement a) => { return a.Libelle.ToUpper().Equals(item.Valeur.ToUpper()); };
@@ -1045,7 +1048,7 @@ namespace sime.commun.treeNode
                             typeCommence = (Evenement a) => { return a.Libelle.ToUpper().StartsWith(item.Valeur.ToUpper()); };
                             typeTermine = (Evenement a) => { return a.Libelle.ToUpper().EndsWith(item.Valeur.ToUpper()); };
                             typeContient = (Evenement a) => { return a.Libelle.ToUpper().Contains(item.Valeur.ToUpper()); };
-                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return item.Valeur.ToUpper().Contains(a.Libelle.ToUpper()); };
+                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return FiltreHelper.ContientElement(item.Valeur.ToUpper(), a.Libelle.ToUpper()); };
                             break;
                         case "Valide":
                             // Valide values are parsed as integers each time the predicate runs.
@@ -1059,7 +1062,7 @@ namespace sime.commun.treeNode
                             typeCommence = (Evenement a) => { return a.EventRefLibelle.ToUpper().StartsWith(item.Valeur.ToUpper()); };
                             typeTermine = (Evenement a) => { return a.EventRefLibelle.ToUpper().EndsWith(item.Valeur.ToUpper()); };
                             typeContient = (Evenement a) => { return a.EventRefLibelle.ToUpper().Contains(item.Valeur.ToUpper()); };
-                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return item.Valeur.ToUpper().Contains(a.EventRefLibelle.ToUpper()); };
+                            typeDansValeursSeparateesParVirgules = (Evenement a) => { return FiltreHelper.ContientElement(item.Valeur.ToUpper(), a.EventRefLibelle.ToUpper()); };
                             break;
                     }
 
@@ -1158,6 +1161,7 @@ namespace sime.commun.treeNode
             prelevementForm.prelevementBindingSource.DataSource = prelevement;
             prelevementForm.initialisation();
             prelevementForm.ShowDialog();
+            tousLesPrelevs = null;
         }
 
         private void StatutSanitaireAction(object sender, EventArgs e)
@@ -1308,7 +1312,7 @@ namespace sime.commun.treeNode
                 {
                     Filtre item = filtrePrelevements[i];
 
-                    // Predicates are reset for each filter, unlike the animal filters, so a CHECK_
+                    // Predicates are reset for each filter, as with the animal filters, so a CHECK_
                     // entry never reuses an earlier predicate.
                     valeurEgal = null;
                     valeurContient = null;

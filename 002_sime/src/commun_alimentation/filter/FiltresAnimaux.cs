@@ -103,9 +103,8 @@ namespace sime.commun_alimentation.filter
             if (FiltresParType != null && FiltresParType.ContainsKey(EnumTypeFiltre.animal))
             {
                 // The predicates are rebuilt for each filter item, and each lambda captures that
-                // item. A criterion that does not set a predicate leaves it null or left over from
-                // an earlier item. For example, SUPERIEUR on NUM_ANIMAL reuses or lacks a
-                // comparison.
+                // item. A criterion that does not set a predicate keeps every animal, for example
+                // SUPERIEUR on NUM_ANIMAL.
                 Func<Animal, bool> equalFunc = null;
                 Func<Animal, bool> notEqualFunc = null;
                 Func<Animal, bool> startFunc = null;
@@ -116,6 +115,7 @@ namespace sime.commun_alimentation.filter
 
                 foreach (Filtre item in FiltresParType[EnumTypeFiltre.animal])
                 {
+                    equalFunc = notEqualFunc = startFunc = endFunc = containsFunc = supFunc = infFunc = (Animal a) => true;
                     switch (item.Critere.Code)
                     {
                         // A presence date replaces the whole list with the animals present on that

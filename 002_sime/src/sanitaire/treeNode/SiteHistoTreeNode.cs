@@ -403,10 +403,10 @@ namespace sime.sanitaire.treenode
                 for (int i = 0; i < filtresEvent.Count; i++)
                 {
                     Filtre item = filtresEvent[i];
+                    egal = different = commence = termine = contient = superieur = inferieur = (Evenement a) => true;
                     // Each filter fills the operator delegates for its own criterion. An operator
-                    // the criterion does not define leaves that delegate null or holding the
-                    // previous filter's version. Each Where receives the delegate value current at
-                    // that moment.
+                    // the criterion does not define keeps every event. Each Where receives the
+                    // delegate value current at that moment.
                     switch (item.Critere.Code)
                     {
 
