@@ -93,7 +93,7 @@ namespace sime.commun_alimentation.business
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Id.GetHashCode();
         } 
         #endregion
     }
