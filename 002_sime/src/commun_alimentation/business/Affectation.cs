@@ -89,7 +89,7 @@ namespace sime.commun_alimentation.business
         public override int GetHashCode()
         {
             // Same Id gives the same hash, consistent with Equals for saved objects.
-            return this.GetType().GetHashCode() + this.Id;
+            return this.Id.GetHashCode();
         }
 
         public override string ToString()

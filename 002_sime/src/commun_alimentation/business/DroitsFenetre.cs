@@ -79,7 +79,7 @@ namespace sime.commun_alimentation.business
         /// tells them apart.
         /// </summary>
         public override int GetHashCode() {
-            return this.GetType().GetHashCode() + Id;
+            return Id.GetHashCode();
         }
     }
 }

@@ -159,9 +159,9 @@ namespace sime.commun_alimentation.business
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Hash depends only on the type and Id, so equal persisted instances hash alike. The
-            // addition wraps on overflow instead of throwing.
-            return GetType().GetHashCode() + Id;
+            // Hash depends only on the Id, so equal persisted instances, and a lazy proxy and its
+            // loaded object, hash alike.
+            return Id.GetHashCode();
         }
 
         /// <summary>

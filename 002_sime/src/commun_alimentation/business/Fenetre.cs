@@ -68,7 +68,7 @@ namespace sime.commun_alimentation.business
         /// </summary>
         public override int GetHashCode()
         {
-            return GetType().GetHashCode() + base.Id;
+            return base.Id.GetHashCode();
         }
 
         public override string ToString()

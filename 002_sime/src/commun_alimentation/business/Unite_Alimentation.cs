@@ -70,7 +70,7 @@ namespace sime.commun_alimentation.business
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetType().GetHashCode() + this.Id;
+            return this.Id.GetHashCode();
         }
 
         public override string ToString()

@@ -399,7 +399,7 @@ namespace sime.commun_alimentation.business
         public virtual sime.commun.business.Utilisateur GetUtilisateurCommun()
         {
             // Flat copy into the common user type. Assignments and sites are not carried over, and
-            // a null SitePourIcon throws.
+            // a null SitePourIcon gives a null icon site.
             return new sime.commun.business.Utilisateur
             {
                 CleSecrete = CleSecrete,
@@ -410,7 +410,7 @@ namespace sime.commun_alimentation.business
                 Mel = Mel,
                 Nom = Nom,
                 Prenom = Prenom,
-                SitePourIcon = SitePourIcon.GetSiteCommun()
+                SitePourIcon = SitePourIcon == null ? null : SitePourIcon.GetSiteCommun()
             };
         }
         #endregion
@@ -439,9 +439,9 @@ namespace sime.commun_alimentation.business
 
         public override int GetHashCode()
         {
-            // Hash uses the runtime type plus Id. A proxy subclass hashes differently from the
-            // plain class even when Equals says true.
-            return this.GetType().GetHashCode() + this.Id;
+            // Hash uses only the Id, so a proxy subclass hashes like the plain class when Equals
+            // says true.
+            return this.Id.GetHashCode();
         }
 
         public override string ToString()

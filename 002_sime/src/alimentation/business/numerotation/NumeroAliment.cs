@@ -86,7 +86,7 @@ namespace sime.alimentation.business.numerotation
         /// </summary>
         public override int GetHashCode()
         {
-            return GetType().GetHashCode() + Id;
+            return Id.GetHashCode();
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace sime.alimentation.business.numerotation
         /// </summary>
         public override int GetHashCode()
         {
-            return GetType().GetHashCode() + Id;
+            return Id.GetHashCode();
         }
 
         public override string ToString()
