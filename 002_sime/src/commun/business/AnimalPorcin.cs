@@ -143,9 +143,10 @@ namespace sime.commun.business
         {
             switch (code)
             {
-                // The lookup code "Ipg" differs from the property name: it returns NumNation.
-                // Renaming either side breaks the column mapping.
+                // The lookup code "Ipg" differs from the property name: it returns NumNation, as
+                // the property's own name does. Renaming either side breaks the column mapping.
                 case "Ipg":
+                case "NumNation":
 
                     return NumNation;
 

@@ -103,6 +103,7 @@ namespace sime.commun_alimentation.business.animal
             {
                 // The code "Ipg" maps to NumNation.
                 case "Ipg":
+                case "NumNation":
                     return NumNation;
                 case "NumTalbezo":
                     return NumTalbezo;
