@@ -68,7 +68,7 @@ namespace sime.commun_alimentation.dao
                     {
                         // Responsable is dereferenced without a null check, so a pharmacy without
                         // a manager would throw here.
-                        if (pharmacie.Responsable.Equals(valeur.Utilisateur))
+                        if (pharmacie.Responsable.Equals(valeur.Utilisateur.GetUtilisateurCommun()))
                             isResponsable = true;
                     }
 
