@@ -233,16 +233,15 @@ namespace sime.commun_alimentation.dao.util
         {
             try
             {
-                // Reuses the current session when it is open; otherwise opens one and returns the
-                // current session again.
+                // Reuses the current session when it is open; otherwise opens and returns a new
+                // session.
                 if (base.HibernateTemplate.SessionFactory != null && base.HibernateTemplate.SessionFactory.GetCurrentSession().IsOpen)
                 {
                     return base.HibernateTemplate.SessionFactory.GetCurrentSession();
                 }
                 else
                 {
-                    base.HibernateTemplate.SessionFactory.OpenSession();
-                    return base.HibernateTemplate.SessionFactory.GetCurrentSession();
+                    return base.HibernateTemplate.SessionFactory.OpenSession();
                 }
             }
             catch (Exception exception)
