@@ -33,7 +33,11 @@ namespace sime.commun_alimentation.dao.util
                 separateur = ", ";
                 parametres.Add(valeur);
             }
-            // An empty enumeration yields "()".
+            // An empty enumeration yields "(NULL)", which matches no value: IN keeps no row.
+            if (separateur.Length == 0)
+            {
+                partieRequete += "NULL";
+            }
             partieRequete += ")";
             return partieRequete;
         }
