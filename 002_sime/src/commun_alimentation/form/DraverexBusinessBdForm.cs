@@ -239,6 +239,7 @@ namespace sime.commun_alimentation.form
         protected void AjouterLienPropertyControl(string property, DateTimePicker control)
         {
             liensPropertyControl[property] = control;
+            control.DataBindings.Add("Value", bindingSource, property, false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         protected void AjouterLienPropertyControl(string property, DRAVEREXDateTimePicker control)
