@@ -140,6 +140,9 @@ namespace sime.sanitaire
                         if (result == DialogResult.Yes)
                         {
                             List<business.Traitement> traitList = dao.getTraitementsLieParLot(traitement);
+                            // The edited treatment goes first so its rows have Ids before the copies refer to them.
+                            if (traitList.Remove(traitement))
+                                traitList.Insert(0, traitement);
 
                             foreach (sime.sanitaire.business.Traitement trait in traitList)
                             {
@@ -277,8 +280,8 @@ namespace sime.sanitaire
                 // The commit is skipped if the transaction was already committed during the saves.
                 if (!tran.WasCommitted)
                     tran.Commit();
+                Close();
             }            
-            Close();
             Cursor.Current = Cursors.Default;
         }
 
@@ -326,6 +329,18 @@ namespace sime.sanitaire
 
             resOK = validationFenetre();
 
+            int repet;
+            if (comboBoxFrequence.SelectedItem == null)
+            {
+                this.errorProviderForm.SetError(this.comboBoxFrequence, "Champ obligatoire");
+                resOK = false;
+            }
+            if (!Int32.TryParse(textBoxRepet.Text, out repet))
+            {
+                this.errorProviderForm.SetError(this.textBoxRepet, "Champ obligatoire");
+                resOK = false;
+            }
+
             if (!resOK)
                 this.errorProviderForm.SetError(this.buttonEnregistrer, "Au moins une erreur empêche l'enregistrement");
 
@@ -355,6 +370,8 @@ namespace sime.sanitaire
 
         private void btnGenerer_Click(object sender, EventArgs e)
         {
+            if (!validation(false))
+                return;
             majTraitement();
             TraitementDAO dao = new TraitementDAO();
 
