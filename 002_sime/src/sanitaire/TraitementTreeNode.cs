@@ -255,6 +255,7 @@ namespace sime.sanitaire
                                 }
 
                                 List<business.Traitement> listeTraitements = traitementDAO.getTraitementsLieParLot(traitementObjet);
+                                int nbTraitementsValides = 0;
                                 foreach (business.Traitement traitementDuLot in listeTraitements)
                                 {
                                     // Treatments whose animal is no longer found are left
@@ -265,13 +266,13 @@ namespace sime.sanitaire
                                         // Saved without a stock update, since stock is adjusted
                                         // once below for the whole batch.
                                         traitementDAO.saveSansMajStock(traitementDuLot, true);
+                                        nbTraitementsValides++;
                                     }
                                 }
 
-                                // Uses the count of every batch treatment, including those skipped
-                                // above; for example a quantity of 2 with 5 batch treatments takes
-                                // 10 from stock.
-                                float quantite = traitementObjet.Quantite * listeTraitements.Count;
+                                // Uses the count of batch treatments validated above; for example
+                                // a quantity of 2 with 5 validated treatments takes 10 from stock.
+                                float quantite = traitementObjet.Quantite * nbTraitementsValides;
                                 ProduitDAO produitDAO = new ProduitDAO();
 
                                 if(plusOuMoins.Equals("-"))
@@ -495,10 +496,13 @@ namespace sime.sanitaire
                         // With several or no rows selected, the actions that work on one treatment
                         // are disabled, while validate and delete stay enabled for the group.
                         ContextMenu.MenuItems["PROP"].Enabled = false;
-                        ContextMenu.MenuItems["COPY"].Enabled = false;
-                        ContextMenu.MenuItems["REPEAT"].Enabled = false;
-                        ContextMenu.MenuItems["VALID"].Enabled = true;
-                        ContextMenu.MenuItems["SUPPR"].Enabled = true;
+                        if (!tvName.Equals("HistoEvenementsTvLv"))
+                        {
+                            ContextMenu.MenuItems["COPY"].Enabled = false;
+                            ContextMenu.MenuItems["REPEAT"].Enabled = false;
+                            ContextMenu.MenuItems["VALID"].Enabled = true;
+                            ContextMenu.MenuItems["SUPPR"].Enabled = true;
+                        }
                     }
                 }
                 else
