@@ -43,7 +43,7 @@ namespace sime.commun.business
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Code.GetHashCode();
         }
 
         public string Code

@@ -39,7 +39,7 @@ namespace sime.commun.business
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Code.GetHashCode();
         }
         /// <summary>
         /// Holds only Code; Libelle stays null, so ToString on the result returns null.

@@ -47,7 +47,7 @@ namespace sime.sanitaire.business
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Code.GetHashCode();
         }
     }
 }
