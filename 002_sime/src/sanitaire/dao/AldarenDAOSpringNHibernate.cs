@@ -165,13 +165,15 @@ namespace sime.sanitaire.dao
 			}
 			catch (Exception e)
 			{
+				if (tx.IsActive)
+					tx.Rollback();
 				throw new Exception(String.Format("Erreur d'accès à la BD " + e.Message));
 			}
 			finally
 			{
 				// The finally block runs on every path, including after the wrapped exception is
-				// thrown. So the commit is attempted even when the delete failed.
-				if (!tx.WasCommitted)
+				// thrown. The commit is skipped when the delete failed and was rolled back.
+				if (!tx.WasCommitted && !tx.WasRolledBack)
 					tx.Commit();
 			}
 		}
@@ -858,9 +860,10 @@ namespace sime.sanitaire.dao
 		/// </summary>
 		public void deleteAll(Evenement evenement)
 		{
+			ITransaction tx = null;
 			try
 			{
-				ITransaction tx = GetSession().BeginTransaction();
+				tx = GetSession().BeginTransaction();
 				GetSession().Delete("from Traitement t where t.Evenement.EventRefLot.Id=" + evenement.getEventRefLot().Id);
 				GetSession().Delete("from Trayon t where t.Mammite.Evenement.EventRefLot.Id=" + evenement.getEventRefLot().Id);
 				GetSession().Delete("from Mammite m where m.Evenement.EventRefLot.Id=" + evenement.getEventRefLot().Id);
@@ -871,6 +874,8 @@ namespace sime.sanitaire.dao
 			}
 			catch (Exception e)
 			{
+				if (tx != null && tx.IsActive)
+					tx.Rollback();
 				throw new Exception(String.Format("Erreur d'accès à la BD " + e.Message));
 			}
 		}
