@@ -58,7 +58,7 @@ namespace sime.sanitaire.dao
         /// <summary>
         /// Returns the distinct non-null values of field code1 over the current animals, sorted as
         /// strings. When valeur1 and code2 are given, it returns the code2 values of only the
-        /// animals whose code1 value is contained in valeur1.
+        /// animals whose code1 value is one of the ";"-separated values of valeur1.
         /// </summary>
         public List<string> getValeurs(string code1, string valeur1, string code2, Site site)
         {
@@ -76,9 +76,9 @@ namespace sime.sanitaire.dao
             if (valeur1 != null && code2 != null)
             {
                 //comparaison avec le critère selecctionnés dans la première liste déroulante
-                List<Animal> lstAni_tmp = Gestionnaire.animauxEnCours.Where(a => a.getValue(code1) != null && valeur1.Contains(a.getValue(code1).ToString())).ToList();
-                // valeur1.Contains checks for a substring, so with valeur1 "12,3" an animal whose
-                // value is "2" also matches.
+                List<string> valeursChoisies = valeur1.Split(';').ToList();
+                List<Animal> lstAni_tmp = Gestionnaire.animauxEnCours.Where(a => a.getValue(code1) != null && valeursChoisies.Contains(a.getValue(code1).ToString())).ToList();
+                // Only animals whose value is exactly one of the chosen values match.
                 lstO = lstAni_tmp.Select(l => l.getValue(code2)).Distinct().ToList();
             }
 
