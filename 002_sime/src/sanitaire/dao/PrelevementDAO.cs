@@ -25,9 +25,9 @@ namespace sime.sanitaire.dao
                 foreach (Prelevement prel in prelevements)
                     prel.Animal = Gestionnaire.getAnimalByBdEtId(prel.AnimalBD, prel.AnimalID);
             }
-            // Sort runs even when the list is null, so a null from the lookup is not absorbed
-            // here.
-            prelevements.Sort();
+            // Sort runs only when the list is not null, so a null from the lookup is returned
+            // as is.
+            if (prelevements != null) prelevements.Sort();
             return prelevements;
         }
 
@@ -43,7 +43,7 @@ namespace sime.sanitaire.dao
                 foreach (Prelevement prel in prelevements)
                     prel.Animal = Gestionnaire.getAnimalByBdEtId(prel.AnimalBD, prel.AnimalID);
             }
-            prelevements.Sort();
+            if (prelevements != null) prelevements.Sort();
             return prelevements;
         }
 
