@@ -123,8 +123,7 @@ namespace sime.sanitaire.dao
 
         /// <summary>
         /// Stock is taken out only when a treatment becomes validated (1) and put back when it
-        /// leaves that state. Going from 0 to -1 changes Valide but still adds the quantity back,
-        /// even though nothing was taken out.
+        /// leaves that state. Going from 0 to -1 changes Valide but leaves the stock quantity as it is.
         /// </summary>
         private void majStock(Traitement trait, Traitement tAvant)
         {
@@ -164,9 +163,9 @@ namespace sime.sanitaire.dao
                         if (prod.DateOuverture == null)
                             prod.DateOuverture = trait.Date;
                     }
-                    else
+                    else if (vAvant == 1)
                     {
-                        // Any change to a value other than 1 adds the quantity back.
+                        // Leaving the validated state adds the quantity back.
                         prod.Quantite = prod.Quantite + trait.Quantite;
                     }
 
