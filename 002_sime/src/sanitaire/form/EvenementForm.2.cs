@@ -178,7 +178,7 @@ namespace sime.sanitaire.form
             effaceHeure();
             comboBoxMoment.SelectedItem = null;
             comboBoxOperateur.SelectedItem = null;
-            checkBoxValide.Checked = false;
+            checkBoxValideTrait.Checked = false;
 
             metroRadioButtonGarder.Checked = true;
         }
@@ -295,7 +295,7 @@ namespace sime.sanitaire.form
                     // created with "total" chosen. For example, 10 over 4 animals stores 2.5 each
                     // and marks QteCalculee "1", which makes the form show labelCalculee and
                     // select "individual" when reloaded.
-                    if (evenement.Id == 0 && radioButtonTotale.Checked)
+                    if (evenement.Id == 0 && radioButtonTotale.Checked && animauxConcernes != null && animauxConcernes.Count > 0)
                     {
                         int nbAnimaux = animauxConcernes.Count;
                         fquantite = fquantite / nbAnimaux;
@@ -665,8 +665,11 @@ namespace sime.sanitaire.form
      
         private void dateFin_Enter(object sender, EventArgs e)
         {
-            dateFin.CustomFormat = "dd/MM/yyyy";
-            dateFin.Value = DateTime.Now;
+            if (dateFin.Value.Year == 1753)
+            {
+                dateFin.CustomFormat = "dd/MM/yyyy";
+                dateFin.Value = DateTime.Now;
+            }
         }
 
         private void btnEffaceDateFin_Click(object sender, EventArgs e)
