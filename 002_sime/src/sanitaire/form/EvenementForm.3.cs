@@ -435,7 +435,7 @@ namespace sime.sanitaire.form
         private void dgvTrayons_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // je ne gère que la première colonne
-            if (e.ColumnIndex == 0 && e.RowIndex >= 1)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 List<string> lc = new List<String>();
                 foreach (DataGridViewRow r in dgvTrayons.Rows)
