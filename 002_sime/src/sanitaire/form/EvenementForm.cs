@@ -568,8 +568,10 @@ namespace sime.sanitaire.form
         //permet d'ajouter un onglet traitement si le type est traitement
         private void modifOnglets(Boolean focused)
         {
-            // This requires a selected type, since Code is read without a null check.
+            // With no selected type, the tabs are left as they are.
             EventType type = (EventType)comboBoxType.SelectedItem;
+            if (type == null)
+                return;
             evenement.Type = type.Code;
             if (evenement.Type.Equals("TRAIT"))
             {
