@@ -70,7 +70,7 @@ namespace sime.sanitaire.form
                 dateSortieDateTimePicker.Value = interventionChirurgicale.DateSortie;
                 dateNaissAnimalDateTimePicker.Value = interventionChirurgicale.DateNaissAnimal;
                 numAnimalTextBox.Text = interventionChirurgicale.NumAnimal;
-                poidsAnimalTextBox.Text = "" + interventionChirurgicale.PoidsAnimal;
+                poidsAnimalTextBox.Text = "" + (interventionChirurgicale.PoidsAnimal / 1000.00);
                 ageAnimalTextBox.Text = "" + interventionChirurgicale.AgeAnimal;
                 numProtocoleTextBox.Text = interventionChirurgicale.NumProtocole;
                 observationTextBox.Text = interventionChirurgicale.Observation;
@@ -99,9 +99,8 @@ namespace sime.sanitaire.form
                 if (interventionChirurgicale.PoidsAnimal != 0.0)
                 {
                     // Stored grams are shown in kilograms on screen: 2540 g becomes 2.54. This
-                    // replaces the raw gram value written a few lines above for an existing
-                    // record. It runs only when an animal is already set, so otherwise the box
-                    // keeps the gram figure.
+                    // repeats the kilogram value written a few lines above for an existing
+                    // record.
                     double pds = interventionChirurgicale.PoidsAnimal / 1000.00;
                     poidsAnimalTextBox.Text = "" + pds;
                 }
@@ -252,11 +251,12 @@ namespace sime.sanitaire.form
                 if (poidsAnimalTextBox.Text != null 
                     && !poidsAnimalTextBox.Text.Trim().Equals(""))
 	            {
-                    // Parsed with the invariant culture, so only a dot is accepted as the decimal
-                    // separator; "1,5" throws a FormatException, which is not caught here. A blank
-                    // box skips this block and keeps the weight already held by the record.
-                    double pdsEnKg = Double.Parse(poidsAnimalTextBox.Text,
-                       System.Globalization.CultureInfo.InvariantCulture);
+                    // The weight is shown with the current culture's comma and may be typed with
+                    // "," or "."; both are read as the decimal point. Text that does not parse throws
+                    // a FormatException, which is not caught here. A blank box skips this block and
+                    // keeps the weight already held by the record.
+                    double pdsEnKg = Double.Parse(poidsAnimalTextBox.Text.Replace(',', '.'),
+                       System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
 
                     // Screen value in kilograms, stored in grams and rounded to the nearest gram:
                     // 0.0254 kg gives 25.4, which is stored as 25.
@@ -389,7 +389,7 @@ namespace sime.sanitaire.form
         /// <summary>
         /// When no animal was supplied, the animals of the chosen breeding site present today are
         /// reloaded, for searching by number. Nothing is selected on the first load of a new
-        /// record, so the cast gives null and elevageAssocie.Elevage throws.
+        /// record, so the cast gives null and the list stays empty.
         /// </summary>
         private void elevagesAssociesComboBox_TextChanged(object sender, EventArgs e)
         {
@@ -400,7 +400,8 @@ namespace sime.sanitaire.form
 
                 ElevageAssocie elevageAssocie = (ElevageAssocie)elevagesAssociesComboBox.SelectedItem;
                 AnimalDAO animalDAO = new AnimalDAO();
-                animauxElevages = animalDAO.getAnimauxBySiteAndDate(elevageAssocie.Elevage, DateTime.Today);
+                if (elevageAssocie != null)
+                    animauxElevages = animalDAO.getAnimauxBySiteAndDate(elevageAssocie.Elevage, DateTime.Today);
                 Cursor.Current = Cursors.Default;
             }          
         }
