@@ -210,14 +210,11 @@ namespace sime.sanitaire.form
                 Prelevement aPrelevement = (Prelevement)this.prelevementBindingSource.DataSource;
                 PrelevementDAO aPrelevementDAO = new PrelevementDAO();
 
-                if (this.routineONOui.Checked == true)
-                    aPrelevement.RoutineON = "O";
+                aPrelevement.RoutineON = this.routineONOui.Checked ? "O" : "N";
                
-                if (this.desinfectionONOui.Checked == true)
-                    aPrelevement.DesinfectionON = "O";
+                aPrelevement.DesinfectionON = this.desinfectionONOui.Checked ? "O" : "N";
                 
-                if (this.symptomeONOui.Checked == true)
-                    aPrelevement.SymptomeON = "O";
+                aPrelevement.SymptomeON = this.symptomeONOui.Checked ? "O" : "N";
 
                 if(doc!=null)
                 {
@@ -685,7 +682,7 @@ namespace sime.sanitaire.form
 
         private void btnLoc2_Click(object sender, EventArgs e)
         {
-            if (this.localisationCode2ComboBox.SelectedItem != null)
+            if (this.localisationCode2ComboBox.SelectedItem != null && this.localisationCode1ComboBox.SelectedItem != null)
             {
                 string code1 = ((Element)this.localisationCode1ComboBox.SelectedItem).Code;
                 string valeur1 = this.localisationValeur1TextBox.Text;
@@ -753,17 +750,17 @@ namespace sime.sanitaire.form
 
                 if (code2 == null)
                 {
-                    // Membership is tested by text containment in the joined string. For example,
-                    // with vals "A;B", an animal whose value is "A" is counted.
-                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? vals.Contains(a.getValue(code1) + "") : false)).ToList();
+                    // Membership is tested against the values of the joined string. For example,
+                    // with vals "A;B", an animal whose value is "A" is counted, one whose value is "AB" is not.
+                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? vals.Split(';').Contains(a.getValue(code1) + "") : false)).ToList();
                    nb = animaux.Count;
                 }
                 else
                 {
                     // Two-level filter: animals are first matched on the first location's values,
                     // then on the second location's values.
-                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? valeurs1.Contains(a.getValue(code1) + "") : false)).ToList();
-                    List<Animal> animauxWork = animaux.Where(a => (a.getValue(code2) != null ? vals.Contains(a.getValue(code2) + "") : false)).ToList();                                                      
+                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? valeurs1.Split(';').Contains(a.getValue(code1) + "") : false)).ToList();
+                    List<Animal> animauxWork = animaux.Where(a => (a.getValue(code2) != null ? vals.Split(';').Contains(a.getValue(code2) + "") : false)).ToList();                                                      
                     nb = animauxWork.Count;
                 }
             }
@@ -872,7 +869,7 @@ namespace sime.sanitaire.form
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Fichier PDF (.pdf)|*.pdf";
             dialog.FilterIndex = 1;
-            dialog.CheckFileExists = false;
+            dialog.CheckFileExists = true;
             dialog.CheckPathExists = false;
             dialog.Title = "Préciser le lieu et le nom du fichier";
             dialog.DefaultExt = "pdf";
