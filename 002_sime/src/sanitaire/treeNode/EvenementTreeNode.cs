@@ -205,20 +205,20 @@ namespace sime.sanitaire.treeNode
                                     // When every treatment is already validated and the event is
                                     // still at 0, only the event is closed. Its end date becomes
                                     // the latest treatment date, for example treatments on 3 and 7
-                                    // March give 7 March. With no treatments at all, both counts
-                                    // are 0 and Max on the empty list throws.
+                                    // March give 7 March. With no treatments at all, the end date
+                                    // is left as it is.
                                     if (traitemntDeCetEvent.Count == subListTrait.Count && eveLie.Valide == 0)
                                     {
-                                        DateTime dateFin = subListTrait.Max(t => t.Date);
                                         eveLie.Valide = 1;
-                                        eveLie.DateFin = dateFin;
+                                        if (subListTrait.Count > 0)
+                                            eveLie.DateFin = subListTrait.Max(t => t.Date);
                                         eveDAO.save(eveLie);
                                     }
                                     else
                                     {
                                         // Here each past treatment is validated on its own, even
                                         // when a future one blocks the rest. The linked event
-                                        // itself is never set to validated on this branch.
+                                        // itself is validated when no treatment blocks it.
                                         foreach (Traitement traitement in traitemntDeCetEvent)
                                         {
                                             if (traitement.Date > DateTime.Now)
@@ -236,6 +236,13 @@ namespace sime.sanitaire.treeNode
                                             MessageBox.Show("L'évènement " + eveLie.Libelle + " ne peut pas être validé. Au moins un de ses traitements n'a pas sa date dépassée.",
                                                 "Validation impossible",
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
+                                        else if (eveLie.Valide == 0)
+                                        {
+                                            eveLie.Valide = 1;
+                                            if (!eveLie.DateFin.HasValue && traitemntDeCetEvent.Count > 0)
+                                                eveLie.DateFin = traitemntDeCetEvent.Max(t => t.Date);
+                                            eveDAO.save(eveLie);
                                         }
                                     }
                                 }
@@ -262,8 +269,8 @@ namespace sime.sanitaire.treeNode
                                 bool validerTrait = true;
                                 List<Traitement> traitemntDeCetEvent = trDAO.getTraitementByEvenement(eventATraiter);
                                 // DateTime(1,1,1) stands in for "no treatment yet". If there are
-                                // no treatments, the event is validated with that value as its end
-                                // date, unless it already has one.
+                                // no treatments, the event is validated and its end date is left
+                                // as it is.
                                 DateTime dateFin = new DateTime(1, 1, 1);
                                 foreach (Traitement traitement in traitemntDeCetEvent)
                                 {
@@ -290,7 +297,7 @@ namespace sime.sanitaire.treeNode
                                     eventATraiter.Valide = 1;
                                     // An end date that is already set is kept. The latest
                                     // treatment date is only a default.
-                                    if (!eventATraiter.DateFin.HasValue)
+                                    if (!eventATraiter.DateFin.HasValue && traitemntDeCetEvent.Count > 0)
                                         eventATraiter.DateFin = dateFin;
                                     eveDAO.save(eventATraiter);
                                 }
@@ -340,7 +347,7 @@ namespace sime.sanitaire.treeNode
                             if (validerTrait)
                             {
                                 eventATraiter.Valide = 1;
-                                if (!eventATraiter.DateFin.HasValue)
+                                if (!eventATraiter.DateFin.HasValue && traitemntDeCetEvent.Count > 0)
                                     eventATraiter.DateFin = dateFin;
                                 eveDAO.save(eventATraiter);
                             }
