@@ -3,6 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using draverex;
@@ -527,7 +528,7 @@ namespace sime.sanitaire.treeNode
                     // captures its own Filtre. The lazy Where clauses therefore still see the
                     // right Valeur when they run later.
                     Filtre filtreProduit = filtresProduits[i];
-                    
+                    egal = different = commence = termine = contient = superieur = inferieur = (Produit a) => true;
                     switch (filtreProduit.Critere.Code)
                     {
                         case "Nom":
@@ -540,16 +541,17 @@ namespace sime.sanitaire.treeNode
 
                         case "Quantite":
                             // The value is parsed once per filter, not once per product.
-                            // float.Parse uses the current culture, so a value such as "2,5" or
-                            // "2.5" only parses in a matching culture; otherwise it throws before
-                            // any product is tested.
-                            float qte = float.Parse(filtreProduit.Valeur);
-                            egal = a => a.Quantite.Equals(qte);
+                            // The current culture is tried first, then the invariant culture; a
+                            // value that parses in neither matches no product.
+                            float qte;
+                            bool qteOk = float.TryParse(filtreProduit.Valeur, out qte)
+                                || float.TryParse(filtreProduit.Valeur, NumberStyles.Float, CultureInfo.InvariantCulture, out qte);
+                            egal = a => qteOk && a.Quantite.Equals(qte);
                             // SUPERIEUR and INFERIEUR are inclusive (>= and <=). With Quantite
                             // null, the lifted comparison is false, so such products drop out of
                             // both.
-                            superieur = a => a.Quantite >= qte ;
-                            inferieur = a => a.Quantite <= qte;
+                            superieur = a => qteOk && a.Quantite >= qte ;
+                            inferieur = a => qteOk && a.Quantite <= qte;
                             break;
 
                         case "RefInterne":
@@ -569,19 +571,19 @@ namespace sime.sanitaire.treeNode
                             break;
 
                         case "RefOrdonnance":
-                            egal = a => a.RefOrdonnance.Equals(filtreProduit.Valeur);
-                            different = a => !a.RefOrdonnance.Equals(filtreProduit.Valeur);
-                            commence = a => a.RefOrdonnance.StartsWith(filtreProduit.Valeur);
-                            termine = a => a.RefOrdonnance.EndsWith(filtreProduit.Valeur);
-                            contient = a => a.RefOrdonnance.Contains(filtreProduit.Valeur);
+                            egal = a => (a.RefOrdonnance??"").Equals(filtreProduit.Valeur);
+                            different = a => !(a.RefOrdonnance??"").Equals(filtreProduit.Valeur);
+                            commence = a => (a.RefOrdonnance??"").StartsWith(filtreProduit.Valeur);
+                            termine = a => (a.RefOrdonnance??"").EndsWith(filtreProduit.Valeur);
+                            contient = a => (a.RefOrdonnance??"").Contains(filtreProduit.Valeur);
                             break;
 
                         case "RefProtocole":
-                            egal = a => a.RefProtocole.Equals(filtreProduit.Valeur);
-                            different = a => !a.RefProtocole.Equals(filtreProduit.Valeur);
-                            commence = a => a.RefProtocole.StartsWith(filtreProduit.Valeur);
-                            termine = a => a.RefProtocole.EndsWith(filtreProduit.Valeur);
-                            contient = a => a.RefProtocole.Contains(filtreProduit.Valeur);
+                            egal = a => (a.RefProtocole??"").Equals(filtreProduit.Valeur);
+                            different = a => !(a.RefProtocole??"").Equals(filtreProduit.Valeur);
+                            commence = a => (a.RefProtocole??"").StartsWith(filtreProduit.Valeur);
+                            termine = a => (a.RefProtocole??"").EndsWith(filtreProduit.Valeur);
+                            contient = a => (a.RefProtocole??"").Contains(filtreProduit.Valeur);
                             break;
 
                         case "FamilleProd":
