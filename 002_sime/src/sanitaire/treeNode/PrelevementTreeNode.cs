@@ -231,9 +231,13 @@ namespace sime.sanitaire.treenode
                 return;
             }
 
+            List<Prelevement> supprimes = new List<Prelevement>();
             foreach (Prelevement prel in prelevements)
             {
                 Prelevement prelevement = prel;
+                // A sample already deleted with its whole lot is not deleted again.
+                if (supprimes.Contains(prelevement))
+                    continue;
                 List<Prelevement> liste = dao.getPrelevementsLiesParLot(prelevement);
                 // More than one sample sharing the lot means the user may remove the whole lot at
                 // once.
@@ -260,10 +264,11 @@ namespace sime.sanitaire.treenode
                             }
                             dao.delete(pr);
                         }
+                        supprimes.AddRange(liste);
 
-                        // After a whole lot is deleted the method returns at once: the remaining
-                        // selected samples are not processed and the wait cursor is not reset.
-                        return;
+                        // After a whole lot is deleted, processing moves on to the next selected
+                        // sample.
+                        continue;
                     }
                 }
 
@@ -322,7 +327,7 @@ namespace sime.sanitaire.treenode
                 else
                 {
                     ContextMenu.MenuItems["PROP"].Enabled = false;
-                    ContextMenu.MenuItems["SUPPR"].Enabled = true;
+                    if (ContextMenu.MenuItems["SUPPR"] != null) ContextMenu.MenuItems["SUPPR"].Enabled = array.Count > 0;
                 }
             }
             else
