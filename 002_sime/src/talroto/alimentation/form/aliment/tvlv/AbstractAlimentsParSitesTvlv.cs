@@ -252,7 +252,10 @@ namespace sime.alimentation.form.aliment.tvlv
                 {
                     SiteCategoriesAlimentsTreeNode siteCategoriesAlimentsTreeNode =
                                 SelectionnerSite(lienSiteCategorieAliment.Site);
-                    result = SelectionnerLienSiteCategorieAliment(lienSiteCategorieAliment, siteCategoriesAlimentsTreeNode.Nodes);
+                    if (siteCategoriesAlimentsTreeNode != null)
+                    {
+                        result = SelectionnerLienSiteCategorieAliment(lienSiteCategorieAliment, siteCategoriesAlimentsTreeNode.Nodes);
+                    }
                 }
                 else
                 {
@@ -262,7 +265,10 @@ namespace sime.alimentation.form.aliment.tvlv
                             new LienSiteCategorieAliment(lienSiteCategorieAliment.Site,
                                                             lienSiteCategorieAliment.CategorieAliment.CategorieParente);
                     LienSiteCategorieAlimentTreeNode lienSiteCategorieAlimentTreeNode = SelectionnerLienSiteCategorieAliment(lienSiteCategorieAlimentParent);
-                    result = SelectionnerLienSiteCategorieAliment(lienSiteCategorieAliment, lienSiteCategorieAlimentTreeNode.Nodes);
+                    if (lienSiteCategorieAlimentTreeNode != null)
+                    {
+                        result = SelectionnerLienSiteCategorieAliment(lienSiteCategorieAliment, lienSiteCategorieAlimentTreeNode.Nodes);
+                    }
                 }
             }
             return result;
