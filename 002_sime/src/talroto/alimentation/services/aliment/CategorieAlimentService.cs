@@ -322,8 +322,7 @@ namespace sime.alimentation.services.aliment
             // With filtrer true, a family with no site links at all is kept for every site; only
             // families that have site links must have one matching the given site or sites. With
             // filtrer false every family from the species links is returned. Families are
-            // projected without de-duplication, so a family linked to two of the requested species
-            // appears twice.
+            // de-duplicated, so a family linked to two of the requested species appears once.
             return (filtrer ?
                 liensEspeceCategoriesAliment
                     .Where(
@@ -332,7 +331,7 @@ namespace sime.alimentation.services.aliment
                             lienEspeceCategoriesAliment.CategorieAliment.LiensSiteCategorieAliment.Any(conditionFiltre)
                     )
                 : liensEspeceCategoriesAliment
-            ).Select((LienEspeceCategorieAliment lienEspeceCategoriesAliment) => lienEspeceCategoriesAliment.CategorieAliment);
+            ).Select((LienEspeceCategorieAliment lienEspeceCategoriesAliment) => lienEspeceCategoriesAliment.CategorieAliment).Distinct();
         }
 
         #endregion
