@@ -54,7 +54,7 @@ namespace sime.alimentation.vues.aliment.arborescence
                 // Only the family's Id is used. The node's own collections are not read.
                 CategorieAliment categorieBD = categorieAlimentService.GetCategorieAlimentAvecMatieresPremieres(((CategorieAliment)element).Id);
                 List<DRAVEREXBusiness> listeElements = new List<DRAVEREXBusiness>();
-                listeElements.AddRange(categorieBD.SousCategories);
+                listeElements.AddRange(base.GetSousElements(element));
                 listeElements.AddRange(categorieBD.MatieresPremieres);
                 return listeElements;
             }
