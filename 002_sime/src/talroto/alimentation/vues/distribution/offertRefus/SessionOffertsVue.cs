@@ -570,17 +570,7 @@ namespace sime.alimentation.vues.distribution.offertRefus
                 RationMelangee ration;
                 if (sauvegardeNouvelleRationMelangee == null && sauvegardeRationMelangeeExistante == null)
                 {
-                    ration = new RationMelangee { Site = SessionOfferts.Site };
-                    // Quantity and comment are used only when the ration is first created. Text
-                    // that does not parse leaves the quantity at its default.
-                    ration.DateFabrication = dateFabricationRation;
-                    decimal quantiteRation;
-                    if (decimal.TryParse(quantite, out quantiteRation))
-                    {
-                        ration.Quantite = quantiteRation;
-                    }
-                    ration.Commentaire = commentaire;
-                    sauvegardeNouvelleRationMelangee = ration;
+                    ration = CreerNouvelleRationMelangee(quantite, commentaire);
                     isDerniereRationMelangeeExistante = false;
                 }
                 else
@@ -593,6 +583,10 @@ namespace sime.alimentation.vues.distribution.offertRefus
             // On veut saisir une nouvelle ration à partir des ingrédients d'un aliment existant
             if (SessionOfferts.Ration == null || isDerniereRationMelangeeExistante)
             {
+                if (sauvegardeNouvelleRationMelangee == null)
+                {
+                    CreerNouvelleRationMelangee(quantite, commentaire);
+                }
                 SelectionChoixNouvelleRation();
             }
 
@@ -604,6 +598,25 @@ namespace sime.alimentation.vues.distribution.offertRefus
 
             // On reprend toutes les anciennes sélections
             ((RationMelangee)SessionOfferts.Ration).Ingredients = new ListeIngredientsRation(aliment, ((RationMelangee)SessionOfferts.Ration)).Ingredients;
+        }
+
+        /// <summary>
+        /// Crée la nouvelle ration mélangée de la session et la garde comme telle
+        /// </summary>
+        private RationMelangee CreerNouvelleRationMelangee(string quantite, string commentaire)
+        {
+            RationMelangee ration = new RationMelangee { Site = SessionOfferts.Site };
+            // Quantity and comment are used only when the ration is first created. Text
+            // that does not parse leaves the quantity at its default.
+            ration.DateFabrication = dateFabricationRation;
+            decimal quantiteRation;
+            if (decimal.TryParse(quantite, out quantiteRation))
+            {
+                ration.Quantite = quantiteRation;
+            }
+            ration.Commentaire = commentaire;
+            sauvegardeNouvelleRationMelangee = ration;
+            return ration;
         }
         #endregion
 
