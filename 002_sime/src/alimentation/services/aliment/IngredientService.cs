@@ -84,12 +84,12 @@ namespace sime.alimentation.services.aliment
         public bool IsListeIngredientsOK<TypeElementLie>(IEnumerable<Ingredient<TypeElementLie>> ingredients, out String messageErreur)
         {
             // The method never throws on bad shares; it reports them through the out message. A
-            // null list is not handled and Count() will throw.
+            // null list counts as no ingredient.
             Boolean listeOK = true;
             messageErreur = "";
 
             // Le nombre d'ingrédients doit être d'au moins deux.
-            if (ingredients.Count() <= 1)
+            if (ingredients == null || ingredients.Count() <= 1)
             {
                 listeOK = false;
                 messageErreur = "Veuillez sélectionner au moins deux ingrédients.";

@@ -15,8 +15,8 @@ namespace sime.commun_alimentation.vues.util.classes
         public TypeElementLie ElementLie { get { return elementLie; } }
 
         /// <summary>
-        /// May be null when not given to the constructor. IsListeElementsSelectionnesOK then throws
-        /// if the selection is mandatory.
+        /// May be null when not given to the constructor. IsListeElementsSelectionnesOK then treats it
+        /// as an empty selection.
         /// </summary>
         public IEnumerable<TypeSelection> ElementsSelectionnes { get; set; }
         public IEnumerable<TypeSelection> ElementsDesactives { get; set; }
@@ -64,7 +64,7 @@ namespace sime.commun_alimentation.vues.util.classes
             messageErreur = "";
 
             // When selection is not mandatory, an empty or null list is always accepted.
-            if (isSelectionObligatoire && !ElementsSelectionnes.Any())
+            if (isSelectionObligatoire && (ElementsSelectionnes == null || !ElementsSelectionnes.Any()))
             {
                 retour = false;
                 messageErreur = "Veuillez sélectionner au moins un élément.";
