@@ -138,12 +138,9 @@ namespace sime.sanitaire.form
             // The list passed in by the caller is cleared and refilled in place, so the caller's
             // reference sees the result; cancelling leaves it untouched.
             valeursRetenues.Clear();           
-            foreach (OLVListItem item in listeValeurs.Items)
+            foreach (object modele in listeValeurs.CheckedObjects)
             {
-                if (item.Checked)
-                {
-                    valeursRetenues.Add(item.RowObject.GetType().GetProperty("Valeur").GetValue(item.RowObject, null).ToString());
-               }
+                valeursRetenues.Add(modele.GetType().GetProperty("Valeur").GetValue(modele, null).ToString());
             }
             this.Close();
         }
