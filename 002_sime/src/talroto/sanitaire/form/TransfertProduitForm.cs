@@ -76,6 +76,10 @@ namespace sime.sanitaire.form
                 {
                     errorProviderForm.SetError(textBoxQuantiteT, "La quantité à transférer est trop importante.");
                 }
+                else if (produit2 == null)
+                {
+                    errorProviderForm.SetError(comboBoxPharmacie, "Veuillez choisir une pharmacie de destination.");
+                }
                 else
                 {
                     // This is only a preview, because produit is not changed here. Each click
@@ -118,10 +122,15 @@ namespace sime.sanitaire.form
                     quantiteT = float.Parse(this.textBoxQuantiteT.Text.Replace(",", "."));
 
                 // Zero is rejected, and so is an unparsed value, which also stays 0. Negative
-                // values pass this check.
+                // values are rejected as well.
                 if (quantiteT.Equals(0))
                 {
                     errorProviderForm.SetError(textBoxQuantiteT, "La quantité ne peut pas être égale à zéro.");
+                    bValidation = false;
+                }
+                else if (quantiteT < 0)
+                {
+                    errorProviderForm.SetError(textBoxQuantiteT, "La quantité ne peut pas être négative.");
                     bValidation = false;
                 }
             }
@@ -170,6 +179,12 @@ namespace sime.sanitaire.form
         private void btnEnregistrer_Click(object sender, EventArgs e)
         {
             ProduitDAO produitDAO = new ProduitDAO();
+
+            if (produit2 == null)
+            {
+                errorProviderForm.SetError(comboBoxPharmacie, "Veuillez choisir une pharmacie de destination.");
+                return;
+            }
 
             // On enregistre le produit source
             draverex.DraverexController.ObjetPere = produit.Pharmacie;
