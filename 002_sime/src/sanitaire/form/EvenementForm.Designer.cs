@@ -3,7 +3,7 @@ namespace sime.sanitaire.form
     partial class EvenementForm
     {
         // Les champs des contrôles sont déclarés dans talroto/sanitaire/form/EvenementForm.cs ;
-        // Dispose est dans EvenementForm.3.cs.
+        // Dispose est dans EvenementForm.Mammite.cs.
         private MetroFramework.Controls.MetroTextBox.MetroTextButton btnRepeter;
 
         /// <summary>
