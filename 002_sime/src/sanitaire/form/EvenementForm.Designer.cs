@@ -2,7 +2,7 @@ namespace sime.sanitaire.form
 {
     partial class EvenementForm
     {
-        // Les champs des contrôles sont déclarés dans talroto/sanitaire/form/EvenementForm.cs ;
+        // Les champs des contrôles sont déclarés dans EvenementForm.cs ;
         // Dispose est dans EvenementForm.Mammite.cs.
         private MetroFramework.Controls.MetroTextBox.MetroTextButton btnRepeter;
 
