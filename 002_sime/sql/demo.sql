@@ -408,7 +408,7 @@ INSERT INTO traitement_op (id, intervention_chirurgicale_id, produit_id, nom_pro
   loc_trait_id, operateur_id, type_op_id, age, code_lait, code_viande, delais_lait, delais_viande, devenir_produit, ref_ordonnance, ref_protocole) VALUES
  (1, 1, 5, 'Kétamine', 'K2401', '2024-02-10 09:20:00', '09:20', 2, 1, 1, 1, 3, 16, 70, NULL, NULL, NULL, 28, NULL, NULL, 'PROTO-24-02');
 
--- issue 9: health modules (labs, configurable lists, events and treatments of the pig/hospital site)
+-- health modules (labs, configurable lists, events and treatments of the pig/hospital site)
 INSERT INTO labo (id, nom, adresse1, adresse2, code_postal, ville, mel, contact_civilite, contact_nom, contact_prenom, contact_mel, contact_tel, unite_id) VALUES
  (1000, 'Laboratoire de parasitologie', '5 rue de la Motte', NULL, '35650', 'Le Rheu', 'parasito@example.org', 'M.', 'Girard', 'Luc', NULL, '02 00 00 00 00', 2);
 INSERT INTO categ_liste (id, libelle) VALUES (1000, 'Suivi sanitaire');
@@ -427,7 +427,7 @@ INSERT INTO traitement (id, evenement_id, produit_id, nom_produit, num_lot_fabri
  (1000, 1001, NULL, 'Réhydratant oral', 'R2611', '2026-11-20 17:45:00', '17:45', 'SOIR', '1JOUR', 0, 50, '0', 1, 2, NULL, 3, NULL, NULL, NULL, NULL, 28, NULL,
   'ORD-2026-101', NULL, NULL, NULL, NULL, 1);
 
--- issue 15: rights of the feeding edit windows added by this issue: editable for the feed managers
+-- rights of the feeding edit windows: editable for the feed managers
 -- (read-only for the other roles, SUPER edits everything).
 INSERT INTO fenetre (id, full_name) VALUES
  (6000, 'sime.alimentation.form.aliment.objet.NumeroAlimentForm'),
@@ -437,7 +437,7 @@ INSERT INTO fenetre (id, full_name) VALUES
 INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modification) VALUES
  (6000, 6000, 5, 1, 1), (6001, 6001, 5, 1, 1), (6002, 6002, 5, 1, 1), (6003, 6003, 5, 1, 1);
 
--- issue 11: pharmacy, reference products, samples
+-- pharmacy, reference products, samples
 -- A second pharmacy on the dairy site (stock moves between pharmacies of a unit).
 INSERT INTO pharmacie (id, type, nom, site_id, responsable_id) VALUES
  (3000, 'S', 'Pharmacie du service bovins', 1, 2);
@@ -490,7 +490,7 @@ INSERT INTO anses_substance (id, anses_produit_numero, code, libelle, concentrat
  (3002, '3000003', 'MELO', 'Méloxicam', '20 mg/ml'),
  (3003, '3000004', 'ENRO', 'Enrofloxacine', '100 mg/ml');
 
--- issue 12: health reports and notifications.
+-- health reports and notifications.
 -- A validated mastitis treated in November 2026 (two teats) and a validated diarrhoea on the dairy site, for the
 -- balance, the event, treatment, mastitis and product-use lists and the animal health sheet; a treatment to validate
 -- dated yesterday (the notifications list the unvalidated treatments of the last seven days) and an expired product
@@ -521,7 +521,7 @@ INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (4000, 1, 1, 'Amoxicilline 15 %', 'PH1-004', 'L2507', 60, 1, 1, 1, '2026-05-02 00:00:00', '2026-10-31 00:00:00', NULL, 'EN_STOCK', 3, 18, 28, NULL, NULL, 'N');
 
--- issue 10: health events, treatments and the hospital: event families and references of the
+-- health events, treatments and the hospital: event families and references of the
 -- other species (mastitis labels start with "Mammite"), the HOSPITALISATION family of the surgery
 -- types, a scientist for the researcher lists, a second farm associated with the hospital, and a
 -- product in the sheep and hospital pharmacies for the treatment lists.
@@ -544,14 +544,14 @@ INSERT INTO produit (id, pharmacie_id, produit_ref_id, nom, ref_interne, num_lot
   date_ouverture, date_peremption, date_sortie, code_sortie, delais_lait, delais_viande, delais_peremption, code_lait, code_viande, critique) VALUES
  (2000, 2, NULL, 'Oxytétracycline 20 %', 'PH2-001', 'OX2501', 100, 1, 1, 1, NULL, '2027-06-30 00:00:00', NULL, NULL, 7, 28, 28, NULL, NULL, 'N'),
  (2001, 3, NULL, 'Méloxicam 20 mg/ml', 'PH3-002', 'ME2502', 50, 1, 2, 1, NULL, '2027-03-31 00:00:00', NULL, NULL, 5, 15, 28, NULL, NULL, 'N');
--- The demo surgery: its exit date was 0001-01-01, which no date picker takes (its window failed to open), and its
--- type is one of the HOSPITALISATION family its window lists.
+-- The demo surgery: its exit date is one a date picker takes (not 0001-01-01), and its type is one of the
+-- HOSPITALISATION family its window lists.
 UPDATE intervention_chirurgicale SET date_sortie = '2024-02-17 00:00:00', event_ref_id = 2008 WHERE id = 1;
 
--- issue 11: the pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy
+-- the pharmacy lists show in-stock products through the exit code EN_STOCK (the pharmacy
 -- node's default filter): the stock lines above that have none are given it.
 UPDATE produit SET code_sortie = 'EN_STOCK' WHERE code_sortie IS NULL AND id IN (1, 2, 3, 5, 2000, 2001);
--- issue 13: feeding distributions. A diet for each physical lot of the dairy site (BOVL;LP1, BOVL;LP3 in the
+-- feeding distributions. A diet for each physical lot of the dairy site (BOVL;LP1, BOVL;LP3 in the
 -- herd stand-in), simple rations of the feeds of the dairy, sheep and pig sites, and the rights of the
 -- distribution windows for the animal keepers and the feeding managers (offers and refusals).
 INSERT INTO regime (id, site_id, nom, date_debut, date_fin, commentaire) VALUES
@@ -578,7 +578,7 @@ INSERT INTO droits_fenetre (id, fenetre_id, role_id, droit_affichage, droit_modi
  (5001, 5001, 3, 1, 1), (5002, 5001, 5, 1, 1), (5003, 5002, 3, 1, 1), (5004, 5002, 5, 1, 1),
  (5005, 5003, 3, 1, 1), (5006, 5003, 5, 1, 1), (5007, 5004, 3, 1, 1), (5008, 5004, 5, 1, 1);
 
--- issue 14: BioControl import sources, numbering periods. BOVL reads the station's MySQL database (stand-in
+-- BioControl import sources, numbering periods. BOVL reads the station's MySQL database (stand-in
 -- stubs/BioControl/biocontrol.sql, database `biocontrol` loaded by .ci/db) in offers/refusals mode; OVIN reads
 -- the station's log files BCyyMMdd.LOG (stubs/BioControl/logs, copied by .ci/db to the folder /tmp/biocontrol
 -- that the settings name) in consumptions mode. Station data: week of Monday 11 March 2024. Station numbers

@@ -16,7 +16,7 @@ namespace Sime.Tests
 {
     /// <summary>
     /// The health reports as BilanEvenementFiltreForm builds them ("Générer"), on the demo data of
-    /// the dairy site (block "issue 12" of demo.sql: a mastitis with two teats and a diarrhoea
+    /// the dairy site (block "health reports and notifications" of demo.sql: a mastitis with two teats and a diarrhoea
     /// validated in November 2026).
     /// </summary>
     public class RapportsSanitairesTests
