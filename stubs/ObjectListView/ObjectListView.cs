@@ -21,7 +21,7 @@ namespace BrightIdeasSoftware
 
         private static readonly Color AlternateRowColor = Color.FromArgb(240, 244, 250);
         private static readonly Color UnfocusedSelectionColor = Color.FromArgb(205, 215, 230);
-        private const int CheckBoxWidth = 18;
+        internal const int CheckBoxWidth = 18;
 
         /// <summary>All model objects (the roots for a tree), unfiltered, in the order given.</summary>
         internal ArrayList objects = new ArrayList();

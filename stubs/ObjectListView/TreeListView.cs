@@ -174,7 +174,7 @@ namespace BrightIdeasSoftware
         internal override bool HitTreeGlyph(OLVListItem item, int x)
         {
             if (!item.Expandable) return false;
-            int start = GetCellBounds(item, 0).X + (CheckBoxes ? 18 : 0) + item.Depth * IndentWidth;
+            int start = GetCellBounds(item, 0).X + (CheckBoxes ? CheckBoxWidth : 0) + item.Depth * IndentWidth;
             if (x < start || x >= start + IndentWidth) return false;
             Toggle(item);
             return true;
