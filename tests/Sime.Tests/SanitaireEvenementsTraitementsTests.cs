@@ -170,6 +170,41 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Lot_d_evenements_de_traitement_valide_par_son_noeud_valide_les_evenements_du_lot()
+        {
+            Site s = site("GEEDOC");
+            long n = DateTime.Now.Ticks % 100000;
+            List<Animal> vaches = new List<Animal> { animal(s, "FR63T70" + n), animal(s, "FR63T71" + n) };
+            using (EvenementForm form = nouvelEvenement(vaches))
+            {
+                saisirEvenement(form, "Boiterie", "TRAIT");
+                saisirTraitement(form, "Amoxicilline 15 %", "10");
+                SanitaireHopitalTests.repondre(() => clic(form, "btnEnregistrer_Click"), DialogResult.No);
+            }
+            Evenement evenement = evenements(vaches[0]).Single();
+            TraitementDAO dao = new TraitementDAO();
+            Traitement traitement = dao.getTraitementByEvenement(evenement).Single();
+            float? stock = traitement.Produit.Quantite;
+            // Le second évènement du lot n'a plus de traitement.
+            dao.delete(dao.getTraitementByEvenement(evenements(vaches[1]).Single()).Single());
+            try
+            {
+                SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.treeNode.EvenementTreeNode("SuiviSanitaireTvlv") { ObjetLie = evenement }, "VALIDE"),
+                    SanitaireHopitalTests.message(DialogResult.Yes));
+                Assert.All(vaches, v => Assert.Equal(1, evenements(v).Single().Valide));
+                Assert.Equal(1, dao.getTraitementByEvenement(evenement).Single().Valide);
+            }
+            finally
+            {
+                dao.flushAndClear();
+                Produit produit = dao.getTraitementByEvenement(evenement).Single().Produit;
+                produit.Quantite = stock;
+                new ProduitDAO().save(produit);
+                new EvenementDAO().deleteAll(evenement);
+            }
+        }
+
+        [Fact]
         public void Traitement_modifie_valide_repete_puis_supprime_par_son_noeud()
         {
             Animal vache = animal(site("GEEDOC"), "FR63T50" + DateTime.Now.Ticks % 100000);

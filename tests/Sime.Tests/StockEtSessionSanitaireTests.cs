@@ -58,6 +58,45 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Lot_valide_par_le_noeud_d_un_traitement_ne_sort_que_les_doses_des_animaux_presents()
+        {
+            Site s = site("GEEDOC");
+            long n = DateTime.Now.Ticks % 100000;
+            List<Animal> vaches = new List<Animal> { animal(s, "FR63S30" + n), animal(s, "FR63S31" + n) };
+            using (EvenementForm form = nouvelEvenement(vaches))
+            {
+                saisirEvenement(form, "Boiterie", "TRAIT");
+                saisirTraitement(form, "Amoxicilline 15 %", "10");
+                SanitaireHopitalTests.repondre(() => form.GetType().GetMethod("btnEnregistrer_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }), DialogResult.No);
+            }
+            EvenementDAO edao = new EvenementDAO();
+            edao.flushAndClear();
+            Evenement evenement = edao.getEvenementByAnimal(vaches[0]).Single();
+            TraitementDAO dao = new TraitementDAO();
+            Traitement traitement = dao.getTraitementByEvenement(evenement).Single();
+            float? stock = traitement.Produit.Quantite;
+            try
+            {
+                // La seconde vache a quitté le troupeau : son traitement du lot n'est pas validé.
+                Gestionnaire.animauxEnCours.Remove(vaches[1]);
+                SanitaireHopitalTests.dialogues(() => menu(new sime.sanitaire.TraitementTreeNode("SuiviSanitaireTvlv") { ObjetLie = traitement }, "VALID"),
+                    SanitaireHopitalTests.message(DialogResult.Yes));
+                dao.flushAndClear();
+                Assert.Equal(1, dao.getTraitementByEvenement(evenement).Single().Valide);
+                Assert.Equal(0, dao.getTraitementByEvenement(edao.getEvenementByAnimal(vaches[1]).Single()).Single().Valide);
+                Assert.Equal(stock - 10, dao.getTraitementByEvenement(evenement).Single().Produit.Quantite);
+            }
+            finally
+            {
+                dao.flushAndClear();
+                Produit produit = dao.getTraitementByEvenement(evenement).Single().Produit;
+                produit.Quantite = stock;
+                new ProduitDAO().save(produit);
+                edao.deleteAll(evenement);
+            }
+        }
+
+        [Fact]
         public void Produit_a_transferer_et_evenement_a_valider_charges_avant_un_enregistrement()
         {
             Evenement evenement = nouvelEvenementEnregistre("FR63S20", "OBS", null);
