@@ -391,6 +391,48 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Filtre_de_la_pharmacie_sur_l_ordonnance_montre_les_produits_prescrits_et_ignore_un_operateur_hors_critere()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Pharmacie pharmacie = Pharmacie(SiteBovin(), "Pharmacie bovins");
+            Produit prescrit = new Produit { Pharmacie = pharmacie, Nom = "Amoxicilline 15 %", RefInterne = "PH1-ORD", RefOrdonnance = "ORD-2026-17", CodeSortie = "EN_STOCK", Quantite = 10 };
+            communDao.saveIsNew(prescrit);
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(PharmacieTvlv));
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Élevage bovin laitier");
+                PharmacieTreeNode noeud = (PharmacieTreeNode)arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Pharmacie bovins");
+                arbre.SelectedNode = noeud;
+                Assert.Contains(liste.Objects.Cast<Produit>(), p => p.RefOrdonnance == null);
+                foreach (Filtre[] filtres in new[]
+                {
+                    new[] { Filtre("RefOrdonnance", "CONTIENT", "2026") },
+                    new[] { Filtre("RefOrdonnance", "EGAL", "ORD-2026-17"), Filtre("Nom", "SUPERIEUR", "Z") }
+                })
+                {
+                    using (FiltrerProduitForm form = new FiltrerProduitForm())
+                    {
+                        form.TvName = module.Name;
+                        form.FiltresProduits = new System.ComponentModel.BindingList<Filtre>(filtres);
+                        form.PharmacieNodeAppelant = noeud;
+                        form.initialiseComposants();
+                        Clic(form, "UeAppliquerFiltre");
+                    }
+                    Assert.Equal(new[] { "PH1-ORD" }, liste.Objects.Cast<Produit>().Select(p => p.RefInterne));
+                }
+            }
+            finally
+            {
+                module.Close();
+                communDao.delete(prescrit);
+            }
+        }
+
+        [Fact]
         public void Filtre_de_la_pharmacie_prend_la_famille_choisie_dans_la_liste_des_valeurs()
         {
             Assert.Equal(new[] { "PH1-002" }, FiltrerParLaFenetre(
@@ -431,6 +473,59 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Suppression_de_plusieurs_prelevements_selectionnes_dont_un_lot_les_supprime_tous()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Site site = SiteBovin();
+            PrelevementDAO dao = new PrelevementDAO();
+            Prelevement modele = dao.getPrelevementsBySite(site).Single(p => p.NumEchantillon == "E-001");
+            BonLivraison bon = new BonLivraison { Site = site, Labo = modele.BonLivraison.Labo, Numero = "BL-LOT-SUPPR", Date = new DateTime(2023, 6, 1) };
+            Lot lot = new Lot { Type = "PRELEVEMENT" };
+            communDao.saveIsNew(bon);
+            communDao.saveIsNew(lot);
+            // Deux prélèvements du lot, puis un prélèvement seul, dans l'ordre de la liste.
+            foreach (int jour in new[] { 1, 2, 3 })
+            {
+                Prelevement prelevement = new Prelevement { Site = site };
+                prelevement.copieInfo(modele);
+                prelevement.BonLivraison = bon;
+                prelevement.Date = new DateTime(2023, 6, jour);
+                prelevement.Lot = jour < 3 ? lot : null;
+                communDao.saveIsNew(prelevement);
+            }
+            dao.flushAndClear();
+
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(SuiviSanitaireElevageTvlv));
+            List<Prelevement> restants;
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                DRAVEREXObectListView liste = (DRAVEREXObectListView)module.Controls.Find("draverexOlv", true).Single();
+                arbre.SelectedNode = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.OfType<SiteTreeNode>().Single(n => n.Site.Id == site.Id);
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "2023");
+                arbre.SelectedNode = arbre.SelectedNode.Nodes.Cast<DRAVEREXTreeNode>().Single(n => bon.Equals(n.ObjetLie));
+                Assert.Equal(3, liste.Objects.Cast<Prelevement>().Count());
+                liste.SelectedObjects = liste.Objects.Cast<Prelevement>().ToList();
+                typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(liste.ContextMenu, liste);
+                SanitaireHopitalTests.dialogues(() => liste.ContextMenu.MenuItems["SUPPR"].PerformClick(),
+                    SanitaireHopitalTests.message(DialogResult.Yes), SanitaireHopitalTests.message(DialogResult.Yes));
+            }
+            finally
+            {
+                module.Close();
+                DraverexController.ObjetPere = null;
+                dao.flushAndClear();
+                restants = dao.getPrelevementsByBonLivraison(bon);
+                restants.ForEach(p => communDao.delete(p));
+                communDao.delete(lot);
+                communDao.delete(bon);
+            }
+            Assert.Empty(restants);
+        }
+
+        [Fact]
         public void Transfert_deplace_la_quantite_vers_une_autre_pharmacie_de_l_unite()
         {
             Site site = SiteBovin();
@@ -450,6 +545,37 @@ namespace Sime.Tests
             communDao.delete(transfere);
             source.Quantite = 50;
             communDao.saveIsNew(source);
+        }
+
+        [Fact]
+        public void Transfert_d_une_quantite_negative_est_refuse_et_ne_deplace_pas_le_stock()
+        {
+            Site site = SiteBovin();
+            Pharmacie cible = Pharmacie(site, "Pharmacie bovins");
+            Produit source = aldarenDao.getProduitsByPharmacie(Pharmacie(site, "Pharmacie du service bovins")).Single(p => p.RefInterne == "PS1-001");
+            try
+            {
+                using (TransfertProduitForm form = new TransfertProduitForm())
+                {
+                    form.load(source);
+                    Champ<ComboBox>(form, "comboBoxPharmacie").SelectedItem = cible;
+                    Champ<Control>(form, "textBoxQuantiteT").Text = "-20";
+                    Clic(form, "btnTransferer_Click");
+                    Assert.Equal("La quantité ne peut pas être négative.",
+                        Champ<ErrorProvider>(form, "errorProviderForm").GetError(Champ<Control>(form, "textBoxQuantiteT")));
+                    Clic(form, "btnEnregistrer_Click");
+                }
+                new ProduitDAO().flushAndClear();
+                Assert.Equal(50f, aldarenDao.getProduitsByPharmacie(source.Pharmacie).Single(p => p.RefInterne == "PS1-001").Quantite);
+                Assert.Equal(0f, aldarenDao.getProduitsByPharmacie(cible).Where(p => p.RefInterne == "PS1-001").Sum(p => p.Quantite ?? 0));
+            }
+            finally
+            {
+                foreach (Produit transfere in aldarenDao.getProduitsByPharmacie(cible).Where(p => p.RefInterne == "PS1-001"))
+                    communDao.delete(transfere);
+                source.Quantite = 50;
+                communDao.saveIsNew(source);
+            }
         }
     }
 }

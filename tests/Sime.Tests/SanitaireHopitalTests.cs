@@ -149,6 +149,17 @@ namespace Sime.Tests
             Assert.Equal("Laparotomie", lue.EventRefLibelle);
             Assert.Equal(612500, lue.PoidsAnimal);
             Assert.Equal("GEEDOC", lue.AnimalBD);
+
+            // Rouverte comme le fait son noeud (poids affiché « 612,5 ») puis enregistrée telle quelle.
+            using (InterventionChirForm form = new InterventionChirForm())
+            {
+                form.InterventionChirurgicale = lue;
+                form.AnimalRenseigne = true;
+                form.load();
+                clic(form, "btnEnregistrer_Click");
+            }
+            dao.flushAndClear();
+            Assert.Equal(612500, dao.getInterventionsBySite(intervention.SiteCrea).Single(i => i.NumAnimal == numero).PoidsAnimal);
         }
 
         [Fact]
