@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using draverex;
@@ -7,6 +8,7 @@ using sime.commun.business;
 using sime.commun.dao;
 using sime.commun.form;
 using sime.commun.helper;
+using sime.commun.treeNode;
 using sime.sanitaire.business;
 using sime.sanitaire.dao;
 using sime.sanitaire.form;
@@ -323,6 +325,71 @@ namespace Sime.Tests
                         usrDAO.delete(usr);
                     new UtilisateurDAO().delete(utilisateur);
                 }
+            }
+        }
+
+        [Fact]
+        public void Valeurs_de_la_seconde_localisation_sont_celles_des_animaux_ayant_exactement_une_des_valeurs_choisies_de_la_premiere()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Site site = new SiteDAO().getSitesByUser(Gestionnaire.UtilisateurConnecte).Single(s => s.NomBD == "TEST");
+            List<sime.commun.business.Animal> avant = Gestionnaire.animauxEnCours.ToList();
+            try
+            {
+                Gestionnaire.animauxEnCours.Clear();
+                Gestionnaire.animauxEnCours.Add(new AnimalTest { Id = "LOC" + Suffixe + "1", Site = site, Batiment = "12", Cellule = "C12" });
+                Gestionnaire.animauxEnCours.Add(new AnimalTest { Id = "LOC" + Suffixe + "2", Site = site, Batiment = "2", Cellule = "C2" });
+                Gestionnaire.animauxEnCours.Add(new AnimalTest { Id = "LOC" + Suffixe + "3", Site = site, Batiment = "3", Cellule = "C3" });
+                ListeDAO dao = new ListeDAO();
+                Assert.Equal(new[] { "C12" }, dao.getValeurs("Batiment", "12", "Cellule", site));
+                Assert.Equal(new[] { "C12", "C3" }, dao.getValeurs("Batiment", "12;3", "Cellule", site));
+            }
+            finally
+            {
+                Gestionnaire.animauxEnCours.Clear();
+                foreach (sime.commun.business.Animal animal in avant)
+                    Gestionnaire.animauxEnCours.Add(animal);
+            }
+        }
+
+        /// <summary>Applique les filtres d'animaux par la fenêtre de filtre du site, comme son menu « Filtrer » l'ouvre.</summary>
+        private static void FiltrerAnimaux(SiteTreeNode noeud, params Filtre[] filtres)
+        {
+            using (FiltrerAnimalForm filtrer = new FiltrerAnimalForm())
+            {
+                filtrer.Filtres = new BindingList<Filtre>(filtres.ToList());
+                filtrer.SiteNodeAppelant = noeud;
+                filtrer.initialiseComposants();
+                filtrer.Show();
+                Controle<Button>(filtrer, "btnAppliquer").PerformClick();
+            }
+        }
+
+        [Fact]
+        public void Filtre_des_animaux_d_un_site_ignore_un_operateur_que_son_critere_ne_connait_pas_et_applique_le_filtre_suivant()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            Operateur superieur = new OperateurDAO().getSupEtInf().Single(o => o.Code == "SUPERIEUR");
+            Filtre femelles = new Filtre { Critere = new Critere(Critere.SEXE, Critere.SEXE_LIB), Operateur = new OperateurDAO().getEgal(), Valeur = "f" };
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(SuiviSanitaireTvlv));
+            try
+            {
+                module.Show();
+                TreeNode uea = Noeud(Arbre(module).Nodes, "UEA");
+                uea.Expand();
+                SiteTreeNode noeud = uea.Nodes.OfType<SiteTreeNode>().Single(n => n.Site.NomBD == "GEEDOC");
+
+                FiltrerAnimaux(noeud, new Filtre { Critere = new Critere(Critere.SEXE, Critere.SEXE_LIB), Operateur = superieur, Valeur = "m" }, femelles);
+                Assert.Equal(new[] { "250001000000101", "250001000000102" }, noeud.Animaux.Select(a => a.Numero).OrderBy(n => n));
+                Assert.Equal(2, noeud.Nodes.Count);
+
+                // The presence date is offered with "supérieur ou égal à" in the window.
+                FiltrerAnimaux(noeud, new Filtre { Critere = new Critere(Critere.DATE_PRESENCE, Critere.DATE_PRESENCE_LIB), Operateur = superieur, Valeur = DateTime.Today.ToString("dd/MM/yyyy") }, femelles);
+                Assert.Equal(new[] { "250001000000101", "250001000000102" }, noeud.Animaux.Select(a => a.Numero).OrderBy(n => n));
+            }
+            finally
+            {
+                module.Close();
             }
         }
     }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using sime.commun.business;
+using sime.commun.dao;
 using sime.commun.helper;
 using Xunit;
 
@@ -88,6 +90,38 @@ namespace Sime.Tests
             Assert.Null(Utilitaire.getLdapUser("admin", "mauvais", out code));
             Assert.Null(Utilitaire.getLdapUser("inconnu", "admin-demo", out code));
             Assert.NotNull(Utilitaire.getLdapUser("admin", "admin-demo", out code));
+        }
+
+        [Fact]
+        public void Filtre_est_dans_retient_une_valeur_ou_un_mois_seulement_s_il_est_une_entree_entiere_de_la_liste()
+        {
+            AnimalGeel lapin = new AnimalGeel { Lot = "L1", DATE_Sevrage = new DateTime(2024, 1, 15) };
+            Assert.False(FiltreHelper.Into(lapin, "Lot", "L12,L34"));
+            Assert.True(FiltreHelper.Into(lapin, "Lot", "L1,L34"));
+            Assert.False(FiltreHelper.Into(lapin, "DATE_Sevrage", "11/2024,12/2024"));
+            Assert.True(FiltreHelper.Into(lapin, "DATE_Sevrage", "1/2024"));
+            Assert.True(FiltreHelper.Into(lapin, "DATE_Sevrage", "01/2024"));
+        }
+
+        [Fact]
+        public void Animaux_de_meme_id_sur_deux_bases_restent_distincts_et_sont_retrouves_chacun_par_leur_base()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            List<Site> sites = new SiteDAO().getSitesByUser(Gestionnaire.UtilisateurConnecte);
+            sime.commun.business.Animal vache = new AnimalTest { Id = "990001", Numero = "V1", Site = sites.Single(s => s.NomBD == "GEEDOC") };
+            sime.commun.business.Animal lapin = new AnimalTest { Id = "990001", Numero = "L1", Site = sites.Single(s => s.NomBD == "GEEL") };
+            try
+            {
+                Assert.NotEqual(vache, lapin);
+                Gestionnaire.animauxEnCours.Add(vache);
+                Gestionnaire.animauxEnCours.Add(lapin);
+                Assert.Same(vache, Gestionnaire.getAnimalByBdEtId("GEEDOC", "990001"));
+                Assert.Same(lapin, Gestionnaire.getAnimalByBdEtId("GEEL", "990001"));
+            }
+            finally
+            {
+                Gestionnaire.animauxEnCours.RemoveWhere(a => a == vache || a == lapin);
+            }
         }
     }
 }
