@@ -7,6 +7,7 @@ using sime.alimentation.business.aliment;
 using sime.alimentation.business.caracteristique;
 using sime.alimentation.business.distribution.lignes;
 using sime.alimentation.business.distribution.offertRefus;
+using sime.alimentation.business.distribution.ration;
 using sime.alimentation.business.distribution.session;
 using sime.alimentation.enums.distribution;
 using sime.alimentation.form.distribution.offertRefus;
@@ -296,6 +297,50 @@ namespace Sime.Tests
             Assert.Same(kg, conversions[1].UniteMesure);
             Assert.Contains(new ConversionUniteMesure(kg, kg), vue.ElementsDesactives);
             Assert.Equal(new[] { g }, vue.GetElementsChoixFromSelection(vue.ElementsSelectionnes));
+        }
+        [Fact]
+        public void Prochaine_date_en_jours_de_semaine_sans_jour_coche_est_absente_et_avec_un_jour_est_trouvee()
+        {
+            Site_Alimentation site = SiteBovin();
+            PeriodeOffertsPrevisionnelsVue vue = new PeriodeOffertsPrevisionnelsVue(site, Animaux(site, "FR6300000004").Cast<AbstractEntiteAnimal>());
+            PeriodeOffertsPrevisionnels periode = vue.PeriodeOffertsPrevisionnels;
+            periode.IsSaisieDate = false;
+            periode.IsFrequenceNbJours = false;
+            periode.DateDebut = new DateTime(2025, 6, 16);
+            periode.DateFin = new DateTime(2025, 6, 30);
+            DateTime prochaine;
+            Assert.False(periode.TryGetProchaineDate(new DateTime(2025, 6, 18), out prochaine));
+            Assert.Equal(default(DateTime), prochaine);
+
+            periode.FrequenceMercredi = true;
+            Assert.True(periode.TryGetProchaineDate(new DateTime(2025, 6, 19), out prochaine));
+            Assert.Equal(new DateTime(2025, 6, 25), prochaine);
+            Assert.True(periode.TryGetProchaineDate(new DateTime(2025, 6, 18), out prochaine, true));
+            Assert.Equal(new DateTime(2025, 6, 25), prochaine);
+            Assert.False(periode.TryGetProchaineDate(new DateTime(2025, 6, 26), out prochaine));
+        }
+
+        [Fact]
+        public void Melange_choisi_apres_une_ration_melangee_existante_puis_un_autre_aliment_prend_une_nouvelle_ration()
+        {
+            Site_Alimentation site = SiteBovin();
+            SessionOffertsVue vue = new SessionOffertsVue(site, Animaux(site, "FR6300000001"));
+            vue.ChangementDateHeureOffert(new DateTime(2024, 3, 4, 10, 0, 0));
+            Aliment melange = vue.Aliments.Single(a => a.Code == "BOVL-2024-004");
+            Aliment foin = vue.Aliments.Single(a => a.Code == "BOVL-2024-001");
+            RationMelangee existante = ServicesAlimentation.GetRationService().GetRationsMelangees(site, melange, vue.SessionOfferts.Date, 7).Single();
+
+            vue.SelectionRation(existante);
+            Assert.True(vue.SelectionAliment(foin, "", ""));
+            Assert.True(vue.SelectionAliment(melange, "250", "nouvelle"));
+
+            RationMelangee ration = Assert.IsType<RationMelangee>(vue.SessionOfferts.Ration);
+            Assert.Equal(0, ration.Id);
+            Assert.Equal(250m, ration.Quantite);
+            Assert.Equal("nouvelle", ration.Commentaire);
+            Assert.Equal(melange, ration.Aliment);
+            Assert.Equal(2, ration.Ingredients.Count);
+            Assert.Equal(500m, existante.Quantite);
         }
     }
 }

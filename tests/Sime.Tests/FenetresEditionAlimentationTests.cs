@@ -203,5 +203,20 @@ namespace Sime.Tests
 
             Assert.Contains(service.GetSousCategoriesAliment(concentres, Gestionnaire.UtilisateurConnecteAlimentation), c => c.Nom == "Orges " + Suffixe);
         }
+        [Fact]
+        public void Famille_liee_aux_especes_de_deux_sites_listee_une_seule_fois()
+        {
+            // BOVL (bovins) et OVIN (ovins), sans site de travail enregistré : tous ses sites
+            Gestionnaire.SetUtilisateur("eleveur");
+            var service = ServicesAlimentation.GetCategorieAlimentService();
+            Utilisateur_Alimentation eleveur = Gestionnaire.UtilisateurConnecteAlimentation;
+            Assert.True(eleveur.SiteTravail.IsMultiSites);
+            IList<CategorieAliment> familles = service.GetCategoriesAliment(eleveur, true).ToList();
+            Assert.Single(familles, c => c.Nom == "Concentrés");
+            Assert.Equal(familles.Count, familles.Distinct().Count());
+
+            CategorieAliment fourrages = service.GetCategoriesAlimentRacines(eleveur).Single(c => c.Nom == "Fourrages");
+            Assert.Single(service.GetSousCategoriesAliment(fourrages, eleveur), c => c.Nom == "Foins");
+        }
     }
 }

@@ -311,14 +311,52 @@ namespace Sime.Tests
             }
         }
 
+        [Fact]
+        public void Semaine_BioControl_avec_une_distribution_sur_deux_jours_commencee_le_dimanche_est_relue()
+        {
+            Site_Alimentation bovl = Site("BOVL");
+            DateTime dimanche = Lundi.AddDays(6);
+            Animal animal = new Animal(bovl, "FR6300101;E1;3");
+            ImportBioControlVue vue = new ImportBioControlVue(Gestionnaire.GetDonneesBioControl(bovl), Lundi, null);
+            Aliment orge = ServicesAlimentation.GetAlimentService().GetAliments(bovl, dimanche, null).Single(a => a.Code == "BOVL-2024-002");
+            SessionOfferts session = new SessionOfferts(bovl, vue.GetRation(orge, dimanche), null)
+            {
+                Date = dimanche.AddHours(10),
+                TypeDistribution = ServicesAlimentation.GetTypeDistributionService().GetTypeDistribution("BioControl")
+            };
+            session.SetOffert(animal, 5m);
+            // Refus relevé le mardi : le jour 2 est le lundi de la semaine suivante.
+            session.AjouterSessionRefus(dimanche.AddDays(2).AddHours(9)).SetRefus(session.Offerts.Single(), 1m);
+            try
+            {
+                ServicesAlimentation.GetOffertRefusService().SaveIsNew(session);
+                // Le numéro 103 de la station n'a pas de période : la semaine est relue en montrant
+                // les erreurs de paramétrage à côté des données, comme dans la fenêtre.
+                vue.RechercherDonnees(Lundi, true, false);
+                Assert.Contains("- animaux : 103", vue.MessageErreur);
+                vue.RechercherDonnees(Lundi, true, true);
+                Assert.True(vue.JoursDistribution.Count == 7, vue.MessageErreur);
+                Assert.True(vue.JoursDistribution[dimanche].IsJour1DistributionSur2Jours);
+                Assert.Equal(new[] { session }, vue.JoursDistribution[dimanche].SessionsOffertsDejaSaisies[orge]);
+                Assert.Contains(orge, vue.AlimentsSemaine);
+                Assert.Contains(orge, vue.AnimauxAlimentsSemaine[animal]);
+            }
+            finally
+            {
+                SupprimerSessionsBioControl();
+            }
+        }
+
         private static void SupprimerSessionsBioControl()
         {
             using (var connexion = new MySql.Data.MySqlClient.MySqlConnection(ChaineConnexion()))
             {
                 connexion.Open();
                 var suppression = connexion.CreateCommand();
+                // The pooled connection may still hold the temporary table of an earlier call.
                 suppression.CommandText =
-                    "CREATE TEMPORARY TABLE sessions_refus_14 AS SELECT sor.session_refus_id AS id FROM session_offerts_session_refus sor"
+                    "DROP TEMPORARY TABLE IF EXISTS sessions_refus_14;"
+                    + " CREATE TEMPORARY TABLE sessions_refus_14 AS SELECT sor.session_refus_id AS id FROM session_offerts_session_refus sor"
                     + " JOIN session_offerts so ON so.id = sor.session_offerts_id WHERE so.type_distribution_id = 1;"
                     + " UPDATE offert o JOIN session_offerts so ON so.id = o.session_offerts_id SET o.refus_id = NULL WHERE so.type_distribution_id = 1;"
                     + " DELETE FROM session_offerts_session_refus WHERE session_refus_id IN (SELECT id FROM sessions_refus_14);"
