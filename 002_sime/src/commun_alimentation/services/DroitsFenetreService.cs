@@ -144,8 +144,8 @@ namespace sime.commun_alimentation.services
         }
 
         /// <summary>
-        /// Open by default: a window with no rights rows at all is visible to everyone, but once
-        /// any row exists the user needs at least one granting display.
+        /// Open by default: with no rights row for the user's roles the window is visible (read-only,
+        /// see IsDroitModification); otherwise at least one of those rows must grant display.
         /// </summary>
         private bool IsDroitAffichage(IList<DroitsFenetre> droits)
         {
