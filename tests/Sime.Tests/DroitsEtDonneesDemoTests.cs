@@ -168,5 +168,40 @@ namespace Sime.Tests
                 if (nouveau != null) new UsrDAO().delete(nouveau);
             }
         }
+
+        [Fact]
+        public void Role_de_gestionnaire_de_pharmacie_du_responsable_d_une_pharmacie_n_est_pas_supprime()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            PropertyInfo isRunning = typeof(sime.Program).GetProperty("IsRunning");
+            isRunning.SetValue(null, true);
+            DRAVEREXTvlv module = DraverexGestionnaire.GetModule(typeof(UtilisateursTvlv));
+            Usr_Alimentation role = null;
+            bool supprime = false;
+            try
+            {
+                module.Show();
+                TreeView arbre = (TreeView)module.Controls.Find("treeViewDraverex", true).Single();
+                TreeNode noeud = arbre.Nodes.Cast<TreeNode>().Single(n => n.Text == "UEA");
+                foreach (string texte in new[] { "\u00c9levage bovin laitier", "Martin Claire" })
+                {
+                    noeud.Expand();
+                    arbre.SelectedNode = noeud = noeud.Nodes.Cast<TreeNode>().Single(n => n.Text == texte);
+                }
+                DRAVEREXObjectListView liste = (DRAVEREXObjectListView)module.Controls.Find("draverexOlv", true).Single();
+                role = liste.Objects.Cast<Usr_Alimentation>().Single(u => u.Role.Code == "GEST_PHARM");
+                // Claire Martin is the manager of the dairy site's pharmacy.
+                SanitaireHopitalTests.repondre(() => new UsrDAO().delete(role), DialogResult.OK);
+                supprime = !new UsrDAO().getUsrByUtilisateurEtSite(role.Utilisateur, role.Site).Any(u => u.Role.Code == "GEST_PHARM");
+                Assert.False(supprime);
+            }
+            finally
+            {
+                module.Close();
+                isRunning.SetValue(null, false);
+                if (supprime)
+                    new UsrDAO().save(new Usr_Alimentation { Site = role.Site, Utilisateur = role.Utilisateur, Role = role.Role, DateDebut = role.DateDebut, DateFin = role.DateFin, Actif = role.Actif });
+            }
+        }
     }
 }
