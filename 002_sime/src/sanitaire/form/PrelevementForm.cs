@@ -747,20 +747,22 @@ namespace sime.sanitaire.form
             if (code1 != null)
             {
                 List<Animal> animaux = new List<Animal>();
+                string[] valeursChoisies = vals.Split(';');
 
                 if (code2 == null)
                 {
                     // Membership is tested against the values of the joined string. For example,
                     // with vals "A;B", an animal whose value is "A" is counted, one whose value is "AB" is not.
-                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? vals.Split(';').Contains(a.getValue(code1) + "") : false)).ToList();
+                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? valeursChoisies.Contains(a.getValue(code1) + "") : false)).ToList();
                    nb = animaux.Count;
                 }
                 else
                 {
                     // Two-level filter: animals are first matched on the first location's values,
                     // then on the second location's values.
-                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? valeurs1.Split(';').Contains(a.getValue(code1) + "") : false)).ToList();
-                    List<Animal> animauxWork = animaux.Where(a => (a.getValue(code2) != null ? vals.Split(';').Contains(a.getValue(code2) + "") : false)).ToList();                                                      
+                    string[] valeursChoisies1 = valeurs1.Split(';');
+                    animaux = Gestionnaire.animauxEnCours.Where(a => (a.getValue(code1) != null ? valeursChoisies1.Contains(a.getValue(code1) + "") : false)).ToList();
+                    List<Animal> animauxWork = animaux.Where(a => (a.getValue(code2) != null ? valeursChoisies.Contains(a.getValue(code2) + "") : false)).ToList();                                                      
                     nb = animauxWork.Count;
                 }
             }
