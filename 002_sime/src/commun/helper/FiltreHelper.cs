@@ -150,12 +150,19 @@ namespace sime.commun.helper
                 DateTime dat_champ = (DateTime)champ;
                 // Dates are matched as "month/year", the month with or without a leading zero, so
                 // month 3 of year Y is searched as "3/Y" or "03/Y".
-                String str_dateInverse = dat_champ.Month + "/" + dat_champ.Year;
-                retour = ContientElement(valeur, str_dateInverse) || ContientElement(valeur, "0" + str_dateInverse);
+                retour = ContientMoisAnnee(valeur, dat_champ);
             }
            
 
             return retour;
+        }
+
+        // retourne Vrai si le mois et l'année de date apparaissent dans valeur comme une entrée
+        // entière, le mois avec ou sans zéro devant ("3/2024" ou "03/2024")
+        internal static bool ContientMoisAnnee(String valeur, DateTime date)
+        {
+            String moisAnnee = date.Month + "/" + date.Year;
+            return ContientElement(valeur, moisAnnee) || ContientElement(valeur, "0" + moisAnnee);
         }
 
         // retourne Vrai si cible apparaît dans valeur sans lettre ni chiffre collé avant ou après

@@ -125,8 +125,7 @@ namespace sime.commun.helper_alimentation
                 DateTime valAnimal = (DateTime)valeurAnimal;
                 // A date matches by month and year, the month with or without a leading zero, for
                 // example March 2024 gives "3/2024" or "03/2024".
-                String val = valAnimal.Month + "/" + valAnimal.Year;
-                resultat = FiltreHelper.ContientElement(valeur, val) || FiltreHelper.ContientElement(valeur, "0" + val);
+                resultat = FiltreHelper.ContientMoisAnnee(valeur, valAnimal);
             }
             return resultat;
         }

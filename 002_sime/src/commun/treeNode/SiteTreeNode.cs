@@ -917,8 +917,7 @@ namespace sime.commun.treeNode
                                 // 14/03/2021 gives "3/2021" or "03/2021", and "3/2021,4/2021" matches it.
                                 numeroDansValeursSeparateesParVirgules = (Animal a) =>
                                 {
-                                    String moisAnnee = a.DateNaissance.Month + "/" + a.DateNaissance.Year;
-                                    return FiltreHelper.ContientElement(item.Valeur, moisAnnee) || FiltreHelper.ContientElement(item.Valeur, "0" + moisAnnee);
+                                    return FiltreHelper.ContientMoisAnnee(item.Valeur, a.DateNaissance);
                                 };
 
                             }
