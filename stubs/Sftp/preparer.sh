@@ -6,6 +6,7 @@
 # sends, lays the export files of stubs/Sftp/export in its folders and starts sshd.
 # The ASTER export holds one row per animal and day of presence: ASTER_<year>.csv is made for the
 # current year from export/aster/animaux.csv (entry date in column 7, culling date in column 15).
+# FTPHelper trusts the server only by its host key in ~/.ssh/known_hosts, which is written last.
 set -euo pipefail
 cd "$(dirname "$0")"
 command -v sshd >/dev/null || [ -x /usr/sbin/sshd ] || { apt-get update -q; DEBIAN_FRONTEND=noninteractive apt-get install -y -q openssh-server; }
@@ -40,3 +41,6 @@ chown -R aldaren "$depot"
 
 mkdir -p /run/sshd
 pgrep -x sshd >/dev/null || /usr/sbin/sshd
+mkdir -p ~/.ssh
+ssh-keygen -R sftp.example >/dev/null 2>&1 || true
+ssh-keyscan sftp.example >> ~/.ssh/known_hosts 2>/dev/null

@@ -1,6 +1,7 @@
 using System;
 using Renci.SshNet;
 using System.IO;
+using System.Linq;
 
 namespace sime.commun.helper
 {
@@ -47,7 +48,8 @@ namespace sime.commun.helper
         /// <summary>
         /// The remote name must match exactly, including case. If no file matches, nothing is
         /// downloaded and no error is raised. FileMode.Create overwrites any earlier local copy.
-        /// Connection and directory errors from SSH.NET propagate to the caller.
+        /// Connection and directory errors from SSH.NET propagate to the caller, as does the refusal
+        /// of a server whose host key is not given for the host in the user's ~/.ssh/known_hosts.
         /// </summary>
         private static void MajFichier(String nomFichier, String dossier)
         {
@@ -58,6 +60,10 @@ namespace sime.commun.helper
 
             using (var sftp = new SftpClient(host, port, login, mdp))
             {
+                String knownHosts = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".ssh", "known_hosts");
+                sftp.HostKeyReceived += (sender, e) => e.CanTrust = File.Exists(knownHosts) && File.ReadLines(knownHosts)
+                    .Select(ligne => ligne.Split(' '))
+                    .Any(champs => champs.Length >= 3 && champs[0].Split(',').Contains(host) && champs[2] == Convert.ToBase64String(e.HostKey));
                 sftp.Connect();
                 sftp.ChangeDirectory(dossier);
                 var files = sftp.ListDirectory(".");
