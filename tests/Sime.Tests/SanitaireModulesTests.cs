@@ -120,6 +120,31 @@ namespace Sime.Tests
         }
 
         [Fact]
+        public void Retour_apres_un_noeud_choisi_de_nouveau_revient_au_noeud_vu_avant_lui()
+        {
+            Gestionnaire.SetUtilisateur("admin");
+            DRAVEREXTvlv module = DraverexGestionnaire.GET_MODULE(typeof(HistoEvenementsTvLv));
+            try
+            {
+                module.Show();
+                TreeView arbre = Arbre(module);
+                TreeNode uea = Noeud(arbre.Nodes, "UEA");
+                arbre.SelectedNode = uea;
+                uea.Expand();
+                foreach (string site in new[] { "Élevage ovin", "Élevage bovin laitier", "Élevage ovin" })
+                    arbre.SelectedNode = Noeud(uea.Nodes, site);
+                Controle<Button>(module, "btnRetour").PerformClick();
+                Assert.Equal(@"UEA\Élevage bovin laitier", arbre.SelectedNode.FullPath);
+                Controle<Button>(module, "btnRetour").PerformClick();
+                Assert.Equal("UEA", arbre.SelectedNode.FullPath);
+            }
+            finally
+            {
+                module.Close();
+            }
+        }
+
+        [Fact]
         public void Historique_filtre_sur_un_type_choisi_dans_sa_fenetre_garde_les_evenements_du_site_de_ce_type()
         {
             Gestionnaire.SetUtilisateur("admin");

@@ -92,17 +92,14 @@ namespace draverex
         {
             // Memorize nodes selected for back button.
             TreeNode tn = e.Node;
-            // A node that is selected again is not appended. History keeps first-visit order:
-            // selecting A, B, A leaves [A, B].
-            if (!this.nodesSelectionnes.Contains(tn))
+            // A node that is selected again moves to the end, so back returns to the node shown
+            // before it: selecting A, B, C, B leaves [A, C, B].
+            this.nodesSelectionnes.Remove(tn);
+            this.nodesSelectionnes.Add(tn);
+            // The back button needs two entries, one for the current node and one to return to.
+            if (this.nodesSelectionnes.Count >= 2)
             {
-                this.nodesSelectionnes.Add(tn);
-                // The back button needs two entries, one for the current node and one to return
-                // to.
-                if (this.nodesSelectionnes.Count >= 2)
-                {
-                    this.btnRetour.Enabled = true;
-                }
+                this.btnRetour.Enabled = true;
             }
 
             // The override fills the list first. The count and column widths are then taken from
@@ -431,7 +428,7 @@ namespace draverex
             this.nodesSelectionnes.Remove(tnCurrent);
 
             // The previous node stays in the list because it becomes current. Setting SelectedNode
-            // raises AfterSelect, which finds it already present and does not add it again.
+            // raises AfterSelect, which moves it to the end, where it already is.
             TreeNode tnPrevious = this.nodesSelectionnes.Last();
             tnPrevious.Expand();
             this.treeViewDraverex.SelectedNode = tnPrevious;
