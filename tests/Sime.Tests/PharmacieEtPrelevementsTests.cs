@@ -330,7 +330,7 @@ namespace Sime.Tests
         }
 
         /// <summary>Filtre les produits de la pharmacie bovins par sa fenêtre : critère, opérateur et valeur saisis dans la grille.</summary>
-        private static IEnumerable<string> FiltrerParLaFenetre(Func<Control, object> critere, Func<Control, object> operateur, Func<Control, object> valeur)
+        private static IEnumerable<string> FiltrerParLaFenetre(Func<Control, object> critere, Func<Control, object> operateur, Func<Control, object> valeur, bool operateurRepris = false)
         {
             PharmacieTreeNode noeud = new PharmacieTreeNode("PharmacieTvlv");
             noeud.ObjetLie = Pharmacie(SiteBovin(), "Pharmacie bovins");
@@ -344,6 +344,7 @@ namespace Sime.Tests
                 Saisir(grille, 0, critere);
                 Saisir(grille, 1, operateur);
                 Saisir(grille, 2, valeur);
+                if (operateurRepris) Saisir(grille, 1, operateur);
                 return RefsFiltrees(noeud, form.FiltresProduits.ToArray());
             }
         }
@@ -435,10 +436,12 @@ namespace Sime.Tests
         [Fact]
         public void Filtre_de_la_pharmacie_prend_la_famille_choisie_dans_la_liste_des_valeurs()
         {
-            Assert.Equal(new[] { "PH1-002" }, FiltrerParLaFenetre(
-                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"),
-                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"),
-                c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique")));
+            // The operator may be chosen again after the family: the family stays.
+            foreach (bool operateurRepris in new[] { false, true })
+                Assert.Equal(new[] { "PH1-002" }, FiltrerParLaFenetre(
+                    c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Famille"),
+                    c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("différent de"),
+                    c => ((ComboBox)c).SelectedIndex = ((ComboBox)c).FindStringExact("Antibiotique"), operateurRepris));
         }
 
         [Fact]

@@ -315,12 +315,13 @@ namespace sime.sanitaire.form
                 // criteria get a free-text cell.
                 if (critere.Code.Equals("FamilleProd"))
                 {
-                    // The old value is cleared before the cell is swapped, because a value typed
-                    // for another criterion may not be among the combo's items.
-                    dgvFiltresProduits[2, selectedIndex].Value = null;
+                    // The old value is cleared before the cell is swapped only when it is not
+                    // among the combo's items, as a value typed for another criterion may not be.
+                    // A family already chosen stays.
                     DataGridViewComboBoxCell cbFamilleProd = new CelluleCombo();
                     FamilleProdDAO familleProdDAO = new FamilleProdDAO();
                     List<FamilleProd> familleProds = familleProdDAO.getFamillesProd();
+                    if (!familleProds.Any(f => f.Code.Equals(dgvFiltresProduits[2, selectedIndex].Value))) dgvFiltresProduits[2, selectedIndex].Value = null;
                     cbFamilleProd.DataSource = null;
                     cbFamilleProd.DataSource = familleProds;
                     cbFamilleProd.ValueMember = "Code";
@@ -329,9 +330,9 @@ namespace sime.sanitaire.form
                 }
                 else if (critere.Code.Equals("CodeSortie"))
                 {
-                    dgvFiltresProduits[2, selectedIndex].Value = null;
                     DataGridViewComboBoxCell cbProduitSortieCode = new CelluleCombo();
                     List<ProduitSortieCode> produitSortieCodes = ProduitSortieCodeDAO.getListe();
+                    if (!produitSortieCodes.Any(c => c.Code.Equals(dgvFiltresProduits[2, selectedIndex].Value))) dgvFiltresProduits[2, selectedIndex].Value = null;
                     cbProduitSortieCode.DataSource = null;
                     cbProduitSortieCode.DataSource = produitSortieCodes;   
                     cbProduitSortieCode.ValueMember = "Code";
