@@ -121,6 +121,18 @@ namespace Sime.Tests
             StatutSanitaireData statut = Assert.Single(Generer<StatutSanitaireData>("STATUT_SANITAIRE", site, Debut2024, Fin2024));
             Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { statut.NbPrelevement, statut.NbPositif, statut.NbNegatif, statut.NbSansResultat });
             Assert.Equal("Bactériologie", statut.Recherche);
+            // With the site's filtered samples (the March one and one of September), generated first from June, then
+            // again from the same window from January: both are printed.
+            List<Prelevement> prelevements = new PrelevementDAO().getPrelevementsBySite(site, Debut2024, Fin2024);
+            prelevements.Add(new Prelevement { Site = site, Date = new DateTime(2024, 9, 1), TypeRecherche = prelevements[0].TypeRecherche });
+            Assert.Equal(2, Generer<StatutSanitaireData>("STATUT_SANITAIRE", site, Debut2024, Fin2024, filtre =>
+            {
+                filtre.PrelevsFiltres = prelevements;
+                Champ<DateTimePicker>(filtre, "dateTimePickerDebut").Value = new DateTime(2024, 6, 1);
+                typeof(BilanEvenementFiltreForm).GetMethod("btnGenerer_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(filtre, new object[] { null, EventArgs.Empty });
+                Application.OpenForms[Application.OpenForms.Count - 1].Close();
+            }).Count);
+            Assert.Equal(1, statut.NbPrelevement);
 
             ListePrelevementsData prelevement = Assert.Single(Generer<ListePrelevementsData>("LISTE_PRELEV", site, Debut2024, Fin2024));
             Assert.Equal(new[] { "Positif", "BL-2024-001", "Laboratoire départemental d'analyses", "Adulte" },

@@ -806,12 +806,10 @@ namespace sime.sanitaire.report
                         if (siteConcerne != null)
                         {
                             // The preset samples are narrowed to the dates here. The field itself
-                            // is overwritten with the lower-bounded list, so it stays narrowed on
-                            // later clicks.
+                            // is left whole for later clicks.
                             if (prelevsFiltres != null)
                             {
-                                prelevsFiltres = prelevsFiltres.Where(p => p.Date >= debut.Date).ToList();
-                                liste = prelevsFiltres.Where(p => p.Date <= fin.Date).ToList();
+                                liste = prelevsFiltres.Where(p => p.Date >= debut.Date && p.Date <= fin.Date).ToList();
                             }
                             else
                             {
