@@ -265,6 +265,26 @@ namespace Sime.Tests
             Assert.All(traitements, t => Assert.Equal(0, t.Valide));
         }
 
+        [Fact]
+        public void Evenement_valide_a_l_enregistrement_avec_un_produit_critique_refuse_reste_a_valider()
+        {
+            Animal vache = animal(site("GEEDOC"), "FR63T80" + DateTime.Now.Ticks % 100000);
+            using (EvenementForm form = nouvelEvenement(new List<Animal> { vache }))
+            {
+                saisirEvenement(form, "Boiterie", "TRAIT");
+                // Le Ceftiofur de la démonstration est critique, et périmé : son emploi est confirmé.
+                SanitaireHopitalTests.repondre(() => saisirTraitement(form, "Ceftiofur injectable", "10"), DialogResult.Yes);
+                // La validation proposée à l'enregistrement est acceptée, puis l'avertissement critique refusé.
+                SanitaireHopitalTests.dialogues(() => clic(form, "btnEnregistrer_Click"),
+                    SanitaireHopitalTests.message(DialogResult.Yes),
+                    SanitaireHopitalTests.fenetre<MessageCritiqueForm>(f => clic(f, "btnNon_Click")),
+                    SanitaireHopitalTests.message(DialogResult.OK));
+            }
+            Evenement evenement = evenements(vache).Single();
+            Assert.Equal(0, evenement.Valide);
+            Assert.Equal(0, new TraitementDAO().getTraitementByEvenement(evenement).Single().Valide);
+        }
+
         private static List<Evenement> evenements(Animal animal)
         {
             EvenementDAO dao = new EvenementDAO();

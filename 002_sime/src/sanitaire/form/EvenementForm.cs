@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using sime.commun.business;
@@ -728,7 +729,16 @@ namespace sime.sanitaire.form
                 reponse = MessageBox.Show("La date indiquée est actuelle ou passée. Souhaitez-vous valider l'évènement ?", "Validation de l'évènement ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (reponse.Equals(DialogResult.Yes))
                 {
+                    // The critical-product warning before the save did not run for an event that
+                    // was neither checked nor all valid: it runs now, and a refusal leaves the event
+                    // and its treatments not validated.
+                    bool averti = checkBoxValide.Checked || traits == null || traits.All(t => t.Valide != 0);
                     checkBoxValide.Checked = true;
+                    if (!averti && !avertissementSubsCritique())
+                    {
+                        checkBoxValide.Checked = false;
+                        return;
+                    }
                     evenement.Valide = 1;
                     // Treatments are marked valid here, before miseAJourTraitements runs.
                     // Answering Yes therefore also decrements stock for treatments that were not
