@@ -9,6 +9,7 @@ using sime.commun.treeNode;
 using sime.commun_alimentation.business;
 using sime.commun_alimentation.business.animal;
 using sime.commun_alimentation.business.lot;
+using sime.commun_alimentation.filter;
 using sime.commun_alimentation.services;
 using sime.sanitaire.form;
 using Xunit;
@@ -105,6 +106,10 @@ namespace Sime.Tests
                 Assert.Equal(new[] { "250001000000095", "250001000000101", "250001000000102" }, Numeros(noeud.Animaux));
                 Assert.Equal(new[] { "250001000000095" }, Numeros(noeud.Animaux.Where(a => a.Mort)));
                 Assert.Equal(DEBUT_ANNEE, module.DatePresenceDemandee);
+                // Placed after another filter, the presence date keeps it: the number is looked for in that day's herd.
+                noeud.Filtres.Insert(0, new Filtre { Critere = new Critere(Critere.NUM_ANIMAL, Critere.NUM_ANIMAL_LIB), Operateur = operateurs.getContains(), Valeur = "0101" });
+                noeud.AnimauxWithFilter(true);
+                Assert.Equal(new[] { "250001000000101" }, Numeros(noeud.Animaux));
                 // Closed as the user closes it: the module's list views leave the framework's links.
                 module.Close();
             }
@@ -127,6 +132,21 @@ namespace Sime.Tests
             // At the start of the year the southern barn still held the cow culled in April.
             LotPhysique sud = service.GetLotsAnimauxParTypes(bovins, DEBUT_ANNEE)[TypeEntiteAnimal.LOT_PHYSIQUE].Cast<LotPhysique>().Single(l => l.Code == "LP2");
             Assert.Equal(new[] { "250001000000095" }, service.GetAnimaux(sud, DEBUT_ANNEE).Select(a => a.Numero));
+
+            // The site's animal filters: a presence date placed after another filter keeps it.
+            Conteneur conteneur = new Conteneur();
+            OperateurDAO operateurs = new OperateurDAO();
+            new FiltresAnimaux(conteneur, bovins).AppliquerFiltres(new Dictionary<EnumTypeFiltre, IList<Filtre>> { { EnumTypeFiltre.animal, new List<Filtre> {
+                new Filtre { Critere = new Critere(Critere.NUM_ANIMAL, Critere.NUM_ANIMAL_LIB), Operateur = operateurs.getContains(), Valeur = "0101" },
+                new Filtre { Critere = new Critere(Critere.DATE_PRESENCE, Critere.DATE_PRESENCE_LIB), Operateur = operateurs.getEgal(), Valeur = DEBUT_ANNEE.ToShortDateString() } } } }, true);
+            Assert.Equal(new[] { "250001000000101" }, conteneur.DonneesFiltrees.Select(a => a.Numero));
+        }
+
+        /// <summary>The list that a site's node holds for its filters, on today.</summary>
+        private class Conteneur : IConteneurFiltres<sime.commun_alimentation.business.animal.Animal>
+        {
+            public DateTime DateTravail { get { return DateTime.Today; } }
+            public IList<sime.commun_alimentation.business.animal.Animal> DonneesFiltrees { get; set; }
         }
 
         [Fact]

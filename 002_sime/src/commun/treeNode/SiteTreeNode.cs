@@ -838,21 +838,22 @@ namespace sime.commun.treeNode
                 // Each filter adds a lazy Where to the chain. Filters combine with AND in list
                 // order, and the chain only runs at AddRange.
                 IEnumerable<Animal> animauxFiltres2 = animaux.ToArray();
+                // A presence date is taken first, wherever it stands in the list (see below).
+                List<Filtre> filtresOrdonnes = filtres.OrderBy(f => f.Critere.Code != "DATE_PRESENCE").ToList();
 
                 // item is declared inside the loop, so each lambda captures its own filter. The
                 // predicate variables are reset for each filter, and an operator the criterion
                 // does not set keeps every animal.
                 for (int i = 0; i < filtres.Count; i++)
                 {
-                    Filtre item = filtres[i];
+                    Filtre item = filtresOrdonnes[i];
                     valeurNumeroEgal = valeurNumeroDifferent = numeroCommence = numeroTermine = numeroContient = numeroSuperieur = numeroInferieur = numeroDansValeursSeparateesParVirgules = (Animal a) => true;
 
                     switch (item.Critere.Code)
                     {
                         // DATE_PRESENCE replaces the whole set with the animals present on that
-                        // date, discarding any filter applied before it. Later filters still
-                        // narrow the set. Because of this it only works as intended first. Its
-                        // EGAL step is skipped below.
+                        // date. It is taken before the other filters, which then narrow the set.
+                        // Its EGAL step is skipped below.
                         case "DATE_PRESENCE":
                             // Convert.ToDateTime parses with the current culture and throws on
                             // text it cannot read.

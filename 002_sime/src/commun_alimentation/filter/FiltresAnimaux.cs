@@ -113,14 +113,14 @@ namespace sime.commun_alimentation.filter
                 Func<Animal, bool> supFunc = null;
                 Func<Animal, bool> infFunc = null;
 
-                foreach (Filtre item in FiltresParType[EnumTypeFiltre.animal])
+                foreach (Filtre item in FiltresParType[EnumTypeFiltre.animal].OrderBy(f => !"DATE_PRESENCE".Equals(f.Critere.Code)))
                 {
                     equalFunc = notEqualFunc = startFunc = endFunc = containsFunc = supFunc = infFunc = (Animal a) => true;
                     switch (item.Critere.Code)
                     {
                         // A presence date replaces the whole list with the animals present on that
-                        // date. Filters applied earlier in the loop are discarded, so item order
-                        // changes the result.
+                        // date. It is taken before the other filters, wherever it stands in the
+                        // list, so none of them is discarded.
                         case "DATE_PRESENCE":
                             DateTime datePresenceSaisie = Convert.ToDateTime(item.Valeur);
                             Animaux = this.GetAnimaux(datePresenceSaisie);
